@@ -2938,7 +2938,7 @@ namespace evrilix.ListLabel14
 
             if (m_Parent != null && m_Parent.DataSource != null)
             {
-                if (m_Parent.AdvancedDataBinding && (m_Parent.DataSource is System.Data.DataSet || m_Parent.DataSource is System.Data.DataViewManager) && projectType == LlProject.List && m_Parent.AutoMasterMode != LlAutomasterModes.Off)
+                if (m_Parent.AdvancedDataBinding && (m_Parent.DataSource is System.Data.DataSet || m_Parent.DataSource is System.Data.DataViewManager) && projectType == LlProject.List && m_Parent.AutoMasterMode != LlAutoMasterMode.None)
                 {
                     m_Parent.PassDataStructure();
                 }

@@ -1,0 +1,9 @@
+using System;
+
+namespace evrilix.ListLabel14
+{
+  /// <summary>Contains event data for the 'ParameterAutoComplete' event.</summary>
+  public class ParameterAutoCompleteEventArgs : EventArgs
+  {
+  }
+}

@@ -1,0 +1,94 @@
+/* Stand-in for the List & Label 14 engine (cull14/culs14/cmll14), not the engine itself.
+ * Declarations shared by the stand-in's files. Codes and option numbers are those of
+ * LlConst (src/prog/Documents/Evrilix/VisualStudio/cmbtll14.cs). */
+#ifndef LL14STUB_H
+#define LL14STUB_H
+
+#include <stddef.h>
+#include <stdint.h>
+
+/* helpers are not exported; only the entry points the managed code imports are */
+#define LL_HIDDEN __attribute__((visibility("hidden")))
+
+enum {
+	LL_ERR_BAD_JOBHANDLE = -1,
+	LL_ERR_PARAMETER = -18,
+	LL_ERR_BAD_EXPRESSION = -19,
+	LL_ERR_UNKNOWNVARIABLE = -35,
+	LL_ERR_UNKNOWNFIELD = -36,
+	LL_ERR_BUFFERTOOSMALL = -44,
+	LL_ERR_UNKNOWNPROPERTY = -56,
+	LL_ERR_NO_MEMORY = -102
+};
+
+#define LL_TEXT				0x10000000
+#define LL_NUMERIC			0x08000000
+#define LL_TYPEMASK			0x7FF00000
+#define LL_DRAWING_HBITMAP		0x20000004
+#define LL_DRAWING_HEMETA		0x20000006
+
+#define LL_OPTION_CALLBACKPARAMETER	7
+#define LL_OPTION_VARSCASESENSITIVE	46
+#define LL_OPTION_LANGUAGE		52
+#define LL_OPTION_LCID			65
+
+/* UTF-16 strings (uint16_t, not wchar_t); a NULL string reads as "" */
+LL_HIDDEN size_t ll_u16len(const uint16_t *s);
+LL_HIDDEN uint16_t *ll_u16dup(const uint16_t *s);
+/* 0 when equal; cs = case-sensitive (else ASCII, Latin-1, Greek and Cyrillic letters fold) */
+LL_HIDDEN int ll_u16cmp(const uint16_t *a, const uint16_t *b, int cs);
+/* Output into a caller's buffer of size characters: copies at most size-1 characters and
+ * a NUL; returns 0, or LL_ERR_BUFFERTOOSMALL when truncated. With buf NULL or size <= 0
+ * nothing is written and the size needed (length + 1) is returned. */
+LL_HIDDEN int ll_strout(uint16_t *buf, int32_t size, const uint16_t *s);
+LL_HIDDEN int ll_strout8(uint16_t *buf, int32_t size, const char *utf8);
+/* malloc'd conversions (NULL when out of memory) */
+LL_HIDDEN char *ll_to_utf8(const uint16_t *s);
+LL_HIDDEN uint16_t *ll_from_utf8(const char *s);
+
+/* An ordered list of entries, keyed either by an int (options) or by a name. */
+typedef struct ll_item {
+	uint16_t *name;		/* NULL for int-keyed entries */
+	int32_t key;		/* option index */
+	int32_t num;		/* int value; type or flags of a named entry */
+	uint16_t *str;		/* string value; contents of a named entry */
+	intptr_t handle;	/* handle given to a *ExtHandle definition, else 0 */
+} ll_item;
+typedef struct ll_list {
+	ll_item *v;
+	int n, cap;
+} ll_list;
+
+/* find the entry; with add, append a zeroed one when missing (NULL when out of memory) */
+LL_HIDDEN ll_item *ll_key(ll_list *l, int32_t key, int add);
+LL_HIDDEN ll_item *ll_name(ll_list *l, const uint16_t *name, int cs, int add);
+/* replace the entry's string by a copy of s: 0, or LL_ERR_NO_MEMORY (also when it is NULL) */
+LL_HIDDEN int ll_setstr(ll_item *it, const uint16_t *s);
+LL_HIDDEN void ll_list_clear(ll_list *l);
+
+typedef int (*ll_callback)(int nMsg, intptr_t lParam, int lUserParam);
+
+/* One job; handles count from 1. Handle -1 holds the option defaults (not a job). */
+typedef struct ll_job {
+	int32_t handle;
+	ll_list opt, optstr;			/* LlSetOption, LlSetOptionString */
+	ll_list prnopt, prnoptstr;		/* LlPrintSetOption, LlPrintSetOptionString */
+	ll_list vars, fields, chartfields;	/* name, str = contents, num = type */
+	ll_list sumvars, uservars;
+	ll_callback callback;
+	/* plain.c */
+	ll_list xparams;			/* LlXSetParameter */
+	ll_list projparams, prnprojparams;	/* name, str = value, num = flags */
+	ll_list dsgoptstr;			/* LlDesignerSetOptionString */
+	/* later parts: per-job state goes here, freed in LlJobClose (core.c) */
+} ll_job;
+
+LL_HIDDEN ll_job *ll_job_get(int32_t job);		/* NULL when unknown or closed */
+/* the job's own value if set, else the default under job -1, else 0 / "" */
+LL_HIDDEN int32_t ll_option(ll_job *j, int32_t idx);
+LL_HIDDEN const uint16_t *ll_option_str(ll_job *j, int32_t idx);
+/* send a notification to the job's callback, with LL_OPTION_CALLBACKPARAMETER as the
+ * user parameter; returns the callback's answer, 0 when there is no callback */
+LL_HIDDEN int ll_notify(int32_t job, int msg, intptr_t lparam);
+
+#endif
