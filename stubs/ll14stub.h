@@ -91,4 +91,18 @@ LL_HIDDEN const uint16_t *ll_option_str(ll_job *j, int32_t idx);
  * user parameter; returns the callback's answer, 0 when there is no callback */
 LL_HIDDEN int ll_notify(int32_t job, int msg, intptr_t lparam);
 
+/* Project tree (project.c). A project file holds a tree of objects, each with a type, string
+ * properties, named sub-objects and an ordered list of sub-objects. The root's type is
+ * "Project"; its property "ProjectType" holds the LL_PROJECT_ number (1 label, 2 list, 3 card);
+ * the page objects are the list of its named sub-object "Objects". Every object's name is its
+ * property "Name". Names compare case-insensitively. */
+typedef struct ll_obj ll_obj;
+LL_HIDDEN ll_obj *ll_project_load(const uint16_t *path);	/* NULL when missing or unreadable */
+LL_HIDDEN void ll_obj_free(ll_obj *o);				/* frees a tree of ll_project_load */
+LL_HIDDEN const uint16_t *ll_obj_type(const ll_obj *o);
+LL_HIDDEN const uint16_t *ll_obj_prop(const ll_obj *o, const char *name);	/* NULL when not set */
+LL_HIDDEN ll_obj *ll_obj_named(const ll_obj *o, const char *name);		/* NULL when none */
+LL_HIDDEN int ll_obj_count(const ll_obj *o);
+LL_HIDDEN ll_obj *ll_obj_item(const ll_obj *o, int index);
+
 #endif

@@ -125,8 +125,8 @@ public struct LlTableField
 {
 	public int nSize;
 	public int nType; // from LlTableFieldType
-	public int hRefDC; // not used, is 0
-	public int hPaintDC; // not used, is 0
+	public IntPtr hRefDC; // not used, is 0
+	public IntPtr hPaintDC; // not used, is 0
 	public RECT rcPaint; // not used, is {0, 0, 0, 0}
 	public int nLineDef; // see LlDefLayout, parameter nDefinition
 	public int nIndex; // is the "page-line", corresponds to the Y-index in the LL designer (Start with 0).
@@ -140,8 +140,8 @@ public struct LlTableLine
 
    public int nSize;
    public int nType; // from LlTableLineType
-   public int hRefDC; // not used, is 0
-   public int hPaintDC; // not used, is 0
+   public IntPtr hRefDC; // not used, is 0
+   public IntPtr hPaintDC; // not used, is 0
    public RECT rcPaint; // not used, is {0, 0, 0, 0}
    public int nPageLine;
    public int nLine;

@@ -379,7 +379,7 @@ namespace evrilix.ListLabel14
         [DllImport("culs14.dll", EntryPoint = "LlStgsysDestroyMetafile", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern int _LlStgsysDestroyMetafile(int hMF);
         [DllImport("culs14.dll", EntryPoint = "LlStgsysDrawPage", ExactSpelling = true, CharSet = CharSet.Unicode)]
-        private static extern int _LlStgsysDrawPage(int hStg, IntPtr hDC, int hPrnDC, [MarshalAs(UnmanagedType.Bool)] bool bAskPrinter, int pRC, int nPageIndex, [MarshalAs(UnmanagedType.Bool)] bool bFit, int pReserved);
+        private static extern int _LlStgsysDrawPage(int hStg, IntPtr hDC, int hPrnDC, [MarshalAs(UnmanagedType.Bool)] bool bAskPrinter, IntPtr pRC, int nPageIndex, [MarshalAs(UnmanagedType.Bool)] bool bFit, int pReserved);
         [DllImport("culs14.dll", EntryPoint = "LlStgsysGetLastError", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern int _LlStgsysGetLastError(int hStg);
         [DllImport("culs14.dll", EntryPoint = "LlStgsysDeleteFiles", ExactSpelling = true, CharSet = CharSet.Unicode)]
@@ -468,7 +468,7 @@ namespace evrilix.ListLabel14
         [DllImport("cull14.dll", EntryPoint = "LlRTFCopyToClipboard", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern int _LlRTFCopyToClipboard(int hLlJob, int hRTF);
         [DllImport("cull14.dll", EntryPoint = "LlRTFDisplay", ExactSpelling = true, CharSet = CharSet.Unicode)]
-        private static extern int _LlRTFDisplay(int hLlJob, int hRTF, IntPtr hDC, int pRC, [MarshalAs(UnmanagedType.Bool)] bool bRestart, IntPtr pnState);
+        private static extern int _LlRTFDisplay(int hLlJob, int hRTF, IntPtr hDC, IntPtr pRC, [MarshalAs(UnmanagedType.Bool)] bool bRestart, IntPtr pnState);
         [DllImport("cmll14.dll", EntryPoint = "LlRTFEditorProhibitAction", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern int _LlRTFEditorProhibitAction(int hLlJob, int hRTF, int nControlID);
 
@@ -2020,7 +2020,7 @@ namespace evrilix.ListLabel14
         {
             IntPtr prcAreaPtr = Marshal.AllocHGlobal(16);
             Marshal.StructureToPtr(rect, prcAreaPtr, false);
-            int preliminaryRetVal = _LlStgsysDrawPage(hStg, hDC, hPrnDC, askPrinter, (int)prcAreaPtr, pageIndex, fit, 0);
+            int preliminaryRetVal = _LlStgsysDrawPage(hStg, hDC, hPrnDC, askPrinter, prcAreaPtr, pageIndex, fit, 0);
             Marshal.FreeHGlobal(prcAreaPtr);
             LLException.CheckReturn(preliminaryRetVal);
         }
@@ -2633,7 +2633,7 @@ namespace evrilix.ListLabel14
         {
             IntPtr rcPtr = Marshal.AllocHGlobal(16);
             Marshal.StructureToPtr(rect, rcPtr, false);
-            _LlRTFDisplay(m_hJob, objectInstance, hDC, (int)rcPtr, restart, state);
+            _LlRTFDisplay(m_hJob, objectInstance, hDC, rcPtr, restart, state);
             Marshal.FreeHGlobal(rcPtr);
         }
 

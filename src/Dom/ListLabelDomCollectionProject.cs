@@ -1,0 +1,275 @@
+using System;
+using System.Collections;
+using System.CodeDom;
+
+namespace evrilix.ListLabel14.Dom
+{
+    /// <summary>
+    /// The root of the List &amp; Label DOM: opens or creates a project file in the job of a
+    /// <see cref="ListLabel">ListLabel</see> component, gives access to the project's objects and
+    /// lists, and saves and closes it.
+    /// </summary>
+    /// <example>
+    /// <code>
+    /// using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(listLabel))
+    /// {
+    ///     project.Open(LlProject.List, "report.lst", LlDomFileMode.Create, LlDomAccessMode.ReadWrite);
+    ///     ListLabelDomObjectText text = new ListLabelDomObjectText(project.Objects);
+    ///     text.Position.Left = "10000";
+    ///     new ListLabelDomParagraph(text.Paragraphs).Contents = "'Hello'";
+    ///     project.Save();
+    /// }
+    /// </code>
+    /// </example>
+    public class ListLabelDomCollectionProject : ListLabelDomItem, IDisposable
+    {
+        private string fileName;
+        private ListLabelDomCollectionObjectBases objects;
+
+        /// <summary>
+        /// Creates a project root for the job of the given component; no project is open yet.
+        /// </summary>
+        /// <param name="listLabel">The component whose engine job opens the project</param>
+        public ListLabelDomCollectionProject(ListLabel listLabel) : base(listLabel, 0)
+        {
+            if (listLabel == null)
+                throw new ArgumentNullException("listLabel");
+        }
+
+        #region Open, save, close
+
+        /// <summary>
+        /// True while a project is open.
+        /// </summary>
+        public bool IsOpen
+        {
+            get { return this.domHandle != 0; }
+        }
+
+        /// <summary>
+        /// The file of the open project.
+        /// </summary>
+        public string FileName
+        {
+            get { return this.fileName; }
+        }
+
+        /// <summary>
+        /// Opens (or, as <paramref name="fileMode"/> says, creates) the project file.
+        /// </summary>
+        /// <param name="projectType">Type of the project (list, label, card)</param>
+        /// <param name="fileName">The project file</param>
+        /// <param name="fileMode">Open an existing file, create a new one, or either</param>
+        /// <param name="accessMode">Read-only or read-write access</param>
+        public void Open(LlProject projectType, string fileName, LlDomFileMode fileMode, LlDomAccessMode accessMode)
+        {
+            Open(projectType, fileName, fileMode, accessMode, (LlDomSettings)0);
+        }
+
+        /// <summary>
+        /// Opens (or, as <paramref name="fileMode"/> says, creates) the project file, with further settings.
+        /// </summary>
+        /// <param name="projectType">Type of the project (list, label, card)</param>
+        /// <param name="fileName">The project file</param>
+        /// <param name="fileMode">Open an existing file, create a new one, or either</param>
+        /// <param name="accessMode">Read-only or read-write access</param>
+        /// <param name="settings">Further settings, e.g. <see cref="LlDomSettings.IgnoreErrors">LlDomSettings.IgnoreErrors</see></param>
+        public void Open(LlProject projectType, string fileName, LlDomFileMode fileMode, LlDomAccessMode accessMode, LlDomSettings settings)
+        {
+            if (fileName == null)
+                throw new ArgumentNullException("fileName");
+            if (this.IsOpen)
+                throw new LL_InvalidOperation_Exception("A project is already open; close it first.");
+
+            LlCore core = this.internalParentComponent.Core;
+            core.LlProjectOpen(projectType, fileName, (int)fileMode | (int)accessMode | (int)settings);
+            try
+            {
+                this.domHandle = core.LlDomGetProject();
+            }
+            catch
+            {
+                core.LlProjectClose();
+                throw;
+            }
+            this.fileName = fileName;
+        }
+
+        /// <summary>
+        /// Creates a new project file, replacing an existing one, and opens it for writing.
+        /// </summary>
+        /// <param name="projectType">Type of the project (list, label, card)</param>
+        /// <param name="fileName">The project file</param>
+        public void Create(LlProject projectType, string fileName)
+        {
+            Open(projectType, fileName, LlDomFileMode.Create, LlDomAccessMode.ReadWrite);
+        }
+
+        /// <summary>
+        /// Saves the project to its file.
+        /// </summary>
+        public void Save()
+        {
+            Save(this.fileName);
+        }
+
+        /// <summary>
+        /// Saves the project to the given file, which becomes the project's file.
+        /// </summary>
+        /// <param name="fileName">The project file to write</param>
+        public void Save(string fileName)
+        {
+            if (!this.IsOpen)
+                throw new LL_InvalidOperation_Exception("No project is open.");
+            this.Core.LlProjectSave(fileName);
+            this.fileName = fileName;
+        }
+
+        /// <summary>
+        /// Closes the project without saving it. The collections handed out before are no longer valid.
+        /// </summary>
+        public void Close()
+        {
+            if (!this.IsOpen)
+                return;
+            LlCore core = this.Core;
+            this.domHandle = 0;
+            this.objects = null;
+            core.LlProjectClose();
+        }
+
+        /// <summary>
+        /// Closes the project if it is open.
+        /// </summary>
+        public void Dispose()
+        {
+            Close();
+        }
+
+        #endregion
+
+        #region Project-level objects and lists
+
+        /// <summary>
+        /// The page objects of the project (text, line, drawing, report container...).
+        /// </summary>
+        public ListLabelDomCollectionObjectBases Objects
+        {
+            get
+            {
+                if (this.objects == null)
+                    this.objects = new ListLabelDomCollectionObjectBases(GetObject("Objects"));
+                return this.objects;
+            }
+        }
+
+        /// <summary>
+        /// The regions of the project; the last one is the standard region.
+        /// </summary>
+        public ListLabelDomCollectionRegions Regions
+        {
+            get { return new ListLabelDomCollectionRegions(GetObject("Regions")); }
+        }
+
+        /// <summary>
+        /// The layers of the project.
+        /// </summary>
+        public ListLabelDomCollectionLayers Layers
+        {
+            get { return new ListLabelDomCollectionLayers(GetObject("Layers")); }
+        }
+
+        /// <summary>
+        /// The sum variables of the project.
+        /// </summary>
+        public ListLabelDomCollectionSumVariables SumVariables
+        {
+            get { return new ListLabelDomCollectionSumVariables(GetObject("SumVariables")); }
+        }
+
+        /// <summary>
+        /// The user variables of the project.
+        /// </summary>
+        public ListLabelDomCollectionUserVariables UserVariables
+        {
+            get { return new ListLabelDomCollectionUserVariables(GetObject("UserVariables")); }
+        }
+
+        /// <summary>
+        /// The project parameters.
+        /// </summary>
+        public ListLabelDomCollectionProjectParameters Parameters
+        {
+            get { return new ListLabelDomCollectionProjectParameters(GetObject("ProjectParameters")); }
+        }
+
+        /// <summary>
+        /// The project templates.
+        /// </summary>
+        public ListLabelDomCollectionTemplates Templates
+        {
+            get { return new ListLabelDomCollectionTemplates(GetObject("Templates")); }
+        }
+
+        /// <summary>
+        /// The named formulas of the project.
+        /// </summary>
+        public ListLabelDomCollectionFormulas Formulas
+        {
+            get { return new ListLabelDomCollectionFormulas(GetObject("Formulas")); }
+        }
+
+        /// <summary>
+        /// The horizontal and vertical ruler guides of the project.
+        /// </summary>
+        public ListLabelDomPropertyRulerGuides RulerGuides
+        {
+            get { return new ListLabelDomPropertyRulerGuides(GetObject("RulerGuides")); }
+        }
+
+        /// <summary>
+        /// The page layout of a label or card project (null for a list project, which has none).
+        /// </summary>
+        public ListLabelDomPropertyLayout Layout
+        {
+            get { return PropertyExists("Layout") ? new ListLabelDomPropertyLayout(GetObject("Layout")) : null; }
+        }
+
+        #endregion
+
+        #region Copy and code generation
+
+        /// <summary>
+        /// Replaces the contents of this project by copies of the objects and lists of the source project.
+        /// </summary>
+        /// <param name="source">Another open project</param>
+        public override void CopyFrom(ListLabelDomItem source)
+        {
+            base.CopyFrom(source);
+            this.objects = null;
+        }
+
+        /// <summary>
+        /// Writes a method that rebuilds the contents of this project: its statements create the objects
+        /// and list items and set their properties on a parameter <c>project</c> of this type (an open, empty project).
+        /// </summary>
+        /// <param name="methodName">Name of the generated method</param>
+        /// <returns>The method, to be written with a CodeDomProvider (e.g. C# or Visual Basic)</returns>
+        public CodeMemberMethod GenerateCode(string methodName)
+        {
+            if (!this.IsOpen)
+                throw new LL_InvalidOperation_Exception("No project is open.");
+
+            CodeMemberMethod method = new CodeMemberMethod();
+            method.Name = methodName;
+            method.Attributes = MemberAttributes.Public | MemberAttributes.Static;
+            method.Parameters.Add(new CodeParameterDeclarationExpression(typeof(ListLabelDomCollectionProject), "project"));
+
+            Hashtable objectNames = new Hashtable();
+            GenerateCode(method, "project", objectNames);
+            return method;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+namespace evrilix.ListLabel14.Dom
+{
+
+    /// <summary>
+    /// This class represents a designer object: an object type added to the designer by an extension
+    /// (engine type "LLX:" followed by the object's type name).
+    /// </summary>
+    public class ListLabelDomDesignerObject : ListLabelDomObjectBase
+    {
+        /// <summary>
+        /// Create a new object at index <c>Count</c> (e.g. append)
+        /// </summary>
+        /// <param name="objectName">Type name of the designer object</param>
+        /// <param name="objectCollection">Matching object collection which will hold this item</param>
+        public ListLabelDomDesignerObject(string objectName, ListLabelDomCollectionObjectBases objectCollection) : this(objectName, objectCollection, objectCollection.Count) { }
+
+
+        /// <summary>
+        /// Create new object at specified index
+        /// </summary>
+        /// <param name="objectName">Type name of the designer object</param>
+        /// <param name="objectCollection">Matching object collection which will hold this item</param>
+        /// <param name="index">Index where this object will be inserted</param>
+        public ListLabelDomDesignerObject(string objectName, ListLabelDomCollectionObjectBases objectCollection, int index) : base("LLX:" + objectName, objectCollection, index) { }
+
+        internal ListLabelDomDesignerObject(string objectName, ListLabelDomItem item) : base("LLX:" + objectName, item) { }
+    }
+}
