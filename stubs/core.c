@@ -286,6 +286,7 @@ void LlJobClose(int32_t hLlJob)
 		&j->projparams, &j->prnprojparams, &j->dsgoptstr };
 	for (size_t i = 0; i < sizeof lists / sizeof *lists; i++)
 		ll_list_clear(lists[i]);
+	ll_project_close(j);
 	free(j);
 }
 

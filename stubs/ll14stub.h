@@ -12,12 +12,19 @@
 
 enum {
 	LL_ERR_BAD_JOBHANDLE = -1,
+	LL_ERR_BAD_PROJECTTYPE = -3,
+	LL_ERR_NO_PROJECT = -10,
 	LL_ERR_PARAMETER = -18,
 	LL_ERR_BAD_EXPRESSION = -19,
+	LL_ERR_CFGNOTFOUND = -22,
+	LL_ERR_CFGBADFILE = -24,
 	LL_ERR_UNKNOWNVARIABLE = -35,
 	LL_ERR_UNKNOWNFIELD = -36,
 	LL_ERR_BUFFERTOOSMALL = -44,
 	LL_ERR_UNKNOWNPROPERTY = -56,
+	LL_ERR_INVALIDOPERATION = -57,
+	LL_ERR_CFGFOUND = -59,
+	LL_ERR_SAVECFG = -60,
 	LL_ERR_NO_MEMORY = -102
 };
 
@@ -80,6 +87,10 @@ typedef struct ll_job {
 	ll_list xparams;			/* LlXSetParameter */
 	ll_list projparams, prnprojparams;	/* name, str = value, num = flags */
 	ll_list dsgoptstr;			/* LlDesignerSetOptionString */
+	/* project.c: the project open by LlProjectOpen, its file, opened read-write */
+	struct ll_obj *project;
+	uint16_t *projfile;
+	int projrw;
 	/* later parts: per-job state goes here, freed in LlJobClose (core.c) */
 } ll_job;
 
@@ -104,5 +115,6 @@ LL_HIDDEN const uint16_t *ll_obj_prop(const ll_obj *o, const char *name);	/* NUL
 LL_HIDDEN ll_obj *ll_obj_named(const ll_obj *o, const char *name);		/* NULL when none */
 LL_HIDDEN int ll_obj_count(const ll_obj *o);
 LL_HIDDEN ll_obj *ll_obj_item(const ll_obj *o, int index);
+LL_HIDDEN void ll_project_close(ll_job *j);	/* closes the job's project (LlProjectClose) */
 
 #endif

@@ -151,52 +151,6 @@ int32_t LlDesignerGetOptionStringW(int32_t hLlJob, int32_t nIndex, uint16_t *psz
 	return j ? ll_strout(pszBuffer, nBufSize, it ? it->str : NULL) : LL_ERR_BAD_JOBHANDLE;
 }
 
-/* ---- projects and DOM: no project is loaded, so there is no DOM object (handle 0) ---- */
-
-int32_t LlProjectOpenW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszProjectName,
-	int32_t nFlags) { return plain(hLlJob); }
-int32_t LlProjectSaveW(int32_t hLlJob, const uint16_t *pszProjectName) { return plain(hLlJob); }
-int32_t LlProjectClose(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlGetUsedIdentifiersW(int32_t hLlJob, const uint16_t *pszProjectName, uint16_t *pszBuffer,
-	int32_t nBufSize) { return plain_str(hLlJob, pszBuffer, nBufSize); }
-
-int32_t LlDomGetProject(int32_t hLlJob, int32_t *hDomObj)
-{
-	if (hDomObj)
-		*hDomObj = 0;
-	return plain(hLlJob);
-}
-
-int32_t LlDomGetPropertyW(int32_t hDomObj, const uint16_t *pszName, uint16_t *pszBuffer,
-	int32_t nBufferSize) { return LL_ERR_UNKNOWNPROPERTY; }
-int32_t LlDomGetObjectW(int32_t hDomObj, const uint16_t *pszName,
-	int32_t *hDomSubObj) { return LL_ERR_UNKNOWNPROPERTY; }
-int32_t LlDomSetPropertyW(int32_t hDomObj, const uint16_t *pszName,
-	const uint16_t *pszValue) { return 0; }
-int32_t LlDomDeleteSubobject(int32_t hDomObj, int32_t nPosition) { return 0; }
-
-int32_t LlDomGetSubobjectCount(int32_t hDomObj, int32_t *nCount)
-{
-	if (nCount)
-		*nCount = 0;
-	return 0;
-}
-
-int32_t LlDomGetSubobject(int32_t hDomObj, int32_t nPosition, int32_t *hDomSubObj)
-{
-	if (hDomSubObj)
-		*hDomSubObj = 0;
-	return 0;
-}
-
-int32_t LlDomCreateSubobjectW(int32_t hDomObj, int32_t nPosition, const uint16_t *pszType,
-	int32_t *hDomSubObj)
-{
-	if (hDomSubObj)
-		*hDomSubObj = 0;
-	return 0;
-}
-
 /* ---- project parameters: defaults, and values set for the print job ---- */
 
 int32_t LlSetDefaultProjectParameterW(int32_t hLlJob, const uint16_t *sParameter,
@@ -247,11 +201,6 @@ int32_t LlPrintGetProjectParameterW(int32_t hLlJob, const uint16_t *sParameter, 
 		it = ll_name(&j->projparams, sParameter, 0, 0);
 	return ll_strout(pszBuffer, nBufSize, it ? it->str : NULL);
 }
-
-/* reads a project file: none is read here */
-int32_t LlGetProjectParameterW(int32_t hLlJob, const uint16_t *pszProjectName,
-	const uint16_t *pszParameter, uint16_t *pszBuffer,
-	int32_t nBufSize) { return plain_str(hLlJob, pszBuffer, nBufSize); }
 
 /* ---- export and extension parameters (LlXSetParameter), keyed by type, extension and key ---- */
 
