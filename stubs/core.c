@@ -283,7 +283,8 @@ void LlJobClose(int32_t hLlJob)
 	pthread_mutex_unlock(&lock);
 	ll_list *lists[] = { &j->opt, &j->optstr, &j->prnopt, &j->prnoptstr, &j->vars,
 		&j->fields, &j->chartfields, &j->sumvars, &j->uservars, &j->xparams,
-		&j->projparams, &j->prnprojparams, &j->dsgoptstr };
+		&j->projparams, &j->prnprojparams, &j->dsgoptstr, &j->exprs, &j->rtfs,
+		&j->sortorders, &j->settings, &j->viewerprohibit };
 	for (size_t i = 0; i < sizeof lists / sizeof *lists; i++)
 		ll_list_clear(lists[i]);
 	ll_project_close(j);

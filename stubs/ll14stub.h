@@ -13,14 +13,19 @@
 enum {
 	LL_ERR_BAD_JOBHANDLE = -1,
 	LL_ERR_BAD_PROJECTTYPE = -3,
+	LL_ERR_NOT_YET_PRINTING = -7,
 	LL_ERR_NO_PROJECT = -10,
 	LL_ERR_PARAMETER = -18,
 	LL_ERR_BAD_EXPRESSION = -19,
 	LL_ERR_CFGNOTFOUND = -22,
+	LL_ERR_EXPRESSION = -23,
 	LL_ERR_CFGBADFILE = -24,
 	LL_ERR_UNKNOWNVARIABLE = -35,
 	LL_ERR_UNKNOWNFIELD = -36,
+	LL_ERR_NOPRINTERCFG = -38,
+	LL_ERR_SAVEPRINTERCFG = -39,
 	LL_ERR_BUFFERTOOSMALL = -44,
+	LL_ERR_CANNOTCREATETEMPFILE = -46,
 	LL_ERR_UNKNOWNPROPERTY = -56,
 	LL_ERR_INVALIDOPERATION = -57,
 	LL_ERR_CFGFOUND = -59,
@@ -91,6 +96,13 @@ typedef struct ll_job {
 	struct ll_obj *project;
 	uint16_t *projfile;
 	int projrw;
+	/* expr.c, rtf.c, misc.c */
+	ll_list exprs;		/* key = expression handle: str = its text, num = bIncludeFields;
+				 * key 0: str = the last expression error */
+	ll_list rtfs;		/* key = RTF object handle: str = its text */
+	ll_list sortorders;	/* name = identifier, str = text */
+	ll_list settings;	/* misc.c's keys: printer directory, sketch extensions, printed project */
+	ll_list viewerprohibit;	/* key = a viewer action switched off */
 	/* later parts: per-job state goes here, freed in LlJobClose (core.c) */
 } ll_job;
 
@@ -116,5 +128,19 @@ LL_HIDDEN ll_obj *ll_obj_named(const ll_obj *o, const char *name);		/* NULL when
 LL_HIDDEN int ll_obj_count(const ll_obj *o);
 LL_HIDDEN ll_obj *ll_obj_item(const ll_obj *o, int index);
 LL_HIDDEN void ll_project_close(ll_job *j);	/* closes the job's project (LlProjectClose) */
+
+/* Expressions (expr.c): evaluates the text over the job's variables, and fields with fields != 0.
+ * Answers 0 with *result the value as text and *type its LL_EXPRTYPE_, or LL_ERR_EXPRESSION with
+ * *result the error text, or LL_ERR_NO_MEMORY with *result NULL. *result is malloc'd. */
+LL_HIDDEN int ll_expr_eval(ll_job *j, const uint16_t *text, int fields, uint16_t **result, int *type);
+
+/* Printer files (misc.c). A project's printer configuration is a text file beside it (or in the
+ * directory of LlSetPrinterDefaultsDir) named with the printer extension of its type. */
+/* the print start tells which project (and type) the job prints: LlPrintCopyPrinterConfiguration
+ * works on its printer file, LlPrintGetProjectParameter reads its parameters; NULL ends that */
+LL_HIDDEN int ll_print_project(ll_job *j, int32_t type, const uint16_t *project);
+/* the printer (device name) of page 0 (first) or 1 (the others) that the project's printer file
+ * names, else the default printer ($PRINTER, else ""); malloc'd, NULL when out of memory */
+LL_HIDDEN uint16_t *ll_printer_device(ll_job *j, int32_t type, const uint16_t *project, int page);
 
 #endif

@@ -64,11 +64,6 @@ int32_t LlPrintGetFilterExpressionW(int32_t hLlJob, uint16_t *pszBuffer,
 	int32_t nBufSize) { return plain_str(hLlJob, pszBuffer, nBufSize); }
 int32_t LlPrintWillMatchFilter(int32_t hLlJob) { return yes(hLlJob); }
 int32_t LlPrintDidMatchFilter(int32_t hLlJob) { return yes(hLlJob); }
-int32_t LlDefineSortOrderStart(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlDefineSortOrderW(int32_t hLlJob, const uint16_t *pszIdentifier,
-	const uint16_t *pszText) { return plain(hLlJob); }
-int32_t LlPrintGetSortOrderW(int32_t hLlJob, uint16_t *pszBuffer,
-	int32_t nBufSize) { return plain_str(hLlJob, pszBuffer, nBufSize); }
 
 /* ---- printers ---- */
 
@@ -85,13 +80,6 @@ int32_t LlPrintOptionsDialogTitleW(int32_t hLlJob, intptr_t hWnd, const uint16_t
 int32_t LlPrintSelectOffsetEx(int32_t hLlJob, intptr_t hWnd) { return plain(hLlJob); }
 int32_t LlPrinterSetupW(int32_t hLlJob, intptr_t hWnd, int32_t nObjType,
 	const uint16_t *pszObjName) { return plain(hLlJob); }
-int32_t LlSetPrinterToDefaultW(int32_t hLlJob, int32_t nObjType,
-	const uint16_t *pszObjName) { return plain(hLlJob); }
-int32_t LlSetPrinterDefaultsDirW(int32_t hLlJob, const uint16_t *pszDir) { return plain(hLlJob); }
-int32_t LlSetPrinterInPrinterFile(int32_t hLlJob, int32_t nObjType, const uint16_t *pszObjName,
-	int32_t nPrinter, const uint16_t *pszPrinter, int32_t pDevMode) { return plain(hLlJob); }
-int32_t LlPrintCopyPrinterConfigurationW(int32_t hLlJob, const uint16_t *lpszFilename,
-	int32_t nFunction) { return plain(hLlJob); }
 
 /* ---- preview and viewer ---- */
 
@@ -104,7 +92,6 @@ int32_t LlPreviewDisplayExW(int32_t hLlJob, const uint16_t *pszObjName, const ui
 	intptr_t Wnd, int32_t nOptions, int32_t pOptions) { return plain(hLlJob); }
 int32_t LlAssociatePreviewControl(int32_t hLlJob, intptr_t hWndControl,
 	int32_t nFlags) { return plain(hLlJob); }
-int32_t LlViewerProhibitAction(int32_t hLlJob, int32_t nMenuID) { return plain(hLlJob); }
 
 /* ---- designer and dialogs ---- */
 
@@ -131,11 +118,6 @@ int32_t LlDesignerFileSaveW(int32_t hLlJob, int32_t nFlags) { return plain(hLlJo
 int32_t LlDesignerAddActionW(int32_t hLlJob, int32_t nID, int32_t nFlags,
 	const uint16_t *pszMenuText, const uint16_t *pszMenuHierarchy,
 	const uint16_t *pszTooltipText, int32_t nIcon, int32_t lpPtr) { return plain(hLlJob); }
-int32_t LlAddCtlSupportW(intptr_t hWnd, int32_t nFlags, const uint16_t *pszInifile) { return 0; }
-int32_t LlSetFileExtensionsW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszObjectExt,
-	const uint16_t *pszPrinterExt, const uint16_t *pszSketchExt) { return plain(hLlJob); }
-int32_t LlCreateSketchW(int32_t hLlJob, int32_t nObjType,
-	const uint16_t *lpszObjName) { return plain(hLlJob); }
 
 int32_t LlDesignerSetOptionStringW(int32_t hLlJob, int32_t nIndex, const uint16_t *pszBuffer)
 {
@@ -149,57 +131,6 @@ int32_t LlDesignerGetOptionStringW(int32_t hLlJob, int32_t nIndex, uint16_t *psz
 	ll_job *j = ll_job_get(hLlJob);
 	ll_item *it = j ? ll_key(&j->dsgoptstr, nIndex, 0) : NULL;
 	return j ? ll_strout(pszBuffer, nBufSize, it ? it->str : NULL) : LL_ERR_BAD_JOBHANDLE;
-}
-
-/* ---- project parameters: defaults, and values set for the print job ---- */
-
-int32_t LlSetDefaultProjectParameterW(int32_t hLlJob, const uint16_t *sParameter,
-	const uint16_t *sValue, int32_t nFlags)
-{
-	ll_job *j = ll_job_get(hLlJob);
-	ll_item *it = j ? ll_name(&j->projparams, sParameter, 0, 1) : NULL;
-	if (!j)
-		return LL_ERR_BAD_JOBHANDLE;
-	if (it)
-		it->num = nFlags;
-	return ll_setstr(it, sValue);
-}
-
-int32_t LlGetDefaultProjectParameterW(int32_t hLlJob, const uint16_t *sParameter,
-	uint16_t *pszBuffer, int32_t nBufSize, int32_t *pnFlags)
-{
-	ll_job *j = ll_job_get(hLlJob);
-	ll_item *it = j ? ll_name(&j->projparams, sParameter, 0, 0) : NULL;
-	if (!j)
-		return LL_ERR_BAD_JOBHANDLE;
-	if (it && pnFlags)
-		*pnFlags = it->num;
-	return ll_strout(pszBuffer, nBufSize, it ? it->str : NULL);
-}
-
-int32_t LlPrintSetProjectParameterW(int32_t hLlJob, const uint16_t *sParameter,
-	const uint16_t *sValue, int32_t nFlags)
-{
-	ll_job *j = ll_job_get(hLlJob);
-	ll_item *it = j ? ll_name(&j->prnprojparams, sParameter, 0, 1) : NULL;
-	if (!j)
-		return LL_ERR_BAD_JOBHANDLE;
-	if (it)
-		it->num = nFlags;
-	return ll_setstr(it, sValue);
-}
-
-/* the value set for printing, else the default; pnFlags is a pointer passed as an int */
-int32_t LlPrintGetProjectParameterW(int32_t hLlJob, const uint16_t *sParameter, int32_t bEvaluated,
-	uint16_t *pszBuffer, int32_t nBufSize, int32_t pnFlags)
-{
-	ll_job *j = ll_job_get(hLlJob);
-	ll_item *it = j ? ll_name(&j->prnprojparams, sParameter, 0, 0) : NULL;
-	if (!j)
-		return LL_ERR_BAD_JOBHANDLE;
-	if (!it)
-		it = ll_name(&j->projparams, sParameter, 0, 0);
-	return ll_strout(pszBuffer, nBufSize, it ? it->str : NULL);
 }
 
 /* ---- export and extension parameters (LlXSetParameter), keyed by type, extension and key ---- */
@@ -253,40 +184,6 @@ int32_t LlXGetParameterW(int32_t hLlJob, int32_t nExtensionType, const uint16_t 
 	free(name);
 	return ll_strout(pszBuffer, nBufSize, it ? it->str : NULL);
 }
-
-/* ---- expressions: none is parsed (handle 0), so no expression handle is valid ---- */
-
-int32_t LlExprParseW(int32_t hLlJob, const uint16_t *lpExprText,
-	int32_t bIncludeFields) { return 0; }
-int32_t LlExprType(int32_t hLlJob, int32_t lpExpr) { return LL_ERR_BAD_EXPRESSION; }
-void LlExprErrorW(int32_t hLlJob, uint16_t *pszBuf, int32_t nBufSize) { ll_strout(pszBuf, nBufSize,
-	NULL); }
-void LlExprFree(int32_t hLlJob, int32_t lpExpr) { }
-
-int32_t LlExprEvaluateW(int32_t hLlJob, int32_t lpExpr, uint16_t *pszBuf, int32_t nBufSize)
-{
-	ll_strout(pszBuf, nBufSize, NULL);
-	return LL_ERR_BAD_EXPRESSION;
-}
-
-int32_t LlExprEvaluateVar(int32_t hLlJob, int32_t lpExpr, void *pVar,
-	int32_t Reserved) { return LL_ERR_BAD_EXPRESSION; }
-
-/* ---- RTF: no object is made (handle 0); an object reads as empty ---- */
-
-int32_t LlRTFCreateObject(int32_t hLlJob) { return 0; }
-int32_t LlRTFDeleteObject(int32_t hLlJob, int32_t hRTF) { return plain(hLlJob); }
-int32_t LlRTFSetTextW(int32_t hLlJob, int32_t hRTF, const uint16_t *sText) { return plain(hLlJob); }
-int32_t LlRTFGetTextLength(int32_t hLlJob, int32_t hRTF, int32_t nFlags) { return plain(hLlJob); }
-int32_t LlRTFGetTextW(int32_t hLlJob, int32_t hRTF, int32_t nFlags, uint16_t *pszBuffer,
-	int32_t nBufSize) { return plain_str(hLlJob, pszBuffer, nBufSize); }
-int32_t LlRTFEditObject(int32_t hLlJob, int32_t hRTF, intptr_t hWnd, intptr_t hDC,
-	int32_t nProjectType, int32_t bModal) { return plain(hLlJob); }
-int32_t LlRTFCopyToClipboard(int32_t hLlJob, int32_t hRTF) { return plain(hLlJob); }
-int32_t LlRTFDisplay(int32_t hLlJob, int32_t hRTF, intptr_t hDC, int32_t pRC, int32_t bRestart,
-	intptr_t pnState) { return plain(hLlJob); }
-int32_t LlRTFEditorProhibitAction(int32_t hLlJob, int32_t hRTF,
-	int32_t nControlID) { return plain(hLlJob); }
 
 /* ---- storage (culs14): opening gives an empty storage (handle 0) ---- */
 
@@ -356,16 +253,6 @@ int32_t LlConvertBLOBToStringW(const void *pBytes, int32_t nBytes, uint16_t *psz
 	free(s);
 	return r;
 }
-
-/* ---- mail (culs14): no mail job is made (handle 0) ---- */
-
-int32_t LsMailConfigurationDialogW(intptr_t hWnd, const uint16_t *pszSubkey, int32_t nFlags,
-	int32_t nLanguage) { return 0; }
-int32_t LsMailJobOpen(int32_t nLanguage) { return 0; }
-int32_t LsMailJobClose(int32_t hMailJob) { return 0; }
-int32_t LsMailSetOptionStringW(int32_t hMailJob, const uint16_t *pszOption,
-	const uint16_t *pszValue) { return 0; }
-int32_t LsMailSendFile(int32_t hMailJob, intptr_t hWnd) { return 0; }
 
 /* ---- data binding: tables are not printed, so there is no current table ---- */
 

@@ -450,7 +450,7 @@ namespace evrilix.ListLabel14
         [DllImport("cull14.dll", EntryPoint = "LlEnumGetFirstChartField", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern int _LlEnumGetFirstChartField(int hLlJob, int flags);
         [DllImport("cull14.dll", EntryPoint = "LlSetPrinterInPrinterFile", CharSet = CharSet.Unicode)]
-        private static extern int _LlSetPrinterInPrinterFile(int hLlJob, int nObjType, string pszObjName, int nPrinter, string pszPrinter, int pDevMode);
+        private static extern int _LlSetPrinterInPrinterFile(int hLlJob, int nObjType, string pszObjName, int nPrinter, string pszPrinter, IntPtr pDevMode);
 
         //RTF
         [DllImport("cull14.dll", EntryPoint = "LlRTFCreateObject", ExactSpelling = true, CharSet = CharSet.Unicode)]
@@ -2416,12 +2416,12 @@ namespace evrilix.ListLabel14
             {
                 IntPtr handle = Marshal.AllocHGlobal(Marshal.SizeOf(printerSettings));
                 Marshal.StructureToPtr(printerSettings, handle, false);
-                retVal = _LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, (int)handle);
+                retVal = _LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, handle);
                 Marshal.FreeHGlobal(handle);
             }
             else
             {
-                retVal = _LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, 0);
+                retVal = _LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, IntPtr.Zero);
             }
 
             if (retVal == -18)
@@ -2440,7 +2440,7 @@ namespace evrilix.ListLabel14
         /// <param name="printerSettings">Printer settings</param>
         public void LlSetPrinterInPrinterFile(LlProject projectType, string projectFile, LlPrinterIndex printerIndex, string printerName, int printerSettings)
         {
-            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, printerSettings));
+            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, new IntPtr(printerSettings)));
         }
 
         /// <summary>
@@ -2463,7 +2463,7 @@ namespace evrilix.ListLabel14
         /// <param name="printerName">Printer name</param>
         public void LlSetPrinterInPrinterFile(LlProject projectType, string projectFile, LlPrinterIndex printerIndex, string printerName)
         {
-            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, 0));
+            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, IntPtr.Zero));
         }
 
         /// <summary>
@@ -2500,7 +2500,7 @@ namespace evrilix.ListLabel14
         {
             IntPtr hDevMode = printerSettings.GetHdevmode();
             IntPtr ptrDevMode = GlobalLock(hDevMode);
-            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerSettings.PrinterName, (int)ptrDevMode));
+            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerSettings.PrinterName, ptrDevMode));
             GlobalUnlock(hDevMode);
             GlobalFree(hDevMode);
         }
@@ -2517,7 +2517,7 @@ namespace evrilix.ListLabel14
         {
             IntPtr hDevMode = printerSettings.GetHdevmode(pageSettings);
             IntPtr ptrDevMode = GlobalLock(hDevMode);
-            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerSettings.PrinterName, (int)ptrDevMode));
+            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerSettings.PrinterName, ptrDevMode));
             GlobalUnlock(hDevMode);
             GlobalFree(hDevMode);
         }

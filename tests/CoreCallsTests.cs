@@ -1,0 +1,261 @@
+using System;
+using System.Collections;
+using System.IO;
+using evrilix.ListLabel14;
+using evrilix.ListLabel14.Dom;
+using Xunit;
+
+// Job 1 of the Core calls: an expression over the program's variables is parsed and evaluated; a bad one gives its error text.
+public class CoreExpressionTests
+{
+	[Fact]
+	public void ExpressionsEvaluateOverTheVariablesAndABadOneGivesItsErrorText()
+	{
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.Variables.Add("Qty", 7);
+			ll.Variables.Add("Price", 2.5);
+			ll.Variables.Add("Name", "Ada");
+			ll.Fields.Add("Item.No", 42);
+			LlCore core = ll.Core;
+
+			int total = core.LlExprParse("Qty * Price + 1", false);
+			Assert.True(total >= 1);
+			Assert.Equal(LlExprType.Double, core.LlExprType(total));
+			Assert.Equal("18.5", core.LlExprEvaluate(total));
+			ll.Variables.Add("Qty", 3);
+			Assert.Equal("8.5", core.LlExprEvaluate(total));
+
+			int greeting = core.LlExprParse("\"Dear \" + Name", false);
+			Assert.Equal(LlExprType.String, core.LlExprType(greeting));
+			Assert.Equal("Dear Ada", core.LlExprEvaluate(greeting));
+			int test = core.LlExprParse("Item.No > 40 And (Name = 'Ada' Or Qty < 0)", true);
+			Assert.Equal(LlExprType.Bool, core.LlExprType(test));
+			Assert.Equal("True", core.LlExprEvaluate(test));
+			core.LlExprFree(total);
+			core.LlExprFree(greeting);
+			core.LlExprFree(test);
+			Assert.Equal(LlConst.LL_ERR_BAD_EXPRESSION, Assert.ThrowsAny<LLException>(() => core.LlExprEvaluate(total)).ErrorCode);
+
+			Assert.Equal(0, core.LlExprParse("Item.No + 1", false));
+			Assert.Equal("unknown variable 'Item.No' at position 1", core.LlExprError());
+			Assert.Equal(0, core.LlExprParse("Name + Qty", false));
+			Assert.Equal("the operator '+' at position 6 cannot take a string and a number", core.LlExprError());
+			Assert.Equal(0, core.LlExprParse("(Qty + 1", false));
+			Assert.Equal("')' expected at the end of the expression", core.LlExprError());
+			int ratio = core.LlExprParse("Price / (Qty - 3)", false);
+			Assert.Throws<LL_Expression_Exception>(() => core.LlExprEvaluate(ratio));
+			Assert.Equal("division by zero at position 7", core.LlExprError());
+
+			LL_Expression_Exception e = Assert.Throws<LL_Expression_Exception>(() => ll.EvaluateExpression("Missing * 2", false));
+			Assert.Contains("unknown variable 'Missing'", e.Message);
+		}
+	}
+}
+
+// Job 2: an RTF object keeps the text it is given and gives it back raw, plain, and with its «expressions» replaced.
+public class CoreRtfTests
+{
+	[Fact]
+	public void AnRtfObjectGivesBackItsTextRawPlainAndWithVariables()
+	{
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.Variables.Add("Name", "Ada");
+			LlCore core = ll.Core;
+			int rtf = core.LlRTFCreateObject();
+			int other = core.LlRTFCreateObject();
+			Assert.True(rtf >= 1);
+			Assert.NotEqual(rtf, other);
+
+			string text = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\fs20 Dear \b «Name»\b0 ,\par caf\'e9 \{ok\}}";
+			core.LlRTFSetText(rtf, text);
+			core.LlRTFSetText(other, "no RTF: «Name»");
+			Assert.Equal(text, core.LlRTFGetText(rtf, LlRTFTextMode.Rtf, LlRTFContentMode.Normal));
+			Assert.Equal(text.Replace("«Name»", "Ada"), core.LlRTFGetText(rtf, LlRTFTextMode.Rtf, LlRTFContentMode.Raw));
+			Assert.Equal("Dear «Name»,\ncafé {ok}", core.LlRTFGetText(rtf, LlRTFTextMode.Plain, LlRTFContentMode.Normal));
+			Assert.Equal("Dear Ada,\ncafé {ok}", core.LlRTFGetText(rtf, (int)LlRTFGetTextFlags.RTFGETTEXT_PLAIN));
+			Assert.Equal("no RTF: Ada", core.LlRTFGetText(other, LlRTFTextMode.Plain, LlRTFContentMode.Raw));
+
+			Assert.Equal(0, core.LlRTFEditObject(rtf, IntPtr.Zero, IntPtr.Zero, LlProject.List, true));
+			core.LlRTFCopyToClipboard(rtf);
+			Assert.Equal(text, core.LlRTFGetText(rtf, LlRTFTextMode.Rtf, LlRTFContentMode.Normal));
+			core.LlRTFDeleteObject(rtf);
+			core.LlRTFDeleteObject(other);
+		}
+	}
+}
+
+// Job 3: a file is sent through LsMail*: the stand-in's mail service writes the message with its options and the attachment.
+public class CoreMailTests
+{
+	[Fact]
+	public void SendingAFileWritesTheMessageWithItsOptionsAndTheAttachment()
+	{
+		string attachment = Path.Combine(Path.GetTempPath(), "ll14-mail-report.txt");
+		File.WriteAllText(attachment, "page 1 of the report");
+		string subject = "Report " + Guid.NewGuid().ToString("N");
+		using (ListLabel ll = new ListLabel())
+		{
+			LlCore core = ll.Core;
+			int mail = core.LsMailJobOpen((int)LlLanguage.English);
+			Assert.True(mail >= 1);
+			core.LsMailSetOptionString(mail, "To", "ada@example.org");
+			core.LsMailSetOptionString(mail, "Subject", subject);
+			core.LsMailSetOptionString(mail, "Body", "The report is attached.");
+			core.LsMailSetOptionString(mail, "AttachmentList", attachment);
+			core.LsMailSendFile(mail);
+			core.LsMailJobClose(mail);
+
+			string message = null;
+			foreach (string file in Directory.GetFiles(Path.GetTempPath(), "ll14-mail-*.eml"))
+				if (File.ReadAllText(file).Contains(subject))
+				{
+					message = File.ReadAllText(file);
+					File.Delete(file);
+				}
+			Assert.NotNull(message);
+			Assert.Contains("\nTo: ada@example.org\nSubject: " + subject + "\nAttachmentList: " + attachment + "\n\nThe report is attached.\n", message);
+			Assert.Contains("--- attachment 1: " + attachment + " (20 bytes) ---\npage 1 of the report\n", message);
+
+			int unaddressed = core.LsMailJobOpen((int)LlLanguage.English);
+			core.LsMailSetOptionString(unaddressed, "Subject", subject);
+			Assert.Throws<LL_Parameter_Exception>(() => core.LsMailSendFile(unaddressed));
+			core.LsMailJobClose(unaddressed);
+		}
+		File.Delete(attachment);
+	}
+}
+
+// Job 4: project parameters keep their flags, sort orders keep their order, enumeration walks what was defined.
+public class CoreProjectSettingsTests
+{
+	[Fact]
+	public void ProjectParametersKeepTheirFlagsAndFormulasAreEvaluatedForPrinting()
+	{
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.Variables.Add("Name", "Ada");
+			LlCore core = ll.Core;
+			core.LlSetDefaultProjectParameter("Greeting", "\"Dear \" + Name", LlProjectParameterFlag.Formula);
+			core.LlSetDefaultProjectParameter("Mail.To", "ada@example.org", LlProjectParameterFlag.Value | LlProjectParameterFlag.Private);
+
+			LlProjectParameterFlag flags = LlProjectParameterFlag.Public;
+			Assert.Equal("ada@example.org", core.LlGetDefaultProjectParameter("Mail.To", ref flags));
+			Assert.Equal(LlProjectParameterFlag.Value | LlProjectParameterFlag.Private, flags);
+			Assert.Equal("\"Dear \" + Name", core.LlGetDefaultProjectParameter("greeting", ref flags));
+			Assert.Equal(LlProjectParameterFlag.Formula, flags);
+
+			Assert.Equal("Dear Ada", core.LlPrintGetProjectParameter("Greeting", true, LlProjectParameterFlag.Public));
+			Assert.Equal("\"Dear \" + Name", core.LlPrintGetProjectParameter("Greeting", false, LlProjectParameterFlag.Public));
+			core.LlPrintSetProjectParameter("Mail.To", "bob@example.org", LlProjectParameterFlag.Value);
+			Assert.Equal("bob@example.org", core.LlPrintGetProjectParameter("Mail.To", true, LlProjectParameterFlag.Public));
+			Assert.Equal("ada@example.org", core.LlGetDefaultProjectParameter("Mail.To", ref flags));
+			Assert.Equal(LlConst.LL_ERR_UNKNOWNPROPERTY, Assert.ThrowsAny<LLException>(() => core.LlPrintGetProjectParameter("Missing", false, LlProjectParameterFlag.Public)).ErrorCode);
+
+			string file = Path.Combine(Path.GetTempPath(), "ll14-parameters-" + Guid.NewGuid().ToString("N") + ".lst");
+			using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+			{
+				project.Open(LlProject.List, file, LlDomFileMode.Create, LlDomAccessMode.ReadWrite);
+				ListLabelDomProjectParameter greeting = new ListLabelDomProjectParameter(project.Parameters, "Greeting");
+				greeting.Contents = "\"Hello \" + Name";
+				greeting.Flags = LlProjectParameterFlag.Formula;
+				Assert.Equal("Hello Ada", core.LlPrintGetProjectParameter("Greeting", true, LlProjectParameterFlag.Public));
+				core.LlPrintSetProjectParameter("Greeting", "Hi", LlProjectParameterFlag.Value);
+				Assert.Equal("Hi", core.LlPrintGetProjectParameter("Greeting", true, LlProjectParameterFlag.Public));
+			}
+		}
+	}
+
+	[Fact]
+	public void SortOrdersAreKeptInOrderAndThePrintHasTheFirst()
+	{
+		using (ListLabel ll = new ListLabel())
+		{
+			LlCore core = ll.Core;
+			core.LlDefineSortOrderStart();
+			Assert.Equal("", core.LlPrintGetSortOrder());
+			core.LlDefineSortOrder("ByName", "by name");
+			core.LlDefineSortOrder("ByDate", "by date");
+			Assert.Equal("ByName", core.LlPrintGetSortOrder());
+			core.LlDefineSortOrderStart();
+			core.LlDefineSortOrder("ByDate", "by date");
+			Assert.Equal("ByDate", core.LlPrintGetSortOrder());
+			Assert.Throws<LL_Parameter_Exception>(() => core.LlDefineSortOrder("", "no name"));
+		}
+	}
+
+	[Fact]
+	public void EnumerationWalksTheDefinedVariablesAndFieldsByType()
+	{
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.Variables.Add("Name", "Ada");
+			ll.Variables.Add("Qty", 7);
+			ll.Fields.Add("Item.Price", 9.5);
+			LlCore core = ll.Core;
+
+			Assert.Equal(new[] { "Name=Ada:Text", "Qty=7:Numeric" }, Walk(core, core.LlEnumGetFirstVar(LlFieldType.Unknown), LlFieldType.Unknown));
+			Assert.Equal(new[] { "Qty=7:Numeric" }, Walk(core, core.LlEnumGetFirstVar(LlFieldType.Numeric), LlFieldType.Numeric));
+			Assert.Equal(new[] { "Item.Price=9.5:Numeric" }, Walk(core, core.LlEnumGetFirstField(LlFieldType.Unknown), LlFieldType.Unknown));
+			Assert.Empty(Walk(core, core.LlEnumGetFirstField(LlFieldType.Text), LlFieldType.Text));
+		}
+	}
+
+	private static string[] Walk(LlCore core, int position, LlFieldType filter)
+	{
+		ArrayList entries = new ArrayList();
+		for (; position != 0; position = core.LlEnumGetNextEntry(position, filter))
+		{
+			string name = "", value = "";
+			int handle = 0;
+			LlFieldType type = LlFieldType.Unknown;
+			core.LlEnumGetEntry(position, ref name, ref value, ref handle, ref type);
+			entries.Add(name + "=" + value + ":" + type);
+		}
+		return (string[])entries.ToArray(typeof(string));
+	}
+}
+
+// The printer file of a project: printers and DEVMODE settings per page kind, read back from the file; the sketch beside it.
+public class CorePrinterFileTests
+{
+	[Fact]
+	public void ThePrinterFileKeepsEachPagesPrinterAndSettingsAndTheDefaultRemovesIt()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "ll14-printers-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		string project = Path.Combine(dir, "invoice.lst");
+		using (ListLabel ll = new ListLabel())
+		{
+			LlCore core = ll.Core;
+			core.LlSetFileExtensions(LlProject.List, "lst", ".prn", "skt");
+
+			DEVMODE settings = new DEVMODE();
+			settings.dmDeviceName = "Office Laser";
+			settings.dmFields = 0x1 | 0x100 | 0x10000;	// DM_ORIENTATION, DM_COPIES, DM_FORMNAME
+			settings.dmOrientation = 2;
+			settings.dmCopies = 3;
+			settings.dmPaperSize = 9;
+			settings.dmFormName = "A4";
+			core.LlSetPrinterInPrinterFile(LlProject.List, project, LlPrinterIndex.FirstPage, "", settings);
+			core.LlSetPrinterInPrinterFile(LlProject.List, project, LlPrinterIndex.OtherPages, "Plain Printer");
+			string printerFile = Path.Combine(dir, "invoice.prn");
+			Assert.EndsWith("[FirstPage]\nDevice=Office Laser\nFields=0x10101\nOrientation=2\nCopies=3\nFormName=A4\n"
+				+ "[OtherPages]\nDevice=Plain Printer\n", File.ReadAllText(printerFile));
+
+			core.LlSetPrinterInPrinterFile(LlProject.List, project, LlPrinterIndex.AllPages, "Office Laser");
+			Assert.EndsWith("[FirstPage]\nDevice=Office Laser\n[OtherPages]\nDevice=Office Laser\n", File.ReadAllText(printerFile));
+			Assert.Throws<LL_Parameter_Exception>(() => core.LlSetPrinterInPrinterFile(LlProject.List, project, LlPrinterIndex.AllPages, ""));
+			Assert.Equal(LlConst.LL_ERR_NOT_YET_PRINTING, Assert.ThrowsAny<LLException>(() => core.LlPrintCopyPrinterConfiguration(Path.Combine(dir, "saved.prn"), LlPrinterConfiguration.Save)).ErrorCode);
+			core.LlSetPrinterToDefault(LlProject.List, project);
+			Assert.False(File.Exists(printerFile));
+
+			Assert.Throws<LL_CfgNotFound_Exception>(() => core.LlCreateSketch(LlProject.List, project));
+			File.WriteAllText(project, "Project\n  Name=invoice\n");
+			core.LlCreateSketch(LlProject.List, project);
+			Assert.EndsWith("Project\n  Name=invoice\n", File.ReadAllText(Path.Combine(dir, "invoice.skt")));
+		}
+		Directory.Delete(dir, true);
+	}
+}
