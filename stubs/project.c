@@ -14,6 +14,12 @@
  * characters, \s for a space at the start or end; names and types also write '=' as \= and
  * put a backslash before a leading * @ + / #. Any other \c reads as c.
  *
+ * What the engine gives new objects (the item type of a list for LlDomCreateSubobject's type
+ * "", starting properties such as a page object's unique ID, a new project's standard region)
+ * is the table of rules "kinds" below; LlDomGetObject makes any named sub-object on first
+ * access except those has() says an object does not have (a list project's Layout, crosstab
+ * cells beyond the grid), which it answers with LL_ERR_UNKNOWNPROPERTY.
+ *
  * DOM handles count from 1 over all jobs; a node gets its handle the first time one is
  * handed out and keeps it; handles are never reused, so those of deleted nodes and of
  * closed projects stay invalid. */
@@ -47,6 +53,7 @@ struct ll_obj {
 	ll_obj **items;
 	int nnamed, nitems;
 	int32_t handle;			/* 0 until handed out */
+	ll_obj *parent;			/* NULL for the root */
 };
 
 /* guards the handle table and the trees reached through handles */
@@ -118,6 +125,7 @@ static ll_obj *named_add(ll_obj *o, const uint16_t *name, const uint16_t *type)
 		return NULL;
 	}
 	v[o->nnamed++].o = s;
+	s->parent = o;
 	return s;
 }
 
@@ -133,6 +141,7 @@ static int item_insert(ll_obj *o, int pos, ll_obj *s)
 	memmove(v + pos + 1, v + pos, (o->nitems - pos) * sizeof *v);
 	v[pos] = s;
 	o->nitems++;
+	s->parent = o;
 	return 0;
 }
 
@@ -152,6 +161,224 @@ static const uint16_t *prop(const ll_obj *o, const uint16_t *name)
 	if (x && is(name, "ObjectTypeLLX"))
 		return t + 4;
 	return NULL;
+}
+
+/* ---- what the engine gives new objects ---- */
+
+/* Rules by object type (a named sub-object's type is its name); every new object, whether
+ * made by LlDomCreateSubobject, by LlDomGetObject on first access or as a new project's root,
+ * gets what its type and the type of the list it is created in say:
+ *	item	the type of the list's items where LlDomCreateSubobject is given type ""
+ *	props	the properties a new object of the type starts with, "NAME=VALUE;...";
+ *		the value # is one more than the largest NAME among the other items of its list
+ *	items	the properties each new item of a list of the type starts with
+ *	first	a new list of the type starts with one item, with these properties over its own
+ *	with	lists beside it (named sub-objects of its parent) that get a new item wherever it
+ *		gets one and lose the item wherever it loses one
+ * Types compare case-insensitively. */
+static const struct kind {
+	const char *type, *item, *props, *items, *first, *with;
+} kinds[] = {
+	{ "Objects", NULL, NULL, "ID=#;LinkID=0;LinkMode=0", NULL, NULL },	/* page objects */
+	{ "Input", NULL, "InputObjectType=0", NULL, NULL, NULL },
+	{ "Action", NULL, "Action=0", NULL, NULL, NULL },			/* of a button */
+	{ "OutputFormatter", NULL, "FormatterType=GENERIC", NULL, NULL, NULL },
+	{ "ChartEngine", NULL, "ChartType=1;DataMode=2;Flat=False", NULL, NULL, NULL },
+	{ "YAxes", "ValueAxis", NULL, NULL, "", NULL },
+	{ "ZAxes", "ValueAxis", NULL, NULL, "", NULL },
+	{ "ChartRows", "ChartRow", NULL, NULL, NULL, NULL },
+	{ "ConditionalColors", "ConditionalColor", NULL, NULL, NULL, NULL },
+	{ "Paragraphs", "Paragraph", NULL, NULL, NULL, NULL },
+	{ "Header", "Line", NULL, NULL, NULL, NULL },				/* table lines */
+	{ "Data", "Line", NULL, NULL, NULL, NULL },
+	{ "Footer", "Line", NULL, NULL, NULL, NULL },
+	{ "GroupHeader", "Line", NULL, NULL, NULL, NULL },
+	{ "GroupFooter", "Line", NULL, NULL, NULL, NULL },
+	{ "Groupings", "Grouping", NULL, NULL, NULL, "GroupLabel;SumLabel" },	/* of a crosstab */
+	{ "GroupLabel", "Cell", NULL, NULL, NULL, NULL },
+	{ "SumLabel", "Cell", NULL, NULL, NULL, NULL },
+	{ "Formulas", "Grouping", NULL, NULL, NULL, NULL },
+	{ "Grouping", NULL, "Contents=", NULL, NULL, NULL },
+	{ "Regions", "Region", NULL, NULL, "IsStandardRegion=True", NULL },
+	{ "Region", NULL, "IsStandardRegion=False", NULL, NULL, NULL },
+	{ "Layers", "Layer", NULL, NULL, NULL, NULL },
+	{ "Layer", NULL, "ID=#;FromTemplate=False", NULL, NULL, NULL },
+	{ "ProjectParameters", "ProjectParameter", NULL, NULL, NULL, NULL },
+	{ "ProjectParameter", NULL, "Name=", NULL, NULL, NULL },
+	{ "SumVariables", "SumVariable", NULL, NULL, NULL, NULL },
+	{ "UserVariables", "UserVariable", NULL, NULL, NULL, NULL },
+	{ "Templates", "Template", NULL, NULL, NULL, NULL },
+	{ "Horizontal", "RulerGuide", NULL, NULL, NULL, NULL },		/* ruler guides */
+	{ "Vertical", "RulerGuide", NULL, NULL, NULL, NULL },
+};
+
+static const struct kind *kind(const uint16_t *type)
+{
+	for (size_t i = 0; type && i < sizeof kinds / sizeof *kinds; i++)
+		if (is(type, kinds[i].type))
+			return &kinds[i];
+	return NULL;
+}
+
+/* the number a value begins with, 0 if none */
+static long number(const uint16_t *s)
+{
+	long n = 0;
+	int neg = s && *s == '-';
+	for (s += neg; s && *s >= '0' && *s <= '9' && n < 100000000; s++)
+		n = n * 10 + (*s - '0');
+	return neg ? -n : n;
+}
+
+/* sets the properties of a "NAME=VALUE;..." list on o, an item of list (or NULL) */
+static int apply(ll_obj *o, const char *spec, const ll_obj *list)
+{
+	char name[64], value[64];
+	uint16_t *n, *v;
+	int r = 0;
+	while (spec && *spec && !r) {
+		size_t k = strcspn(spec, "="), m = strcspn(spec + k + 1, ";");
+		snprintf(name, sizeof name, "%.*s", (int)k, spec);
+		snprintf(value, sizeof value, "%.*s", (int)m, spec + k + 1);
+		spec += k + 1 + m + (spec[k + 1 + m] == ';');
+		if (!strcmp(value, "#")) {
+			long max = 0, x;
+			for (int i = 0; list && i < list->nitems; i++)
+				if (list->items[i] != o
+				    && (x = number(ll_obj_prop(list->items[i], name))) > max)
+					max = x;
+			snprintf(value, sizeof value, "%ld", max + 1);
+		}
+		n = ll_from_utf8(name);
+		v = ll_from_utf8(value);
+		r = n && v ? ll_setstr(ll_name(&o->props, n, 0, 1), v) : LL_ERR_NO_MEMORY;
+		free(n);
+		free(v);
+	}
+	return r;
+}
+
+static int create(ll_obj *list, int pos, const uint16_t *type, ll_obj **out);
+
+/* gives the new object o, an item of list (or NULL), what the rules say */
+static int born(ll_obj *o, const ll_obj *list)
+{
+	const struct kind *k = kind(o->type), *l = list ? kind(list->type) : NULL;
+	ll_obj *first;
+	int r = k ? apply(o, k->props, list) : 0;
+	if (!r && l)
+		r = apply(o, l->items, list);
+	if (!r && k && k->first && !(r = create(o, -1, NULL, &first)))
+		r = apply(first, k->first, o);
+	return r;
+}
+
+/* the named sub-object, made on first access */
+static ll_obj *named(ll_obj *o, const uint16_t *name)
+{
+	ll_obj *s = named_find(o, name);
+	if (!s && (s = named_add(o, name, name)) && born(s, NULL))
+		s = NULL;
+	return s;
+}
+
+/* takes the item at pos out of the list, and that of the lists in step with it */
+static void item_delete(ll_obj *list, int pos)
+{
+	const struct kind *l = kind(list->type);
+	ll_obj *s = list->items[pos];
+	memmove(list->items + pos, list->items + pos + 1,
+		(list->nitems - pos - 1) * sizeof *list->items);
+	list->nitems--;
+	obj_free(s);
+	for (const char *w = l && list->parent ? l->with : NULL; w && *w;
+	     w += strcspn(w, ";"), w += *w == ';') {
+		char name[64];
+		uint16_t *n;
+		ll_obj *c;
+		snprintf(name, sizeof name, "%.*s", (int)strcspn(w, ";"), w);
+		if ((n = ll_from_utf8(name)) && (c = named_find(list->parent, n)) && pos < c->nitems)
+			item_delete(c, pos);
+		free(n);
+	}
+}
+
+/* a new item of the list at pos (outside the list: appended) of the type (NULL or "": the
+ * list's item type), with what the rules give it, and its fellows in the lists in step */
+static int create(ll_obj *list, int pos, const uint16_t *type, ll_obj **out)
+{
+	const struct kind *l = kind(list->type);
+	uint16_t *t = NULL;
+	ll_obj *s, *c, *f;
+	int r;
+	*out = NULL;
+	if (!ll_u16len(type)) {
+		if (!l || !l->item)
+			return LL_ERR_PARAMETER;	/* no type to make */
+		if (!(type = t = ll_from_utf8(l->item)))
+			return LL_ERR_NO_MEMORY;
+	}
+	s = obj_new(type);
+	free(t);
+	if (!s)
+		return LL_ERR_NO_MEMORY;
+	if (pos < 0 || pos > list->nitems)
+		pos = list->nitems;
+	if ((r = item_insert(list, pos, s))) {
+		obj_free(s);
+		return r;
+	}
+	r = born(s, list);
+	for (const char *w = l && list->parent ? l->with : NULL; !r && w && *w;
+	     w += strcspn(w, ";"), w += *w == ';') {
+		char name[64];
+		uint16_t *n;
+		snprintf(name, sizeof name, "%.*s", (int)strcspn(w, ";"), w);
+		n = ll_from_utf8(name);
+		r = n && (c = named(list->parent, n)) ? create(c, pos, NULL, &f) : LL_ERR_NO_MEMORY;
+		free(n);
+	}
+	if (r)
+		item_delete(list, pos);
+	else
+		*out = s;
+	return r;
+}
+
+/* 0 for the named sub-objects an object does not have: "Layout" of a list project's root
+ * (label and card projects have one), and the cells "Cell[c,r]", "Cell[c,]" and "Cell[,r]"
+ * of a crosstab's "Cells" beyond its grid: the column levels c are 0 (the totals) up to the
+ * number of items of "Groupings" in the "Columns" beside "Cells", the row levels r likewise
+ * in "Rows" */
+static int has(const ll_obj *o, const uint16_t *name)
+{
+	char *u, *p;
+	long lv[2] = { -1, -1 };
+	int ok = 1;
+	if (!o->parent && is(o->type, "Project") && is(name, "Layout")) {
+		const uint16_t *t = ll_obj_prop(o, "ProjectType");
+		return t && (t[0] == '1' || t[0] == '3') && !t[1];
+	}
+	if (!o->parent || !is(o->type, "Cells") || !(u = ll_to_utf8(name)))
+		return 1;
+	if (!strncmp(u, "Cell[", 5)) {
+		p = u + 5;
+		for (int i = 0; i < 2 && ok; i++) {
+			if (*p >= '0' && *p <= '9')
+				lv[i] = strtol(p, &p, 10);
+			ok = *p++ == (i ? ']' : ',');
+		}
+		if (ok && !*p) {
+			const ll_obj *d = ll_obj_named(o->parent, "Columns");
+			ok = lv[0] <= ll_obj_count(d ? ll_obj_named(d, "Groupings") : NULL);
+			d = ll_obj_named(o->parent, "Rows");
+			ok = ok && lv[1] <= ll_obj_count(d ? ll_obj_named(d, "Groupings") : NULL);
+		} else {
+			ok = 1;		/* another name */
+		}
+	}
+	free(u);
+	return ok;
 }
 
 /* ---- the contract of ll14stub.h ---- */
@@ -498,8 +725,8 @@ int32_t LlProjectOpenW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszProj
 		r = LL_ERR_BAD_PROJECTTYPE;
 	else if (!(o = obj_new(project)))
 		r = LL_ERR_NO_MEMORY;
-	else
-		r = ll_setstr(ll_name(&o->props, ptype, 0, 1), num);
+	else if (!(r = ll_setstr(ll_name(&o->props, ptype, 0, 1), num)))
+		r = born(o, NULL);
 	if (!r && !(j->projfile = ll_u16dup(pszProjectName)))
 		r = LL_ERR_NO_MEMORY;
 	if (r) {
@@ -627,7 +854,9 @@ int32_t LlDomGetObjectW(int32_t hDomObj, const uint16_t *pszName, int32_t *hDomS
 	pthread_mutex_lock(&lock);
 	if (!(o = obj_at(hDomObj)) || !ll_u16len(pszName) || !hDomSubObj)
 		r = LL_ERR_PARAMETER;
-	else if (!(s = named_find(o, pszName)) && !(s = named_add(o, pszName, pszName)))
+	else if (!has(o, pszName))
+		r = LL_ERR_UNKNOWNPROPERTY;
+	else if (!(s = named(o, pszName)))
 		r = LL_ERR_NO_MEMORY;
 	else
 		r = give(s, hDomSubObj);
@@ -659,34 +888,29 @@ int32_t LlDomGetSubobject(int32_t hDomObj, int32_t nPosition, int32_t *hDomSubOb
 	return r;
 }
 
-/* inserts a new object of the type at the position (outside the list: appended) */
+/* inserts a new object of the type ("": the list's item type) at the position (outside the
+ * list: appended) */
 int32_t LlDomCreateSubobjectW(int32_t hDomObj, int32_t nPosition, const uint16_t *pszType,
 	int32_t *hDomSubObj)
 {
-	ll_obj *o, *s = NULL;
+	ll_obj *o, *s;
 	int r;
 	pthread_mutex_lock(&lock);
 	if (!(o = obj_at(hDomObj)) || !hDomSubObj)
 		r = LL_ERR_PARAMETER;
-	else if (!(s = obj_new(pszType)))
-		r = LL_ERR_NO_MEMORY;
-	else if ((r = give(s, hDomSubObj)) || (r = item_insert(o, nPosition, s)))
-		obj_free(s);
+	else if (!(r = create(o, nPosition, pszType, &s)) && (r = give(s, hDomSubObj)))
+		item_delete(o, nPosition < 0 || nPosition >= o->nitems ? o->nitems - 1 : nPosition);
 	pthread_mutex_unlock(&lock);
 	return r;
 }
 
 int32_t LlDomDeleteSubobject(int32_t hDomObj, int32_t nPosition)
 {
-	ll_obj *o, *s;
+	ll_obj *o;
 	int r = LL_ERR_PARAMETER;
 	pthread_mutex_lock(&lock);
 	if ((o = obj_at(hDomObj)) && nPosition >= 0 && nPosition < o->nitems) {
-		s = o->items[nPosition];
-		memmove(o->items + nPosition, o->items + nPosition + 1,
-			(o->nitems - nPosition - 1) * sizeof *o->items);
-		o->nitems--;
-		obj_free(s);
+		item_delete(o, nPosition);
 		r = 0;
 	}
 	pthread_mutex_unlock(&lock);

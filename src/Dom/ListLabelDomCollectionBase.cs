@@ -110,6 +110,10 @@ namespace evrilix.ListLabel14.Dom
 
             for (int index = 0; index < source.Count; index++)
                 this.GetItem(index).CopyFrom(source.GetItem(index));
+
+            // reread once more: copying can change an item's kind (an input object's InputObjectType)
+            this.InnerList.Clear();
+            this.InitializeList();
         }
 
         /// <summary>

@@ -54,11 +54,11 @@ namespace evrilix.ListLabel14.Dom
         public void Add(string value)
         {
             // create object item
-            ListLabelDomItem domItem = this.domItem.CreateSubobject(0, "Grouping");
+            ListLabelDomItem domItem = this.domItem.CreateSubobject(this.Count, "Grouping");
             domItem.SetProperty("Contents", value);
 
             // update collection item in list
-            this.List.Insert (0, value);								
+            this.List.Insert (this.Count, value);								
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace evrilix.ListLabel14.Dom
         protected override void InitializeList()
         {
             // initializes all Regions from Dom interface
-            this.Clear();
+            this.InnerList.Clear();
             int count = this.DomItem.ItemCount;
             for (int index = 0; index < count; index++)
             {               
