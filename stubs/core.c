@@ -288,6 +288,7 @@ void LlJobClose(int32_t hLlJob)
 	for (size_t i = 0; i < sizeof lists / sizeof *lists; i++)
 		ll_list_clear(lists[i]);
 	ll_project_close(j);
+	ll_print_free(j);
 	free(j);
 }
 

@@ -13,24 +13,36 @@
 enum {
 	LL_ERR_BAD_JOBHANDLE = -1,
 	LL_ERR_BAD_PROJECTTYPE = -3,
+	LL_ERR_ALREADY_PRINTING = -6,
 	LL_ERR_NOT_YET_PRINTING = -7,
 	LL_ERR_NO_PROJECT = -10,
+	LL_ERR_NO_PREVIEWFILES = -17,
 	LL_ERR_PARAMETER = -18,
 	LL_ERR_BAD_EXPRESSION = -19,
 	LL_ERR_CFGNOTFOUND = -22,
 	LL_ERR_EXPRESSION = -23,
 	LL_ERR_CFGBADFILE = -24,
+	LL_ERR_UNKNOWNOBJECT = -27,
 	LL_ERR_UNKNOWNVARIABLE = -35,
 	LL_ERR_UNKNOWNFIELD = -36,
 	LL_ERR_NOPRINTERCFG = -38,
 	LL_ERR_SAVEPRINTERCFG = -39,
+	LL_ERR_NOVALIDPAGES = -41,
 	LL_ERR_BUFFERTOOSMALL = -44,
 	LL_ERR_CANNOTCREATETEMPFILE = -46,
 	LL_ERR_UNKNOWNPROPERTY = -56,
 	LL_ERR_INVALIDOPERATION = -57,
 	LL_ERR_CFGFOUND = -59,
 	LL_ERR_SAVECFG = -60,
-	LL_ERR_NO_MEMORY = -102
+	LL_ERR_USER_ABORTED = -99,
+	LL_ERR_NO_MEMORY = -102,
+	LL_WRN_REPEAT_DATA = -998,
+	LL_ERR_STG_NOSTORAGE = -1000,
+	LL_ERR_STG_WRITE = -1003,
+	LL_ERR_STG_BADHANDLE = -1005,
+	LL_ERR_STG_BADJOB = -1007,
+	LL_ERR_STG_ACCESSDENIED = -1008,
+	LL_ERR_STG_CANNOTGETMETAFILE = -1010
 };
 
 #define LL_TEXT				0x10000000
@@ -103,6 +115,7 @@ typedef struct ll_job {
 	ll_list sortorders;	/* name = identifier, str = text */
 	ll_list settings;	/* misc.c's keys: printer directory, sketch extensions, printed project */
 	ll_list viewerprohibit;	/* key = a viewer action switched off */
+	struct ll_prn *prn;	/* print.c: print state, freed by ll_print_free */
 	/* later parts: per-job state goes here, freed in LlJobClose (core.c) */
 } ll_job;
 
@@ -113,6 +126,23 @@ LL_HIDDEN const uint16_t *ll_option_str(ll_job *j, int32_t idx);
 /* send a notification to the job's callback, with LL_OPTION_CALLBACKPARAMETER as the
  * user parameter; returns the callback's answer, 0 when there is no callback */
 LL_HIDDEN int ll_notify(int32_t job, int msg, intptr_t lparam);
+
+/* Printing (print.c) and preview files (storage.c). Output is UTF-8 text: a job is the line
+ * LL_PRN_MAGIC, header lines "Key: value", then pages, each from a line "--- Page <n> ---" to the
+ * next page or to the job's last line "--- End of job ... ---" / "--- Aborted ... ---"; a page
+ * line starting with '@' is a page option "@<option number>: value" (not page text). Values
+ * are escaped: backslash, tab, CR and LF as \\ \t \r \n. A file may hold several jobs. */
+#define LL_PRN_MAGIC		"List & Label 14 stand-in output, format 1"
+#define LL_PRN_PRINTER		"List & Label stand-in printer"
+#define LL_PRN_PAGE_W		827	/* page size in 1/100 inch (A4), one pixel each */
+#define LL_PRN_PAGE_H		1169
+LL_HIDDEN void ll_print_free(ll_job *j);		/* the job's print state (LlJobClose) */
+/* malloc'd path of the printer's stand-in file for a project base name; makes its directory */
+LL_HIDDEN char *ll_printer_file(const char *base);
+/* a libgdiplus function (GdiplusStartup done), NULL when the library cannot be loaded;
+ * LL_GDIP(int, GdipGetDC, (void *, intptr_t *)); declares and sets the pointer GdipGetDC */
+LL_HIDDEN void *ll_gdip(const char *name);
+#define LL_GDIP(ret, name, args)	ret (*name) args = (ret (*) args)ll_gdip(#name)
 
 /* Project tree (project.c). A project file holds a tree of objects, each with a type, string
  * properties, named sub-objects and an ordered list of sub-objects. The root's type is

@@ -19,60 +19,8 @@ static int plain_str(int32_t job, uint16_t *buf, int32_t size)
 	return ll_job_get(job) ? ll_strout(buf, size, NULL) : LL_ERR_BAD_JOBHANDLE;
 }
 
-/* 1 for a known job: nothing filters or hides anything */
-static int yes(int32_t job)
-{
-	return ll_job_get(job) ? 1 : LL_ERR_BAD_JOBHANDLE;
-}
-
-/* ---- printing ---- */
-
-int32_t LlPrintStartW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszObjName,
-	int32_t nPrintOptions, int32_t dummy) { return plain(hLlJob); }
-int32_t LlPrintWithBoxStartW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszObjName,
-	int32_t nPrintOptions, int32_t nBoxType, intptr_t hWnd,
-	const uint16_t *pszTitle) { return plain(hLlJob); }
-int32_t LlPrint(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintAbort(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintCheckLineFit(int32_t hLlJob) { return ll_job_get(hLlJob) != NULL; }
-int32_t LlPrintEnd(int32_t hLlJob, int32_t nPages) { return plain(hLlJob); }
-int32_t LlPrintFields(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintFieldsEnd(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintGetCurrentPage(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintGetItemsPerPage(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintGetItemsPerTable(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintGetRemainingItemsPerTableW(int32_t hLlJob,
-	const uint16_t *pszField) { return plain(hLlJob); }
-int32_t LlPrintGetRemainingSpacePerTableW(int32_t hLlJob, const uint16_t *sFieldName,
-	int32_t nDimension) { return plain(hLlJob); }
-int32_t LlPrintSetBoxTextW(int32_t hLlJob, const uint16_t *szText,
-	int32_t nPercentage) { return plain(hLlJob); }
-int32_t LlPrintUpdateBox(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintEnableObjectW(int32_t hLlJob, const uint16_t *pszObjectName,
-	int32_t bEnable) { return plain(hLlJob); }
-int32_t LlPrintGetColumnInfoW(int32_t hLlJob, const uint16_t *pszObjectName, int32_t nCol,
-	void *pCol) { return plain(hLlJob); }
-int32_t LlPrintResetObjectStates(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintResetProjectState(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlPrintIsVariableUsedW(int32_t hLlJob, const uint16_t *VarName) { return yes(hLlJob); }
-int32_t LlPrintIsFieldUsedW(int32_t hLlJob, const uint16_t *pszFieldName) { return yes(hLlJob); }
-int32_t LlPrintIsChartFieldUsedW(int32_t hLlJob,
-	const uint16_t *pszFieldName) { return yes(hLlJob); }
-int32_t LlPrintDeclareChartRow(int32_t hLlJob, int32_t nFlags) { return plain(hLlJob); }
-int32_t LlPrintGetChartObjectCount(int32_t hLlJob, int32_t nType) { return plain(hLlJob); }
-int32_t LlPrintGetFilterExpressionW(int32_t hLlJob, uint16_t *pszBuffer,
-	int32_t nBufSize) { return plain_str(hLlJob, pszBuffer, nBufSize); }
-int32_t LlPrintWillMatchFilter(int32_t hLlJob) { return yes(hLlJob); }
-int32_t LlPrintDidMatchFilter(int32_t hLlJob) { return yes(hLlJob); }
-
 /* ---- printers ---- */
 
-int32_t LlPrintGetPrinterInfoW(int32_t hLlJob, uint16_t *pszPrn, int32_t nPrnLen, uint16_t *pszPort,
-	int32_t nPortLen)
-{
-	int r = plain_str(hLlJob, pszPrn, nPrnLen);
-	return r < 0 ? r : plain_str(hLlJob, pszPort, nPortLen);
-}
 int32_t LlPrintOptionsDialogW(int32_t hLlJob, intptr_t hWnd,
 	const uint16_t *pszText) { return plain(hLlJob); }
 int32_t LlPrintOptionsDialogTitleW(int32_t hLlJob, intptr_t hWnd, const uint16_t *pszTitle,
@@ -80,18 +28,6 @@ int32_t LlPrintOptionsDialogTitleW(int32_t hLlJob, intptr_t hWnd, const uint16_t
 int32_t LlPrintSelectOffsetEx(int32_t hLlJob, intptr_t hWnd) { return plain(hLlJob); }
 int32_t LlPrinterSetupW(int32_t hLlJob, intptr_t hWnd, int32_t nObjType,
 	const uint16_t *pszObjName) { return plain(hLlJob); }
-
-/* ---- preview and viewer ---- */
-
-int32_t LlPreviewSetTempPathW(int32_t hLlJob, const uint16_t *pszPath) { return plain(hLlJob); }
-int32_t LlPreviewDeleteFilesW(int32_t hLlJob, const uint16_t *pszObjName,
-	const uint16_t *pszPath) { return plain(hLlJob); }
-int32_t LlPreviewDisplayW(int32_t hLlJob, const uint16_t *pszObjName, const uint16_t *pszPath,
-	intptr_t Wnd) { return plain(hLlJob); }
-int32_t LlPreviewDisplayExW(int32_t hLlJob, const uint16_t *pszObjName, const uint16_t *pszPath,
-	intptr_t Wnd, int32_t nOptions, int32_t pOptions) { return plain(hLlJob); }
-int32_t LlAssociatePreviewControl(int32_t hLlJob, intptr_t hWndControl,
-	int32_t nFlags) { return plain(hLlJob); }
 
 /* ---- designer and dialogs ---- */
 
@@ -185,46 +121,7 @@ int32_t LlXGetParameterW(int32_t hLlJob, int32_t nExtensionType, const uint16_t 
 	return ll_strout(pszBuffer, nBufSize, it ? it->str : NULL);
 }
 
-/* ---- storage (culs14): opening gives an empty storage (handle 0) ---- */
-
-int32_t LlStgsysStorageOpenW(const uint16_t *lpszFilename, const uint16_t *pszTempPath,
-	int32_t bReadOnly, int32_t bOneJobTranslation) { return 0; }
-void LlStgsysStorageClose(int32_t hStg) { }
-int32_t LlStgsysStorageCreateW(const uint16_t *lpszFilename, const uint16_t *pszTempPath,
-	intptr_t hRefDC, int32_t prcArea, int32_t bPhysicalPage) { return 0; }
-int32_t LlStgsysGetAPIVersion(int32_t hStg) { return 0; }
-int32_t LlStgsysGetFileVersion(int32_t hStg) { return 0; }
-int32_t LlStgsysGetFilenameW(int32_t hStg, int32_t nJob, int32_t nFile, uint16_t *pszBuffer,
-	int32_t nBufSize) { return ll_strout(pszBuffer, nBufSize, NULL); }
-int32_t LlStgsysGetJobCount(int32_t hStg) { return 0; }
-int32_t LlStgsysSetJob(int32_t hStg, int32_t nJob) { return 0; }
-int32_t LlStgsysGetPageCount(int32_t hStg) { return 0; }
-int32_t LlStgsysGetJobOptionValue(int32_t hStg, int32_t nOption) { return 0; }
-int32_t LlStgsysGetPageOptionValue(int32_t hStg, int32_t nPageIndex, int32_t nOption) { return 0; }
-int32_t LlStgsysGetPageOptionStringW(int32_t hStg, int32_t nPageIndex, int32_t nOption,
-	uint16_t *pszBuffer, int32_t nBufSize) { return ll_strout(pszBuffer, nBufSize, NULL); }
-int32_t LlStgsysSetPageOptionStringW(int32_t hStg, int32_t nPageIndex, int32_t nOption,
-	const uint16_t *pszBuffer) { return 0; }
-int32_t LlStgsysAppend(int32_t hStg, int32_t hStgToAppend) { return 0; }
-int32_t LlStgsysDeleteJob(int32_t hStg, int32_t nJobIndex) { return 0; }
-int32_t LlStgsysDeletePage(int32_t hStg, int32_t nPageIndex) { return 0; }
-int32_t LlStgsysGetPageMetafile(int32_t hStg, int32_t nPageIndex) { return 0; }
-int32_t LlStgsysGetPageMetafile16(int32_t hStg, int32_t nPageIndex) { return 0; }
-int32_t LlStgsysDestroyMetafile(int32_t hMF) { return 0; }
-int32_t LlStgsysDrawPage(int32_t hStg, intptr_t hDC, int32_t hPrnDC, int32_t bAskPrinter,
-	int32_t pRC, int32_t nPageIndex, int32_t bFit, int32_t pReserved) { return 0; }
-int32_t LlStgsysGetLastError(int32_t hStg) { return 0; }
-int32_t LlStgsysDeleteFiles(int32_t hStg) { return 0; }
-int32_t LlStgsysPrintW(int32_t hStg, const uint16_t *pszPrinterName1,
-	const uint16_t *pszPrinterName2, int32_t nStartPageIndex, int32_t nEndPageIndex,
-	int32_t nCopies, int32_t nFlags, const uint16_t *pszMessage,
-	intptr_t hWndParent) { return 0; }
-int32_t LlStgsysStoragePrintW(const uint16_t *lpszFilename, const uint16_t *pszTempPath,
-	const uint16_t *pszPrinterName1, const uint16_t *pszPrinterName2, int32_t nStartPageIndex,
-	int32_t nEndPageIndex, int32_t nCopies, int32_t nFlags, const uint16_t *pszMessage,
-	intptr_t hWndParent) { return 0; }
-int32_t LlStgsysConvertW(int32_t hStg, const uint16_t *pszDestFilename,
-	const uint16_t *pszFormat) { return 0; }
+/* ---- BLOBs ---- */
 
 /* base64 of the bytes; they are not compressed, whatever bWithCompression says */
 int32_t LlConvertBLOBToStringW(const void *pBytes, int32_t nBytes, uint16_t *pszBuffer,

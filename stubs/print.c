@@ -1,0 +1,1274 @@
+/* Stand-in for the List & Label 14 engine (cull14/culs14/cmll14), not the engine itself.
+ * Printing and preview: a print writes what it is asked to print as UTF-8 text (format in
+ * ll14stub.h) to the export file, the preview file or the printer's stand-in file, and sends
+ * the print-time notifications with structures laid out as the managed declarations have them
+ * (src/lib/LlStructs.cs, src/lib/listlabel14unicode.cs) and a libgdiplus page surface as the
+ * device context. A page holds LINES table lines. */
+#include "ll14stub.h"
+
+#include <dlfcn.h>
+#include <pwd.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <sys/stat.h>
+#include <time.h>
+#include <unistd.h>
+
+#define LINES		10		/* table lines per page */
+#define LAST_PAGE	0x7FFFFFFF	/* LastPage default: no page is past it */
+
+enum {	/* print options and option strings (LlPrintSetOption, LlPrintSetOptionString) */
+	PRNOPT_COPIES = 0, PRNOPT_STARTPAGE = 1, PRNOPT_COPIES_SUPPORTED = 3, PRNOPT_LASTPAGE = 6,
+	PRNOPT_DEST = 13, PRNOPT_PAGEINDEX = 16, PRNOPTSTR_FILENAME = 0, PRNOPTSTR_EXPORT = 2,
+	PRNOPTSTR_JOBNAME = 3,
+	OPTION_TABLE_COLORING = 2, OPTION_CALLBACKMASK = 6,
+	CB_PAGE = 0x40000000, CB_PROJECT = 0x20000000, CB_OBJECT = 0x10000000,
+	CB_TABLELINE = 0x04000000, CB_TABLEFIELD = 0x02000000,
+	CMND_DRAW_USEROBJ = 0, CMND_TABLELINE = 10, CMND_TABLEFIELD = 11, CMND_OBJECT = 20,
+	CMND_PAGE = 21, CMND_PROJECT = 22,
+	DRAWING_USEROBJ = 0x20000002, OBJ_TABLE = 6,
+	DEST_PRN = 1, DEST_PRV = 2, DEST_FILE = 4, DEST_EXPORT = 8	/* LL_DESTINATION_ */
+};
+
+/* ---- notification structures, as the managed declarations lay them out ---- */
+
+typedef struct { int32_t left, top, right, bottom; } rect;
+typedef struct {	/* LlPage, LlProjectStruct */
+	int32_t nSize, bDesignerPreview, bPreDraw;
+	intptr_t hRefDC, hPaintDC;
+	rect rcPaint;
+} ll_page;
+typedef struct {	/* LlObject */
+	int32_t nSize;
+	const uint16_t *pszName;
+	int32_t nType, bPreDraw;
+	intptr_t hRefDC, hPaintDC;
+	rect rcPaint;
+} ll_object;
+typedef struct {	/* LlDrawUserObj */
+	int32_t nSize;
+	const uint16_t *pszName, *pszContents, *pszParameters;
+	int32_t lPara;
+	intptr_t lpPtr, hPara;
+	int32_t bIsotropic;
+	intptr_t hRefDC, hPaintDC;
+	rect rcPaint;
+} ll_userobj;
+typedef struct {	/* LlTableLine */
+	int32_t nSize, nType;
+	intptr_t hRefDC, hPaintDC;
+	rect rcPaint;
+	int32_t nPageLine, nLine, nLineDef, bZebra;
+	rect rcSpacing;
+} ll_tableline;
+typedef struct {	/* LlTableField */
+	int32_t nSize, nType;
+	intptr_t hRefDC, hPaintDC;
+	rect rcPaint;
+	int32_t nLineDef, nIndex;
+	rect rcSpacing;
+} ll_tablefield;
+
+#if INTPTR_MAX == INT64_MAX	/* the offsets Marshal uses on 64-bit */
+_Static_assert(sizeof(ll_page) == 48 && offsetof(ll_page, hRefDC) == 16, "LlPage");
+_Static_assert(sizeof(ll_object) == 56 && offsetof(ll_object, hRefDC) == 24, "LlObject");
+_Static_assert(sizeof(ll_userobj) == 96 && offsetof(ll_userobj, lpPtr) == 40
+	&& offsetof(ll_userobj, hRefDC) == 64 && offsetof(ll_userobj, rcPaint) == 80, "LlDrawUserObj");
+_Static_assert(sizeof(ll_tableline) == 72 && offsetof(ll_tableline, nPageLine) == 40,
+	"LlTableLine");
+_Static_assert(sizeof(ll_tablefield) == 64 && offsetof(ll_tablefield, nLineDef) == 40,
+	"LlTableField");
+#endif
+
+/* ---- per-job state ---- */
+
+enum { IDLE, PRINTING, ABORTED };
+
+struct ll_prn {
+	uint16_t *temppath;	/* LlPreviewSetTempPath; NULL: never set */
+	uint16_t *boxtext;
+	ll_list off;		/* objects switched by LlPrintEnableObject: name, num = 1 when off */
+	int alloff;		/* all objects off, except those named in off */
+	int state, type, mode, boxtype, chartrows;
+	int err;		/* why it was aborted: 0 (LlPrintAbort) or the error */
+	ll_obj *proj;
+	char *path, *base;	/* the project file, its name without directory and extension */
+	uint16_t *text;		/* the project's property values */
+	char *printer;		/* the printer: of the project's printer file, else the stand-in */
+	FILE *out;
+	int page;		/* number of the page being printed (0 before the first) */
+	int inpage, skip, lines, tableend, tablehidden, written, busy;
+	int nline;		/* table lines printed since the start */
+	void *bmp, *gfx;	/* the page's GDI+ surface */
+	intptr_t hdc;
+	int nodc;
+};
+
+static const uint16_t empty[1];
+
+static struct ll_prn *prn(ll_job *j)
+{
+	if (!j->prn)
+		j->prn = calloc(1, sizeof *j->prn);
+	return j->prn;
+}
+
+/* the job's print state while printing (or aborted and not yet ended); else NULL, and *err
+ * is the code to answer (else it is 0) */
+static struct ll_prn *printing(int32_t job, ll_job **jp, int *err)
+{
+	ll_job *j = ll_job_get(job);
+	int on = j && j->prn && j->prn->state != IDLE;
+	if (jp)
+		*jp = j;
+	*err = on ? 0 : j ? LL_ERR_NOT_YET_PRINTING : LL_ERR_BAD_JOBHANDLE;
+	return on ? j->prn : NULL;
+}
+
+/* ---- text and paths (UTF-8) ---- */
+
+static char *cat(const char *a, const char *b, const char *c)
+{
+	size_t la = strlen(a), lb = strlen(b), lc = strlen(c);
+	char *s = malloc(la + lb + lc + 1);
+	if (s) {
+		memcpy(s, a, la);
+		memcpy(s + la, b, lb);
+		memcpy(s + la + lb, c, lc + 1);
+	}
+	return s;
+}
+
+/* dir + "/" + file; file alone when it is absolute or dir is empty */
+static char *join(const char *dir, const char *file)
+{
+	if (file[0] == '/' || !dir[0])
+		return cat(file, "", "");
+	return cat(dir, dir[strlen(dir) - 1] == '/' ? "" : "/", file);
+}
+
+static char *dir_of(const char *path)
+{
+	const char *s = strrchr(path, '/');
+	char *d = s ? malloc(s - path + 2) : NULL;
+	if (!s)
+		return cat(".", "", "");
+	if (d) {
+		memcpy(d, path, s == path ? 1 : s - path);
+		d[s == path ? 1 : s - path] = 0;
+	}
+	return d;
+}
+
+static char *base_of(const char *path)
+{
+	const char *s = strrchr(path, '/'), *dot;
+	char *b = cat(s ? s + 1 : path, "", "");
+	if (b && (dot = strrchr(b, '.')) && dot != b)
+		b[dot - b] = 0;
+	return b;
+}
+
+static const char *tmpdir(void)
+{
+	const char *t = getenv("TMPDIR");
+	return t && *t ? t : "/tmp";
+}
+
+char *ll_printer_file(const char *base)
+{
+	char *dir = join(tmpdir(), "ll14-printer"), *file = dir ? cat(base, ".prn", "") : NULL;
+	char *path = file ? join(dir, file) : NULL;
+	if (dir)
+		mkdir(dir, 0777);
+	free(dir);
+	free(file);
+	return path;
+}
+
+/* the preview file of project proj: in path, else the temp path (set, or the system's) */
+static char *preview_file(struct ll_prn *p, const uint16_t *proj, const uint16_t *path)
+{
+	char *pp = ll_to_utf8(proj), *dir = NULL, *base, *file = NULL, *res = NULL;
+	if (!pp)
+		return NULL;
+	if (ll_u16len(path))
+		dir = ll_to_utf8(path);
+	else if (p && ll_u16len(p->temppath))
+		dir = ll_to_utf8(p->temppath);
+	else if (p && p->temppath)	/* set to "": beside the project, where the component looks */
+		dir = dir_of(pp);
+	else
+		dir = cat(tmpdir(), "", "");
+	if (dir && (base = base_of(pp))) {
+		if ((file = cat(base, ".ll", "")))
+			res = join(dir, file);
+		free(base);
+	}
+	free(file);
+	free(dir);
+	free(pp);
+	return res;
+}
+
+/* writes s with backslash, tab, CR and LF escaped */
+static void put8(FILE *f, const char *s)
+{
+	for (; s && *s; s++)
+		if (*s == '\\' || *s == '\t' || *s == '\r' || *s == '\n')
+			fputs(*s == '\\' ? "\\\\" : *s == '\t' ? "\\t" : *s == '\r' ? "\\r" : "\\n", f);
+		else
+			fputc(*s, f);
+}
+
+static void put(FILE *f, const uint16_t *s)
+{
+	char *u = ll_to_utf8(s);
+	put8(f, u);
+	free(u);
+}
+
+/* a header line "key: value" */
+static void head(FILE *f, const char *key, const char *value)
+{
+	fprintf(f, "%s: ", key);
+	put8(f, value);
+	fputc('\n', f);
+}
+
+/* ASCII case-insensitive compare of a UTF-16 string with a C string */
+static int is(const uint16_t *s, const char *c)
+{
+	s = s ? s : empty;
+	for (; *c; s++, c++)
+		if (*s >= 128 || (*s | 0x20) != (*c | 0x20))
+			return 0;
+	return !*s;
+}
+
+/* ---- export parameters: LlXSetParameter(job, 1, target, key) entries of plain.c, named
+ * "1" \1 target \1 key; without one for the target, one stored under target "" counts, and
+ * with target "" one stored under any target ---- */
+
+static const uint16_t *xparam(ll_job *j, const uint16_t *target, const char *key)
+{
+	size_t lt = ll_u16len(target), lk = strlen(key);
+	uint16_t *name = malloc((lt + lk + 4) * sizeof *name), *q = name;
+	ll_item *it = NULL;
+	if (name) {
+		*q++ = '1';
+		*q++ = 1;
+		for (size_t i = 0; i < lt; i++)
+			*q++ = target[i];
+		*q++ = 1;
+		for (size_t i = 0; i <= lk; i++)
+			*q++ = (uint16_t)key[i];
+		it = ll_name(&j->xparams, name, 0, 0);
+		free(name);
+	}
+	for (int i = j->xparams.n - 1; i >= 0 && !it; i--) {
+		const uint16_t *n = j->xparams.v[i].name, *k = n;
+		if (!n || n[0] != '1' || n[1] != 1)
+			continue;
+		for (k = n + 2; *k && *k != 1; k++)
+			;
+		if (*k == 1 && is(k + 1, key) && (!lt || k == n + 2))
+			it = &j->xparams.v[i];
+	}
+	return it ? it->str : NULL;
+}
+
+/* ---- GDI+ ---- */
+
+typedef struct { uint32_t version; void *callback; int32_t nothread, nocodecs; } gp_startup;
+
+void *ll_gdip(const char *name)
+{
+	static void *lib;
+	static int started;
+	static const char *const names[] = { "libgdiplus.so", "libgdiplus.so.0",
+		"/usr/lib/libgdiplus.so", "/usr/lib/libgdiplus.so.0" };
+	int (*bitmap)(int, int, int, int, void *, void **);
+	int (*dispose)(void *);
+	int (*startup)(uintptr_t *, const gp_startup *, void *);
+	for (int load = 0; !lib && load < 2; load++)
+		for (size_t i = 0; !lib && i < sizeof names / sizeof *names; i++)
+			lib = dlopen(names[i], RTLD_LAZY | (load ? RTLD_GLOBAL : RTLD_NOLOAD));
+	if (!lib)
+		return NULL;
+	if (!started) {		/* libgdiplus answers 18 (GdiplusNotInitialized) until started */
+		void *b = NULL;
+		uintptr_t token;
+		gp_startup in = { 1, NULL, 0, 0 };
+		started = 1;
+		bitmap = (int (*)(int, int, int, int, void *, void **))dlsym(lib,
+			"GdipCreateBitmapFromScan0");
+		dispose = (int (*)(void *))dlsym(lib, "GdipDisposeImage");
+		startup = (int (*)(uintptr_t *, const gp_startup *, void *))dlsym(lib, "GdiplusStartup");
+		if (bitmap && dispose && startup && bitmap(1, 1, 0, 0x26200A, NULL, &b) == 18)
+			startup(&token, &in, NULL);
+		else if (b && dispose)
+			dispose(b);
+	}
+	return dlsym(lib, name);
+}
+
+/* the page's device context: GdipGetDC on a page-sized bitmap's graphics; 0 without GDI+ */
+static intptr_t page_dc(struct ll_prn *p)
+{
+	if (p->hdc || p->nodc)
+		return p->hdc;
+	LL_GDIP(int, GdipCreateBitmapFromScan0, (int, int, int, int, void *, void **));
+	LL_GDIP(int, GdipGetImageGraphicsContext, (void *, void **));
+	LL_GDIP(int, GdipGraphicsClear, (void *, uint32_t));
+	LL_GDIP(int, GdipGetDC, (void *, intptr_t *));
+	LL_GDIP(int, GdipDeleteGraphics, (void *));
+	LL_GDIP(int, GdipDisposeImage, (void *));
+	p->nodc = 1;
+	if (!GdipCreateBitmapFromScan0 || !GdipGetImageGraphicsContext || !GdipGetDC
+	    || !GdipDeleteGraphics || !GdipDisposeImage
+	    || GdipCreateBitmapFromScan0(LL_PRN_PAGE_W, LL_PRN_PAGE_H, 0, 0x26200A /* 32bppARGB */,
+		NULL, &p->bmp))
+		return p->bmp = NULL, 0;
+	if (GdipGetImageGraphicsContext(p->bmp, &p->gfx)) {
+		GdipDisposeImage(p->bmp);
+		p->bmp = p->gfx = NULL;
+		return 0;
+	}
+	if (GdipGraphicsClear)
+		GdipGraphicsClear(p->gfx, 0xFFFFFFFF);
+	if (GdipGetDC(p->gfx, &p->hdc))
+		p->hdc = 0;
+	p->nodc = !p->hdc;
+	return p->hdc;
+}
+
+static void page_dc_free(struct ll_prn *p)
+{
+	LL_GDIP(int, GdipReleaseDC, (void *, intptr_t));
+	LL_GDIP(int, GdipDeleteGraphics, (void *));
+	LL_GDIP(int, GdipDisposeImage, (void *));
+	if (p->hdc && GdipReleaseDC)
+		GdipReleaseDC(p->gfx, p->hdc);
+	if (p->gfx && GdipDeleteGraphics)
+		GdipDeleteGraphics(p->gfx);
+	if (p->bmp && GdipDisposeImage)
+		GdipDisposeImage(p->bmp);
+	p->bmp = p->gfx = NULL;
+	p->hdc = 0;
+	p->nodc = 0;
+}
+
+/* ---- the project's objects ---- */
+
+static ll_obj *objects(struct ll_prn *p)
+{
+	return p->proj ? ll_obj_named(p->proj, "Objects") : NULL;
+}
+
+static int obj_type(const ll_obj *o)	/* LL_OBJ_ */
+{
+	static const struct { const char *name; int type; } map[] = {
+		{ "Text", 1 }, { "Rectangle", 2 }, { "Line", 3 }, { "Barcode", 4 }, { "Drawing", 5 },
+		{ "Table", 6 }, { "ReportContainer", 6 }, { "Template", 7 }, { "Ellipse", 8 },
+		{ "Group", 9 }, { "RTF", 10 }, { "RTFText", 10 }, { "LLX", 11 }, { "Chart", 11 },
+		{ "Crosstab", 11 }, { "Html", 11 }, { "Input", 12 }
+	};
+	const uint16_t *t = ll_obj_type(o);
+	for (int pass = 0; pass < 2; pass++, t = ll_obj_prop(o, "ObjectType"))
+		for (size_t i = 0; i < sizeof map / sizeof *map; i++)
+			if (is(t, map[i].name))
+				return map[i].type;
+	return 0;
+}
+
+/* a decimal number (maybe with a fraction: rounded), whatever the locale */
+static int number(const uint16_t *s, int32_t *v)
+{
+	long n = 0;
+	int neg = 0, digits = 0, up = 0;
+	if (!s)
+		return 0;
+	while (*s == ' ')
+		s++;
+	if (*s == '-' || *s == '+')
+		neg = *s++ == '-';
+	for (; *s >= '0' && *s <= '9' && n < 100000000; s++, digits++)
+		n = n * 10 + (*s - '0');
+	if (*s == '.') {
+		up = s[1] >= '5' && s[1] <= '9';
+		for (s++; *s >= '0' && *s <= '9'; s++)
+			digits++;
+	}
+	while (*s == ' ')
+		s++;
+	if (!digits || *s)
+		return 0;
+	*v = (int32_t)(neg ? -(n + up) : n + up);
+	return 1;
+}
+
+/* the object's rectangle from X, Y, Width, Height, else Position.Left/Top/Width/Height */
+static rect obj_rect(const ll_obj *o)
+{
+	static const char *const keys[2][4] = { { "X", "Y", "Width", "Height" },
+		{ "Left", "Top", "Width", "Height" } };
+	int32_t v[4];
+	rect r = { 50, 50, LL_PRN_PAGE_W - 50, LL_PRN_PAGE_H - 50 };
+	for (int k = 0; k < 2; k++) {
+		const ll_obj *src = k ? ll_obj_named(o, "Position") : o;
+		int i = 0;
+		while (src && i < 4 && number(ll_obj_prop(src, keys[k][i]), &v[i]))
+			i++;
+		if (i == 4) {
+			r.left = v[0];
+			r.top = v[1];
+			r.right = v[0] + v[2];
+			r.bottom = v[1] + v[3];
+			break;
+		}
+	}
+	return r;
+}
+
+static int obj_on(struct ll_prn *p, const uint16_t *name)
+{
+	ll_item *it = ll_name(&p->off, name, 0, 0);
+	return it ? !it->num : !p->alloff;
+}
+
+/* ---- "is used": does the project file mention the name? ---- */
+
+static int ident(uint16_t c)
+{
+	return (c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z')
+	    || c == '_' || c >= 0x80;
+}
+
+static uint16_t lower(uint16_t c)
+{
+	return (c >= 'A' && c <= 'Z') || (c >= 0xC0 && c <= 0xDE && c != 0xD7) ? c + 0x20 : c;
+}
+
+/* name occurs in s as a whole, maybe dotted, identifier (name "x*": one beginning with x) */
+static int mentions(const uint16_t *s, const uint16_t *name, int cs)
+{
+	size_t n = ll_u16len(name), len = ll_u16len(s), k;
+	int prefix = n && name[n - 1] == '*';
+	n -= prefix;
+	for (size_t i = 0; n && i + n <= len; i++) {
+		if (i && (ident(s[i - 1]) || s[i - 1] == '.'))
+			continue;
+		for (k = 0; k < n && (cs ? s[i + k] == name[k] : lower(s[i + k]) == lower(name[k])); k++)
+			;
+		if (k == n && (prefix || i + n == len || !(ident(s[i + n]) || (s[i + n] == '.'
+		    && i + n + 1 < len && ident(s[i + n + 1])))))
+			return 1;
+	}
+	return 0;
+}
+
+/* what a print uses: all when the project has no objects, else what it mentions */
+static int in_project(ll_job *j, struct ll_prn *p, const uint16_t *name)
+{
+	return !p->proj || !ll_obj_count(objects(p)) || !p->text
+	    || mentions(p->text, name, ll_option(j, LL_OPTION_VARSCASESENSITIVE) != 0);
+}
+
+/* outside a print everything is used (the designer and the definitions need it all) */
+static int used(int32_t job, const uint16_t *name)
+{
+	ll_job *j = ll_job_get(job);
+	struct ll_prn *p = j ? j->prn : NULL;
+	if (!j)
+		return LL_ERR_BAD_JOBHANDLE;
+	return !p || p->state == IDLE || in_project(j, p, name);
+}
+
+int32_t LlPrintIsVariableUsedW(int32_t hLlJob, const uint16_t *VarName)
+{
+	return used(hLlJob, VarName);
+}
+
+int32_t LlPrintIsFieldUsedW(int32_t hLlJob, const uint16_t *pszFieldName)
+{
+	return used(hLlJob, pszFieldName);
+}
+
+int32_t LlPrintIsChartFieldUsedW(int32_t hLlJob, const uint16_t *pszFieldName)
+{
+	return used(hLlJob, pszFieldName);
+}
+
+/* ---- notifications ---- */
+
+static int wants(ll_job *j, int bit)
+{
+	return j->callback && (ll_option(j, OPTION_CALLBACKMASK) & bit);
+}
+
+static int notify(ll_job *j, struct ll_prn *p, int msg, void *data)
+{
+	int r;
+	p->busy++;
+	r = ll_notify(j->handle, msg, (intptr_t)data);
+	p->busy--;
+	return r;
+}
+
+static void page_note(ll_job *j, struct ll_prn *p, int msg, int pre)
+{
+	ll_page s = { sizeof s, 0, pre, 0, 0, { 0, 0, LL_PRN_PAGE_W, LL_PRN_PAGE_H } };
+	if (p->state != PRINTING || !wants(j, msg == CMND_PAGE ? CB_PAGE : CB_PROJECT))
+		return;
+	s.hRefDC = s.hPaintDC = page_dc(p);
+	notify(j, p, msg, &s);
+}
+
+/* one LL_CMND_DRAW_USEROBJ for each entry of l that has the user-object type */
+static void userobjs(ll_job *j, struct ll_prn *p, ll_list *l, const rect *cells)
+{
+	for (int i = 0; i < l->n && p->state == PRINTING; i++) {
+		ll_userobj s = { .nSize = sizeof s };
+		uint16_t *name, *contents;
+		if (l->v[i].num != DRAWING_USEROBJ || !j->callback || !in_project(j, p, l->v[i].name))
+			continue;
+		name = ll_u16dup(l->v[i].name);	/* the callback may redefine the entry */
+		contents = ll_u16dup(l->v[i].str);
+		s.pszName = name;
+		s.pszContents = contents;
+		s.pszParameters = empty;
+		s.lPara = DRAWING_USEROBJ;
+		s.hRefDC = s.hPaintDC = page_dc(p);
+		s.rcPaint = cells ? cells[i] : (rect){ 50, 50, LL_PRN_PAGE_W - 50, LL_PRN_PAGE_H - 50 };
+		if (name && contents)
+			notify(j, p, CMND_DRAW_USEROBJ, &s);
+		free(name);
+		free(contents);
+	}
+}
+
+/* ---- output ---- */
+
+static const char *dest_name(int d)
+{
+	return d == DEST_PRV ? "Preview" : d == DEST_EXPORT ? "Export" : d == DEST_FILE ? "File"
+	     : "Printer";
+}
+
+static int dest_of(int mode)	/* LL_PRINT_ mode to LL_DESTINATION_ */
+{
+	mode &= 0x0F00;
+	return mode == 0x200 ? DEST_PRV : mode == 0x400 ? DEST_FILE : mode == 0x800 ? DEST_EXPORT
+	     : DEST_PRN;
+}
+
+static const uint16_t *prnoptstr(ll_job *j, int32_t idx)
+{
+	ll_item *it = ll_key(&j->prnoptstr, idx, 0);
+	return it && it->str ? it->str : empty;
+}
+
+static int32_t prnopt(ll_job *j, int32_t idx, int32_t def)
+{
+	ll_item *it = ll_key(&j->prnopt, idx, 0);
+	return it ? it->num : def;
+}
+
+static void set_prnopt(ll_job *j, int32_t idx, int32_t v)
+{
+	ll_item *it = ll_key(&j->prnopt, idx, 1);
+	if (it)
+		it->num = v;
+}
+
+/* the destination: the print mode's, unless Dialog_Destination has been set to another */
+static int destination(ll_job *j, struct ll_prn *p)
+{
+	int d = dest_of(p->mode), def = d == DEST_EXPORT ? DEST_FILE : d;
+	int dlg = prnopt(j, PRNOPT_DEST, def);
+	if (dlg == def)
+		return d;
+	return dlg == DEST_PRV || dlg == DEST_PRN || dlg == DEST_FILE || dlg == DEST_EXPORT ? dlg : d;
+}
+
+/* the output file: NULL when out of memory */
+static char *out_path(ll_job *j, struct ll_prn *p, int d)
+{
+	char *s = NULL, *dir, *file;
+	if (d == DEST_PRV) {
+		uint16_t *proj = ll_from_utf8(p->path);
+		s = proj ? preview_file(p, proj, NULL) : NULL;
+		free(proj);
+	} else if (d == DEST_EXPORT) {
+		const uint16_t *target = prnoptstr(j, PRNOPTSTR_EXPORT), *path, *name;
+		path = xparam(j, target, "Export.Path");
+		name = xparam(j, target, "Export.File");
+		dir = ll_u16len(path) ? ll_to_utf8(path) : dir_of(p->path);
+		file = ll_u16len(name) ? ll_to_utf8(name) : cat(p->base, ".txt", "");
+		if (dir && file)
+			s = join(dir, file);
+		free(dir);
+		free(file);
+	} else if (d == DEST_FILE && ll_u16len(prnoptstr(j, PRNOPTSTR_FILENAME))) {
+		s = ll_to_utf8(prnoptstr(j, PRNOPTSTR_FILENAME));
+	} else {
+		s = ll_printer_file(p->base);
+	}
+	return s;
+}
+
+static int open_out(ll_job *j, struct ll_prn *p)
+{
+	int d = destination(j, p);
+	char *path = out_path(j, p, d), *port = ll_printer_file(p->base), *name, buf[256], exe[256];
+	struct passwd *pw = getpwuid(getuid());
+	const char *user = pw ? pw->pw_name : getenv("USER");
+	ssize_t n = readlink("/proc/self/exe", exe, sizeof exe - 1);
+	time_t now = time(NULL);
+	FILE *f = path ? fopen(path, "w") : NULL;
+	if (!f) {
+		free(path);
+		free(port);
+		return path ? LL_ERR_CANNOTCREATETEMPFILE : LL_ERR_NO_MEMORY;
+	}
+	fprintf(f, "%s\n", LL_PRN_MAGIC);
+	head(f, "Project", p->path);
+	fprintf(f, "ProjectType: %d\n", p->type);
+	head(f, "Destination", dest_name(d));
+	head(f, "File", path);
+	name = ll_u16len(prnoptstr(j, PRNOPTSTR_JOBNAME)) ? ll_to_utf8(prnoptstr(j,
+		PRNOPTSTR_JOBNAME)) : NULL;
+	head(f, "JobName", name ? name : p->base);
+	free(name);
+	head(f, "Printer", p->printer);
+	head(f, "Port", port);
+	fprintf(f, "Copies: %d\nBoxType: %d\nUnits: 1\nPageWidth: %d\nPageHeight: %d\n",
+		(int)prnopt(j, PRNOPT_COPIES, 1), p->boxtype, LL_PRN_PAGE_W, LL_PRN_PAGE_H);
+	strftime(buf, sizeof buf, "%Y-%m-%d %H:%M:%S", localtime(&now));
+	head(f, "Created", buf);
+	exe[n > 0 ? n : 0] = 0;
+	head(f, "CreationApp", strrchr(exe, '/') ? strrchr(exe, '/') + 1 : exe);
+	head(f, "CreationDll", "libll14stub.so (List & Label 14 stand-in)");
+	n = snprintf(buf, sizeof buf, "%s@", user ? user : "");
+	if (n < 0 || n >= (ssize_t)sizeof buf || gethostname(buf + n, sizeof buf - n))
+		buf[n > 0 && n < (ssize_t)sizeof buf ? n : 0] = 0;
+	buf[sizeof buf - 1] = 0;
+	head(f, "CreationUser", buf);
+	free(path);
+	free(port);
+	p->out = f;
+	return 0;
+}
+
+static void close_out(struct ll_prn *p, const char *how)
+{
+	if (!p->out)
+		return;
+	fprintf(p->out, "--- %s (%d pages) ---\n", how, p->written);
+	fclose(p->out);
+	p->out = NULL;
+}
+
+/* the table's area: the first table object's rectangle, else most of the page */
+static rect table_rect(struct ll_prn *p)
+{
+	ll_obj *objs = objects(p);
+	for (int i = 0; i < ll_obj_count(objs); i++)
+		if (obj_type(ll_obj_item(objs, i)) == OBJ_TABLE)
+			return obj_rect(ll_obj_item(objs, i));
+	return (rect){ 50, 300, LL_PRN_PAGE_W - 50, LL_PRN_PAGE_H - 50 };
+}
+
+static void page_end(ll_job *j, struct ll_prn *p)
+{
+	if (!p->inpage)
+		return;
+	if (!p->skip) {
+		if (p->type != 2)
+			page_note(j, p, CMND_PROJECT, 0);
+		page_note(j, p, CMND_PAGE, 0);
+	}
+	page_dc_free(p);
+	p->inpage = 0;
+}
+
+static int page_begin(ll_job *j, struct ll_prn *p)
+{
+	ll_obj *objs = objects(p);
+	int r, tables = 0, shown = 0;
+	if (!p->out && (r = open_out(j, p)))
+		return r;
+	page_end(j, p);
+	if (p->state != PRINTING)
+		return LL_ERR_USER_ABORTED;
+	p->page++;
+	set_prnopt(j, PRNOPT_PAGEINDEX, p->page);
+	p->inpage = 1;
+	p->lines = p->tableend = 0;
+	p->skip = p->page < prnopt(j, PRNOPT_STARTPAGE, 1)
+	       || p->page > prnopt(j, PRNOPT_LASTPAGE, LAST_PAGE);
+	p->tablehidden = p->skip;
+	if (p->skip)
+		return 0;
+	p->written++;
+	fprintf(p->out, "--- Page %d ---\n", p->page);
+	for (int i = 0; i < j->vars.n; i++) {
+		if (!in_project(j, p, j->vars.v[i].name))
+			continue;
+		put(p->out, j->vars.v[i].name);
+		fputc('=', p->out);
+		put(p->out, j->vars.v[i].str);
+		fputc('\n', p->out);
+	}
+	page_note(j, p, CMND_PAGE, 1);
+	if (p->type != 2)
+		page_note(j, p, CMND_PROJECT, 1);
+	for (int i = 0; i < ll_obj_count(objs) && p->state == PRINTING; i++) {
+		ll_obj *o = ll_obj_item(objs, i);
+		const uint16_t *name = ll_obj_prop(o, "Name");
+		ll_object s = { sizeof s, name ? name : empty, obj_type(o), 1, 0, 0, obj_rect(o) };
+		int hide = 0;
+		tables += s.nType == OBJ_TABLE;
+		if (!obj_on(p, s.pszName))
+			continue;
+		if (wants(j, CB_OBJECT)) {
+			s.hRefDC = s.hPaintDC = page_dc(p);
+			hide = notify(j, p, CMND_OBJECT, &s) == 1;
+		}
+		if (hide || p->state != PRINTING)
+			continue;
+		shown += s.nType == OBJ_TABLE;
+		fputs("Object ", p->out);
+		put(p->out, name);
+		fputc('\n', p->out);
+		if (wants(j, CB_OBJECT)) {
+			ll_object post = { sizeof post, name ? name : empty, obj_type(o), 0,
+				page_dc(p), page_dc(p), obj_rect(o) };
+			notify(j, p, CMND_OBJECT, &post);
+		}
+	}
+	p->tablehidden = tables && !shown;	/* the table objects are all off or hidden */
+	userobjs(j, p, &j->vars, NULL);
+	if (p->type != 2)	/* a label or card is one page */
+		page_end(j, p);
+	return p->state == PRINTING ? 0 : LL_ERR_USER_ABORTED;
+}
+
+/* an output that cannot be created ends the print: later calls answer the error */
+static int failed(struct ll_prn *p, int r)
+{
+	if (r == LL_ERR_CANNOTCREATETEMPFILE || r == LL_ERR_NO_MEMORY) {
+		p->state = ABORTED;
+		p->err = r;
+	}
+	return r;
+}
+
+/* LlPrintAbort within a notification takes effect when the outer call returns */
+static int settle(struct ll_prn *p, int r)
+{
+	if (!p->busy && p->state == ABORTED) {
+		page_dc_free(p);
+		p->inpage = 0;
+		close_out(p, "Aborted");
+	}
+	return p->state == ABORTED && r >= 0 ? LL_ERR_USER_ABORTED : r;
+}
+
+static void finish(struct ll_prn *p)
+{
+	page_dc_free(p);
+	if (p->out)
+		fclose(p->out);
+	p->out = NULL;
+	ll_obj_free(p->proj);
+	p->proj = NULL;
+	free(p->path);
+	free(p->base);
+	free(p->text);
+	free(p->printer);
+	p->path = p->base = p->printer = NULL;
+	p->text = NULL;
+	p->state = IDLE;
+	p->inpage = 0;
+}
+
+void ll_print_free(ll_job *j)
+{
+	struct ll_prn *p = j->prn;
+	if (!p)
+		return;
+	close_out(p, "Aborted");
+	finish(p);
+	ll_list_clear(&p->off);
+	free(p->temppath);
+	free(p->boxtext);
+	free(p);
+	j->prn = NULL;
+}
+
+/* ---- printing ---- */
+
+/* the property values of a project file, one a line: project.c's format has a value in each
+ * line "NAME = VALUE" (after the first '=' that no backslash escapes), and escapes \\ \n \r
+ * \t \s \xHH; lines beginning with * @ + / # are its structure */
+static uint16_t *project_values(const char *path)
+{
+	FILE *f = fopen(path, "rb");
+	char *s = NULL, *t, *d, *l, *e;
+	size_t n = 0, cap = 0, got = 1;
+	uint16_t *u = NULL;
+	while (f && got) {
+		if (n + 1 >= cap) {
+			if (!(t = realloc(s, cap = cap * 2 + 4096)))
+				break;
+			s = t;
+		}
+		n += got = fread(s + n, 1, cap - n - 1, f);
+	}
+	if (f)
+		fclose(f);
+	if (got || !s) {
+		free(s);
+		return NULL;
+	}
+	s[n] = 0;
+	l = strchr(s, '\n');		/* the first line is a header */
+	for (d = s, l = l ? l + 1 : s + n; *l; l = *e ? e + 1 : e) {
+		e = l + strcspn(l, "\n");
+		l += strspn(l, " \t");
+		if (!*l || strchr("*@+/#\n", *l))
+			continue;
+		while (l < e && *l != '=')
+			l += *l == '\\' && l + 1 < e ? 2 : 1;
+		for (l += l < e && l[1] == ' ' ? 2 : 1; l < e; l++) {
+			char c = *l;
+			if (c == '\\' && l + 1 < e) {
+				c = *++l;
+				c = c == 'n' ? '\n' : c == 'r' ? '\r' : c == 't' ? '\t' : c == 's' ? ' ' : c;
+				if (*l == 'x' && l + 2 < e) {
+					char hex[3] = { l[1], l[2], 0 };
+					c = (char)strtol(hex, NULL, 16);
+					l += 2;
+				}
+			}
+			*d++ = c ? c : ' ';
+		}
+		*d++ = '\n';
+	}
+	*d = 0;
+	u = ll_from_utf8(s);
+	free(s);
+	return u;
+}
+
+static int start(int32_t job, int32_t type, const uint16_t *project, int32_t options,
+	int32_t boxtype)
+{
+	ll_job *j = ll_job_get(job);
+	struct ll_prn *p = j ? prn(j) : NULL;
+	ll_obj *proj;
+	uint16_t *dev;
+	struct stat st;
+	if (!j)
+		return LL_ERR_BAD_JOBHANDLE;
+	if (!p)
+		return LL_ERR_NO_MEMORY;
+	if (p->state == PRINTING)
+		return LL_ERR_ALREADY_PRINTING;
+	finish(p);	/* an aborted print that was not ended */
+	if (!(p->path = ll_to_utf8(project)))
+		return LL_ERR_NO_MEMORY;
+	if (!(proj = ll_project_load(project))) {
+		int r = stat(p->path, &st) ? LL_ERR_CFGNOTFOUND : LL_ERR_CFGBADFILE;
+		finish(p);
+		return r;
+	}
+	p->proj = proj;
+	p->type = (type & 15) >= 1 && (type & 15) <= 3 ? type & 15 : 2;
+	dev = ll_printer_device(j, p->type, project, 0);
+	p->printer = ll_u16len(dev) ? ll_to_utf8(dev) : cat(LL_PRN_PRINTER, "", "");
+	free(dev);
+	p->base = base_of(p->path);
+	p->text = project_values(p->path);
+	if (!p->base || !p->printer || ll_print_project(j, p->type, project)) {
+		finish(p);
+		return LL_ERR_NO_MEMORY;
+	}
+	p->mode = options;
+	p->boxtype = boxtype;
+	p->state = PRINTING;
+	p->err = 0;
+	p->page = p->written = p->nline = p->chartrows = 0;
+	p->alloff = 0;
+	ll_list_clear(&p->off);
+	set_prnopt(j, PRNOPT_COPIES, 1);
+	set_prnopt(j, PRNOPT_STARTPAGE, 1);
+	set_prnopt(j, PRNOPT_COPIES_SUPPORTED, 1);
+	set_prnopt(j, PRNOPT_LASTPAGE, LAST_PAGE);
+	set_prnopt(j, PRNOPT_PAGEINDEX, 0);
+	set_prnopt(j, PRNOPT_DEST, dest_of(options) == DEST_EXPORT ? DEST_FILE : dest_of(options));
+	return 0;
+}
+
+int32_t LlPrintStartW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszObjName,
+	int32_t nPrintOptions, int32_t dummy)
+{
+	return start(hLlJob, nObjType, pszObjName, nPrintOptions, -1);
+}
+
+int32_t LlPrintWithBoxStartW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszObjName,
+	int32_t nPrintOptions, int32_t nBoxType, intptr_t hWnd, const uint16_t *pszTitle)
+{
+	return start(hLlJob, nObjType, pszObjName, nPrintOptions, nBoxType);
+}
+
+/* starts the next page (a label or card: prints it) */
+int32_t LlPrint(int32_t hLlJob)
+{
+	ll_job *j;
+	int r;
+	struct ll_prn *p = printing(hLlJob, &j, &r);
+	if (!p || p->state == ABORTED)
+		return p ? (p->err ? p->err : LL_ERR_USER_ABORTED) : r;
+	p->busy++;
+	r = page_begin(j, p);
+	p->busy--;
+	return settle(p, failed(p, r));
+}
+
+/* one table line with the fields; LL_WRN_REPEAT_DATA, writing nothing, when the page is full */
+int32_t LlPrintFields(int32_t hLlJob)
+{
+	ll_job *j;
+	int r = 0;
+	struct ll_prn *p = printing(hLlJob, &j, &r);
+	rect area, line, *cells;
+	int n, m = 0, k = 0;
+	char *on;
+	if (!p || p->state == ABORTED)
+		return p ? (p->err ? p->err : LL_ERR_USER_ABORTED) : r;
+	p->busy++;
+	if (!p->inpage)
+		r = page_begin(j, p);
+	if (r || p->lines >= LINES) {
+		p->busy--;
+		return r ? settle(p, failed(p, r)) : LL_WRN_REPEAT_DATA;
+	}
+	area = table_rect(p);
+	line = (rect){ area.left, area.top + (area.bottom - area.top) * p->lines / LINES, area.right,
+		area.top + (area.bottom - area.top) * (p->lines + 1) / LINES };
+	n = j->fields.n;
+	cells = malloc((n ? n : 1) * sizeof *cells);
+	on = malloc(n ? n : 1);
+	if (!cells || !on) {
+		free(cells);
+		free(on);
+		p->busy--;
+		return LL_ERR_NO_MEMORY;
+	}
+	for (int i = 0; i < n; i++)	/* the fields the project uses, in columns */
+		m += on[i] = in_project(j, p, j->fields.v[i].name);
+	for (int i = 0; i < n; i++, k += on[i - 1])
+		cells[i] = on[i] ? (rect){ line.left + (line.right - line.left) * k / m, line.top,
+			line.left + (line.right - line.left) * (k + 1) / m, line.bottom } : (rect){ 0 };
+	p->tableend = 0;
+	if (!p->skip && !p->tablehidden) {
+		int coloring = ll_option(j, OPTION_TABLE_COLORING);
+		for (int i = k = 0; i < n; i++) {
+			if (!on[i])
+				continue;
+			fputs(k++ ? "\t" : "", p->out);
+			put(p->out, j->fields.v[i].name);
+			fputc('=', p->out);
+			put(p->out, j->fields.v[i].str);
+		}
+		fputc('\n', p->out);
+		if ((coloring == 1 || coloring == 2) && wants(j, CB_TABLELINE)) {
+			ll_tableline s = { sizeof s, 1, page_dc(p), page_dc(p), line, p->lines,
+				p->nline, 0, 0, line };
+			notify(j, p, CMND_TABLELINE, &s);
+		}
+		for (int i = k = 0; i < n && (coloring == 1 || coloring == 2)
+		     && wants(j, CB_TABLEFIELD) && p->state == PRINTING; i++) {
+			ll_tablefield s = { sizeof s, 1, page_dc(p), page_dc(p), cells[i], 0, k, cells[i] };
+			if (on[i] && ++k)
+				notify(j, p, CMND_TABLEFIELD, &s);
+		}
+		if (n == j->fields.n)	/* unless a callback redefined the fields */
+			userobjs(j, p, &j->fields, cells);
+	}
+	free(cells);
+	free(on);
+	p->lines++;
+	p->nline++;
+	p->busy--;
+	return settle(p, 0);
+}
+
+int32_t LlPrintFieldsEnd(int32_t hLlJob)
+{
+	ll_job *j;
+	int r = 0;
+	struct ll_prn *p = printing(hLlJob, &j, &r);
+	if (!p || p->state == ABORTED)
+		return p ? 0 : r;
+	p->busy++;
+	if (!p->inpage && !p->page)
+		r = failed(p, page_begin(j, p));
+	if (!r && !p->tableend && p->out && !p->skip && !p->tablehidden)
+		fputs("--- End of table ---\n", p->out);
+	p->tableend = 1;
+	p->busy--;
+	return settle(p, r);
+}
+
+int32_t LlPrintEnd(int32_t hLlJob, int32_t nPages)
+{
+	ll_job *j;
+	int r = 0;
+	struct ll_prn *p = printing(hLlJob, &j, &r);
+	if (!p)
+		return r;
+	if (p->busy) {		/* ended from within a notification: as an abort */
+		p->state = ABORTED;
+		return 0;
+	}
+	if (p->state == PRINTING) {
+		p->busy++;
+		if (!p->out)
+			r = failed(p, open_out(j, p));
+		page_end(j, p);
+		p->busy--;
+		if (p->state == PRINTING)
+			close_out(p, "End of job");
+	}
+	close_out(p, "Aborted");	/* aborted from within the last notifications */
+	finish(p);
+	ll_print_project(j, p->type, NULL);
+	return r;
+}
+
+int32_t LlPrintAbort(int32_t hLlJob)
+{
+	int r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	if (!p)
+		return r;
+	p->state = ABORTED;
+	settle(p, 0);
+	return 0;
+}
+
+/* a new sub-report in the same output: page numbers start again */
+int32_t LlPrintResetProjectState(int32_t hLlJob)
+{
+	ll_job *j;
+	int r;
+	struct ll_prn *p = printing(hLlJob, &j, &r);
+	if (!p || p->state == ABORTED)
+		return p ? 0 : r;
+	p->busy++;
+	page_end(j, p);
+	p->busy--;
+	p->page = p->lines = p->tableend = 0;
+	set_prnopt(j, PRNOPT_PAGEINDEX, 0);
+	return settle(p, 0);
+}
+
+int32_t LlPrintCheckLineFit(int32_t hLlJob)
+{
+	int r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	return p ? !p->inpage || p->lines < LINES : r;
+}
+
+int32_t LlPrintGetCurrentPage(int32_t hLlJob)
+{
+	int r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	return p ? p->page : r;
+}
+
+int32_t LlPrintGetItemsPerPage(int32_t hLlJob)
+{
+	int r;
+	return printing(hLlJob, NULL, &r) ? LINES : r;
+}
+
+int32_t LlPrintGetItemsPerTable(int32_t hLlJob)
+{
+	return LlPrintGetItemsPerPage(hLlJob);
+}
+
+int32_t LlPrintGetRemainingItemsPerTableW(int32_t hLlJob, const uint16_t *pszField)
+{
+	int r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	return p ? (p->inpage ? LINES - p->lines : LINES) : r;
+}
+
+/* the space left in lines, whatever the dimension */
+int32_t LlPrintGetRemainingSpacePerTableW(int32_t hLlJob, const uint16_t *sFieldName,
+	int32_t nDimension)
+{
+	return LlPrintGetRemainingItemsPerTableW(hLlJob, sFieldName);
+}
+
+/* no box is shown: the text is kept */
+int32_t LlPrintSetBoxTextW(int32_t hLlJob, const uint16_t *szText, int32_t nPercentage)
+{
+	int r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	uint16_t *s;
+	if (!p)
+		return r;
+	if (!(s = ll_u16dup(szText)))
+		return LL_ERR_NO_MEMORY;
+	free(p->boxtext);
+	p->boxtext = s;
+	return 0;
+}
+
+int32_t LlPrintUpdateBox(int32_t hLlJob)
+{
+	int r;
+	return printing(hLlJob, NULL, &r) ? 0 : r;
+}
+
+/* name "" switches all objects; a leading ':' is not part of the name */
+int32_t LlPrintEnableObjectW(int32_t hLlJob, const uint16_t *pszObjectName, int32_t bEnable)
+{
+	int r, found = 0;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	ll_obj *objs;
+	ll_item *it;
+	if (!p)
+		return r;
+	if (pszObjectName && pszObjectName[0] == ':')
+		pszObjectName++;
+	if (!ll_u16len(pszObjectName)) {
+		p->alloff = !bEnable;
+		ll_list_clear(&p->off);
+		return 0;
+	}
+	objs = objects(p);
+	for (int i = 0; i < ll_obj_count(objs) && !found; i++)
+		found = !ll_u16cmp(ll_obj_prop(ll_obj_item(objs, i), "Name"), pszObjectName, 0);
+	if (!found)
+		return LL_ERR_UNKNOWNOBJECT;
+	if (!(it = ll_name(&p->off, pszObjectName, 0, 1)))
+		return LL_ERR_NO_MEMORY;
+	it->num = !bEnable;
+	return 0;
+}
+
+int32_t LlPrintResetObjectStates(int32_t hLlJob)
+{
+	int r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	if (!p)
+		return r;
+	p->alloff = 0;
+	ll_list_clear(&p->off);
+	return 0;
+}
+
+/* counted while printing; the component also declares rows when it defines chart fields for
+ * the designer, which is no error */
+int32_t LlPrintDeclareChartRow(int32_t hLlJob, int32_t nFlags)
+{
+	int r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	if (p)
+		p->chartrows++;
+	return r == LL_ERR_BAD_JOBHANDLE ? r : 0;
+}
+
+/* the project's chart objects */
+int32_t LlPrintGetChartObjectCount(int32_t hLlJob, int32_t nType)
+{
+	int r, n = 0;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	ll_obj *objs = p ? objects(p) : NULL;
+	for (int i = 0; i < ll_obj_count(objs); i++)
+		n += is(ll_obj_type(ll_obj_item(objs, i)), "Chart");
+	return p ? n : r;
+}
+
+int32_t LlPrintGetPrinterInfoW(int32_t hLlJob, uint16_t *pszPrn, int32_t nPrnLen,
+	uint16_t *pszPort, int32_t nPortLen)
+{
+	int r, r2;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	char *port = p ? ll_printer_file(p->base) : NULL;
+	if (!p)
+		return r;
+	r = ll_strout8(pszPrn, nPrnLen, p->printer);
+	r2 = port ? ll_strout8(pszPort, nPortLen, port) : LL_ERR_NO_MEMORY;
+	free(port);
+	return r < 0 ? r : r2;
+}
+
+/* filters: nothing is filtered */
+static int plain(int32_t job)
+{
+	return ll_job_get(job) ? 0 : LL_ERR_BAD_JOBHANDLE;
+}
+
+static int plain_str(int32_t job, uint16_t *buf, int32_t size)
+{
+	return ll_job_get(job) ? ll_strout(buf, size, NULL) : LL_ERR_BAD_JOBHANDLE;
+}
+
+int32_t LlPrintGetColumnInfoW(int32_t hLlJob, const uint16_t *pszObjectName, int32_t nCol,
+	void *pCol) { return plain(hLlJob); }
+int32_t LlPrintGetFilterExpressionW(int32_t hLlJob, uint16_t *pszBuffer,
+	int32_t nBufSize) { return plain_str(hLlJob, pszBuffer, nBufSize); }
+int32_t LlPrintWillMatchFilter(int32_t hLlJob) { return ll_job_get(hLlJob) ? 1
+	: LL_ERR_BAD_JOBHANDLE; }
+int32_t LlPrintDidMatchFilter(int32_t hLlJob) { return ll_job_get(hLlJob) ? 1
+	: LL_ERR_BAD_JOBHANDLE; }
+
+/* ---- preview and viewer: no window is shown ---- */
+
+int32_t LlPreviewSetTempPathW(int32_t hLlJob, const uint16_t *pszPath)
+{
+	ll_job *j = ll_job_get(hLlJob);
+	struct ll_prn *p = j ? prn(j) : NULL;
+	uint16_t *s;
+	if (!j)
+		return LL_ERR_BAD_JOBHANDLE;
+	if (!p || !(s = ll_u16dup(pszPath)))
+		return LL_ERR_NO_MEMORY;
+	free(p->temppath);
+	p->temppath = s;
+	return 0;
+}
+
+static int preview_exists(int32_t job, const uint16_t *proj, const uint16_t *path, int del)
+{
+	ll_job *j = ll_job_get(job);
+	char *file;
+	struct stat st;
+	int r;
+	if (!j)
+		return LL_ERR_BAD_JOBHANDLE;
+	if (!(file = preview_file(j->prn, proj, path)))
+		return LL_ERR_NO_MEMORY;
+	r = del ? (unlink(file), 0) : stat(file, &st) ? LL_ERR_NO_PREVIEWFILES : 0;
+	free(file);
+	return r;
+}
+
+int32_t LlPreviewDeleteFilesW(int32_t hLlJob, const uint16_t *pszObjName,
+	const uint16_t *pszPath) { return preview_exists(hLlJob, pszObjName, pszPath, 1); }
+int32_t LlPreviewDisplayW(int32_t hLlJob, const uint16_t *pszObjName, const uint16_t *pszPath,
+	intptr_t Wnd) { return preview_exists(hLlJob, pszObjName, pszPath, 0); }
+int32_t LlPreviewDisplayExW(int32_t hLlJob, const uint16_t *pszObjName, const uint16_t *pszPath,
+	intptr_t Wnd, int32_t nOptions, int32_t pOptions) { return preview_exists(hLlJob,
+	pszObjName, pszPath, 0); }
+int32_t LlAssociatePreviewControl(int32_t hLlJob, intptr_t hWndControl,
+	int32_t nFlags) { return plain(hLlJob); }
