@@ -1,0 +1,247 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using evrilix.ListLabel14;
+using evrilix.ListLabel14.Dom;
+using Xunit;
+
+// What the print tests share: a project made through the DOM, and a calling program that defines its data in the events.
+static class PrintSetup
+{
+	public static string Dir()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "ll14-print-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		return dir;
+	}
+
+	// A project with a title text showing Report.Title and, for a list, a table whose data line shows the item fields.
+	public static string Project(ListLabel ll, string dir, LlProject type)
+	{
+		string file = Path.Combine(dir, "report" + (type == LlProject.List ? ".lst" : ".lbl"));
+		using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+		{
+			project.Create(type, file);
+			ListLabelDomObjectText title = project.Objects.AddNewText();
+			title.Name = "Title";
+			title.Paragraphs.AddNew().Contents = "Report.Title";
+			if (type == LlProject.List)
+			{
+				ListLabelDomObjectReportContainer container = project.Objects.AddNewReportContainer();
+				container.Name = "Items";
+				ListLabelDomTableLineData line = container.SubItems.AddNewTable().Lines.Data.AddNew();
+				line.Fields.AddNewText().Contents = "Item.No";
+				line.Fields.AddNewText().Contents = "Item.Name";
+			}
+			else
+				project.Objects.AddNewText().Paragraphs.AddNew().Contents = "Label.Text";
+			project.Save();
+		}
+		return file;
+	}
+
+	// Defines Report.Title on every page and `records` items as fields (or, for labels, one label per record).
+	public static void Data(ListLabel ll, int records)
+	{
+		int record = 0, label = 0;
+		ll.DefineVariables += delegate(object sender, DefineElementsEventArgs e)
+		{
+			ll.Variables.Add("Report.Title", "Stock");
+			if (e.IsDesignMode)
+				return;
+			ll.Variables.Add("Label.Text", "Label " + ++label);
+			e.IsLastRecord = label >= records;
+		};
+		ll.DefineFields += delegate(object sender, DefineElementsEventArgs e)
+		{
+			ll.Fields.Add("Item.No", e.IsDesignMode ? 0 : ++record);
+			ll.Fields.Add("Item.Name", "Item " + record);
+			e.IsLastRecord = record >= records;
+		};
+	}
+
+	public static void ExportTo(ListLabel ll, string dir, string file)
+	{
+		ll.ExportOptions.Add("Export.Target", "TXT");
+		ll.ExportOptions.Add("Export.Path", dir);
+		ll.ExportOptions.Add("Export.File", file);
+	}
+
+	public static string[] Pages(string output)
+	{
+		return Regex.Split(File.ReadAllText(output), "--- Page \\d+ ---").Skip(1).ToArray();
+	}
+
+	public static void Print(ListLabel ll, LlProject type, string project, LlPrintMode mode)
+	{
+		ll.Print(null, type, project, false, mode, LlBoxType.None, IntPtr.Zero, string.Empty, false, Path.GetDirectoryName(project));
+	}
+}
+
+// Job 1: a list printed to an export file: every record in order, page breaks repeat the record on the next page,
+// the variables on every page, the export options decide the file.
+public class PrintListTests
+{
+	[Fact]
+	public void AListPrintsEveryRecordInOrderWithTheVariablesOnEveryPage()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = PrintSetup.Project(ll, dir, LlProject.List);
+			PrintSetup.Data(ll, 25);
+			PrintSetup.ExportTo(ll, dir, "stock.txt");
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Export);
+
+			string[] pages = PrintSetup.Pages(Path.Combine(dir, "stock.txt"));
+			Assert.Equal(3, pages.Length);
+			Assert.All(pages, page => Assert.Contains("Report.Title=Stock", page));
+			int[] numbers = Regex.Matches(string.Join("", pages), "Item.No=(\\d+)\tItem.Name=Item \\1").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+			Assert.Equal(Enumerable.Range(1, 25), numbers);
+			Assert.StartsWith("\nReport.Title=Stock", pages[1]);
+			Assert.Contains("Item.No=11\t", pages[1]);
+			Assert.DoesNotContain("Item.No=11\t", pages[0]);
+		}
+	}
+}
+
+// Job 2: labels, one page each, and the copies option repeats each.
+public class PrintLabelTests
+{
+	[Fact]
+	public void LabelsPrintOnePageEachAndCopiesRepeatThem()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = PrintSetup.Project(ll, dir, LlProject.Label);
+			PrintSetup.Data(ll, 3);
+			PrintSetup.ExportTo(ll, dir, "labels.txt");
+			ll.DefinePrintOptions += delegate { ll.Core.LlPrintSetOption(LlPrintOption.Copies, 2); };
+			PrintSetup.Print(ll, LlProject.Label, project, LlPrintMode.Export);
+
+			string[] pages = PrintSetup.Pages(Path.Combine(dir, "labels.txt"));
+			Assert.Equal(new[] { 1, 1, 2, 2, 3, 3 }, pages.Select(p => int.Parse(Regex.Match(p, "Label.Text=Label (\\d+)").Groups[1].Value)));
+		}
+	}
+}
+
+// Job 3: preview and printer destinations.
+public class PrintDestinationTests
+{
+	[Fact]
+	public void PreviewIsWrittenShownAndDeletedAndThePrinterGetsItsStandInFile()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = PrintSetup.Project(ll, dir, LlProject.List);
+			PrintSetup.Data(ll, 3);
+			bool previewWritten = false;
+			ll.DrawPage += delegate { previewWritten = true; };
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Preview);
+			Assert.True(previewWritten);
+			Assert.False(File.Exists(Path.Combine(dir, "report.ll")));
+		}
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = Path.Combine(dir, "report.lst");
+			PrintSetup.Data(ll, 3);
+			string device = null;
+			ll.DefinePrintOptions += delegate { string port = string.Empty; device = string.Empty; ll.Core.LlPrintGetPrinterInfo(ref device, ref port); };
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Normal);
+			Assert.Equal("List & Label stand-in printer", device);
+		}
+		string printed = File.ReadAllText(Path.Combine(Path.GetTempPath(), "ll14-printer", "report.prn"));
+		Assert.Contains("Item.No=3\tItem.Name=Item 3", printed);
+	}
+}
+
+// Job 4: DefinePrintOptions, NotifyProgress and ResetProjectState act as the code says; a missing project raises.
+public class PrintFlowTests
+{
+	[Fact]
+	public void ProgressAndResetProjectStateAndAMissingProject()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = PrintSetup.Project(ll, dir, LlProject.List);
+			PrintSetup.Data(ll, 4);
+			int progress = 0;
+			ll.NotifyProgress += delegate(object sender, NotifyProgressEventArgs e) { progress = Math.Max(progress, e.Percentage); };
+			ll.DefineFields += delegate(object sender, DefineElementsEventArgs e) { e.ProgressPercent = 50; e.ResetProjectState = !e.IsDesignMode && ll.Core.LlGetFieldContents("Item.No") == "2"; };
+			PrintSetup.ExportTo(ll, dir, "reset.txt");
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Export);
+
+			Assert.Equal(50, progress);
+			string[] pages = PrintSetup.Pages(Path.Combine(dir, "reset.txt"));
+			Assert.Equal(2, pages.Length);
+			Assert.Contains("Item.No=2\t", pages[0]);
+			Assert.Contains("Item.No=3\t", pages[1]);
+
+			Assert.Throws<LL_CfgNotFound_Exception>(() => PrintSetup.Print(ll, LlProject.List, Path.Combine(dir, "missing.lst"), LlPrintMode.Export));
+		}
+	}
+}
+
+// Job 5: the print-time events carry the names, contents and a Graphics to draw on; HideObject hides the object.
+public class PrintEventTests
+{
+	[Fact]
+	public void EventsGetNamesContentsAndAGraphicsAndHideObjectHides()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = PrintSetup.Project(ll, dir, LlProject.List);
+			PrintSetup.Data(ll, 2);
+			ll.DefineVariables += delegate { ll.Variables.AddUserObject("Report.Logo", "logo", Draw); };
+			ll.TableColoring = LlTableColoring.Program;
+			string drawn = "";
+			ll.DrawPage += delegate(object s, DrawPageEventArgs e) { Draw(e.Graphics, e.ClipRectangle); drawn += "P"; };
+			ll.DrawObject += delegate(object s, DrawObjectEventArgs e)
+			{
+				Draw(e.Graphics, e.ClipRectangle);
+				drawn += "O" + e.ObjectName;
+				e.HideObject = e.ObjectName == "Title";
+			};
+			ll.DrawTableLine += delegate(object s, DrawTableLineEventArgs e) { Draw(e.Graphics, e.ClipRectangle); drawn += "L"; };
+			ll.DrawTableField += delegate(object s, DrawTableFieldEventArgs e) { Draw(e.Graphics, e.ClipRectangle); drawn += "F"; };
+			userObjects = "";
+			PrintSetup.ExportTo(ll, dir, "events.txt");
+			using (ListLabelDomCollectionProject dom = new ListLabelDomCollectionProject(ll))
+			{
+				dom.Open(LlProject.List, project, LlDomFileMode.Open, LlDomAccessMode.ReadWrite);
+				dom.Objects.AddNewDrawing().Source.Formula = "Report.Logo";
+				dom.Save();
+			}
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Export);
+
+			Assert.Contains("OTitle", drawn);
+			Assert.Contains("OItems", drawn);
+			Assert.Contains("LFFLFF", drawn);
+			Assert.StartsWith("P", drawn);
+			Assert.Equal("Report.Logo:logo;", userObjects);
+			string output = File.ReadAllText(Path.Combine(dir, "events.txt"));
+			Assert.DoesNotContain("Object Title", output);
+			Assert.Contains("Object Items", output);
+		}
+	}
+
+	static string userObjects;
+
+	static void Draw(object sender, DrawUserObjectEventArgs e)
+	{
+		Draw(e.Graphics, e.ClipRectangle);
+		userObjects += e.Name + ":" + e.Contents + ";";
+	}
+
+	static void Draw(Graphics graphics, Rectangle rectangle)
+	{
+		graphics.DrawRectangle(Pens.Black, rectangle);
+		graphics.FillEllipse(Brushes.Blue, rectangle.X, rectangle.Y, 10, 10);
+	}
+}
