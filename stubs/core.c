@@ -289,6 +289,7 @@ void LlJobClose(int32_t hLlJob)
 		ll_list_clear(lists[i]);
 	ll_project_close(j);
 	ll_print_free(j);
+	ll_designer_free(j);
 	free(j);
 }
 
@@ -310,10 +311,15 @@ const uint16_t *ll_option_str(ll_job *j, int32_t idx)
 	return it ? it->str : empty;
 }
 
-int32_t LlSetOption(int32_t hLlJob, int32_t nMode, int32_t nValue)
+/* the value is pointer-sized (LlOption.LLXInterface is an interface pointer): num holds it as an
+ * int, handle whole */
+int32_t LlSetOption(int32_t hLlJob, int32_t nMode, intptr_t nValue)
 {
 	ll_job *j = opt_job(hLlJob);
-	return j ? set_num(&j->opt, nMode, nValue) : LL_ERR_BAD_JOBHANDLE;
+	int r = j ? set_num(&j->opt, nMode, (int32_t)nValue) : LL_ERR_BAD_JOBHANDLE;
+	if (!r)
+		ll_key(&j->opt, nMode, 0)->handle = nValue;
+	return r;
 }
 
 int32_t LlGetOption(int32_t hLlJob, int32_t nMode)

@@ -103,7 +103,7 @@ typedef struct ll_job {
 	/* plain.c */
 	ll_list xparams;			/* LlXSetParameter */
 	ll_list projparams, prnprojparams;	/* name, str = value, num = flags */
-	ll_list dsgoptstr;			/* LlDesignerSetOptionString */
+	ll_list dsgoptstr;			/* LlDesignerSetOptionString (designer.c) */
 	/* project.c: the project open by LlProjectOpen, its file, opened read-write */
 	struct ll_obj *project;
 	uint16_t *projfile;
@@ -116,6 +116,7 @@ typedef struct ll_job {
 	ll_list settings;	/* misc.c's keys: printer directory, sketch extensions, printed project */
 	ll_list viewerprohibit;	/* key = a viewer action switched off */
 	struct ll_prn *prn;	/* print.c: print state, freed by ll_print_free */
+	struct ll_dsg *dsg;	/* designer.c: the designer's state, freed by ll_designer_free */
 	/* later parts: per-job state goes here, freed in LlJobClose (core.c) */
 } ll_job;
 
@@ -143,6 +144,13 @@ LL_HIDDEN char *ll_printer_file(const char *base);
  * LL_GDIP(int, GdipGetDC, (void *, intptr_t *)); declares and sets the pointer GdipGetDC */
 LL_HIDDEN void *ll_gdip(const char *name);
 #define LL_GDIP(ret, name, args)	ret (*name) args = (ret (*) args)ll_gdip(#name)
+
+/* The designer (designer.c) and the designer objects of LlOption.LLXInterface (llx.c) */
+LL_HIDDEN void ll_designer_free(ll_job *j);		/* the job's designer state (LlJobClose) */
+/* a print draws the project's page object o of type "LLX:<name>": the matching designer object,
+ * given o's stored parameters, is shown on the device context in the rectangle */
+LL_HIDDEN void ll_llx_show(ll_job *j, const struct ll_obj *o, intptr_t hdc, int32_t left,
+	int32_t top, int32_t right, int32_t bottom);
 
 /* Project tree (project.c). A project file holds a tree of objects, each with a type, string
  * properties, named sub-objects and an ordered list of sub-objects. The root's type is

@@ -29,10 +29,8 @@ int32_t LlPrintSelectOffsetEx(int32_t hLlJob, intptr_t hWnd) { return plain(hLlJ
 int32_t LlPrinterSetupW(int32_t hLlJob, intptr_t hWnd, int32_t nObjType,
 	const uint16_t *pszObjName) { return plain(hLlJob); }
 
-/* ---- designer and dialogs ---- */
+/* ---- dialogs (the designer and its calls are in designer.c) ---- */
 
-int32_t LlDefineLayoutW(int32_t hLlJob, intptr_t hWnd, const uint16_t *pszTitle, int32_t nObjType,
-	const uint16_t *pszObjName) { return plain(hLlJob); }
 int32_t LlDlgEditLineW(int32_t hLlJob, intptr_t hWnd, const uint16_t *lpBuf,
 	int32_t nBufSize) { return plain(hLlJob); }
 int32_t LlDlgEditLineExW(int32_t hLlJob, intptr_t hWnd, uint16_t *pszBuffer, int32_t nBufSize,
@@ -41,33 +39,6 @@ int32_t LlDlgEditLineExW(int32_t hLlJob, intptr_t hWnd, uint16_t *pszBuffer, int
 int32_t LlSelectFileDlgTitleExW(int32_t hLlJob, intptr_t hWnd, const uint16_t *pszTitle,
 	int32_t nObjType, uint16_t *pszObjName, int32_t nBufSize,
 	int32_t pReserved) { return plain(hLlJob); }
-int32_t LlDesignerProhibitAction(int32_t hLlJob, int32_t nMenuID) { return plain(hLlJob); }
-int32_t LlDesignerProhibitFunctionW(int32_t hLlJob,
-	const uint16_t *pszFunction) { return plain(hLlJob); }
-int32_t LlDesignerProhibitEditingObjectW(int32_t hLlJob,
-	const uint16_t *pszObject) { return plain(hLlJob); }
-int32_t LlDesignerInvokeAction(int32_t hLlJob, int32_t menuId) { return plain(hLlJob); }
-int32_t LlDesignerRefreshWorkspace(int32_t hLlJob) { return plain(hLlJob); }
-int32_t LlDesignerFileOpenW(int32_t hLlJob, const uint16_t *pszFilename,
-	int32_t nFlags) { return plain(hLlJob); }
-int32_t LlDesignerFileSaveW(int32_t hLlJob, int32_t nFlags) { return plain(hLlJob); }
-int32_t LlDesignerAddActionW(int32_t hLlJob, int32_t nID, int32_t nFlags,
-	const uint16_t *pszMenuText, const uint16_t *pszMenuHierarchy,
-	const uint16_t *pszTooltipText, int32_t nIcon, int32_t lpPtr) { return plain(hLlJob); }
-
-int32_t LlDesignerSetOptionStringW(int32_t hLlJob, int32_t nIndex, const uint16_t *pszBuffer)
-{
-	ll_job *j = ll_job_get(hLlJob);
-	return j ? ll_setstr(ll_key(&j->dsgoptstr, nIndex, 1), pszBuffer) : LL_ERR_BAD_JOBHANDLE;
-}
-
-int32_t LlDesignerGetOptionStringW(int32_t hLlJob, int32_t nIndex, uint16_t *pszBuffer,
-	int32_t nBufSize)
-{
-	ll_job *j = ll_job_get(hLlJob);
-	ll_item *it = j ? ll_key(&j->dsgoptstr, nIndex, 0) : NULL;
-	return j ? ll_strout(pszBuffer, nBufSize, it ? it->str : NULL) : LL_ERR_BAD_JOBHANDLE;
-}
 
 /* ---- export and extension parameters (LlXSetParameter), keyed by type, extension and key ---- */
 

@@ -743,6 +743,10 @@ static int page_begin(ll_job *j, struct ll_prn *p)
 		fputs("Object ", p->out);
 		put(p->out, name);
 		fputc('\n', p->out);
+		if (s.nType == 11 && page_dc(p)) {	/* a designer object draws itself (llx.c) */
+			rect r = obj_rect(o);
+			ll_llx_show(j, o, page_dc(p), r.left, r.top, r.right, r.bottom);
+		}
 		if (wants(j, CB_OBJECT)) {
 			ll_object post = { sizeof post, name ? name : empty, obj_type(o), 0,
 				page_dc(p), page_dc(p), obj_rect(o) };

@@ -301,10 +301,10 @@ namespace evrilix.ListLabel14
 				IntPtr ptr = Marshal.GetIUnknownForObject(this);
 				
 				if (coreForDesignerPrint != null)
-					coreForDesignerPrint.LlSetOption(LlOption.LLXInterface, (int) ptr);
+					coreForDesignerPrint.LlSetOption(LlOption.LLXInterface, ptr);
 
 				if (coreForDesignerPrint == null || alsoOuterJob)
-					m_Core.LlSetOption(LlOption.LLXInterface, (int) ptr);
+					m_Core.LlSetOption(LlOption.LLXInterface, ptr);
 
 				Marshal.Release(ptr);
 			}
@@ -1137,6 +1137,9 @@ namespace evrilix.ListLabel14
 
 			if ((originalProjectType & LlProject.NoNameInTitle) == LlProject.NoNameInTitle)
 				projectType |= LlProject.NoNameInTitle;
+
+			if ((originalProjectType & LlProject.FileAlsoNew) == LlProject.FileAlsoNew)
+				projectType |= LlProject.FileAlsoNew;
 
 			ChartFields.Clear();
 			Variables.Clear();

@@ -59,33 +59,33 @@ namespace evrilix.ListLabel14
 		[PreserveSig]
 		int SetLLJob(int hLLJob, int pLLBase);
 		[PreserveSig]
-		int GetName(out string pbsName);
+		int GetName([MarshalAs(UnmanagedType.BStr)] out string pbsName);
 		[PreserveSig]
-		int GetDescr(out string pbsDescr);
+		int GetDescr([MarshalAs(UnmanagedType.BStr)] out string pbsDescr);
 		[PreserveSig]
 		int GetIcon(out IntPtr phIcon);
 		[PreserveSig]
-		int IsProjectSupported(int nProjType, out bool pbSupported);
+		int IsProjectSupported(int nProjType, [MarshalAs(UnmanagedType.Bool)] out bool pbSupported);
 		[PreserveSig]
 		int SetOption(int nOption, int nValue);
 		[PreserveSig]
 		int GetOption(int nOption, out int pnValue);
 		[PreserveSig]
-		int SetOptionString(string sOption, string sText);
+		int SetOptionString([MarshalAs(UnmanagedType.BStr)] string sOption, [MarshalAs(UnmanagedType.BStr)] string sText);
 		[PreserveSig]
-		int GetOptionString(string sOption, out string psText);
+		int GetOptionString([MarshalAs(UnmanagedType.BStr)] string sOption, [MarshalAs(UnmanagedType.BStr)] out string psText);
 		[PreserveSig]
-		int SetParameters(System.Object pUnk);
+		int SetParameters([MarshalAs(UnmanagedType.IUnknown)] System.Object pUnk);
 		[PreserveSig]
-		int GetParameters(System.Object pUnk);
+		int GetParameters([MarshalAs(UnmanagedType.IUnknown)] System.Object pUnk);
 		[PreserveSig]
 		int Clone([MarshalAs(UnmanagedType.IUnknown)] out object ppNewObj);
 		[PreserveSig]
 		int FirstCreation(IntPtr hWndParent);
 		[PreserveSig]
-		int GetMinDimensionsSCM(bool bForNew, ref int ptMinSize);
+		int GetMinDimensionsSCM([MarshalAs(UnmanagedType.Bool)] bool bForNew, ref int ptMinSize);
 		[PreserveSig]
-		int Show(IntPtr hDC, ref RECT prcPaint, IntPtr hExportProfJob, IntPtr hExportProfList, int nExportVerbosity, int nDestination, bool bSelected);
+		int Show(IntPtr hDC, ref RECT prcPaint, IntPtr hExportProfJob, IntPtr hExportProfList, int nExportVerbosity, int nDestination, [MarshalAs(UnmanagedType.Bool)] bool bSelected);
 		[PreserveSig]
 		int GetTrueRect(ref RECT prc);
 		[PreserveSig]
@@ -105,7 +105,7 @@ namespace evrilix.ListLabel14
 		[PreserveSig]
 		int PrintPastFinished();
 		[PreserveSig]
-		int SetNtfySink(object pNtfySink);
+		int SetNtfySink([MarshalAs(UnmanagedType.IUnknown)] object pNtfySink);
 		[PreserveSig]
 		int Edit(IntPtr hWnd, PointInt ptMouse);
 		[PreserveSig]
@@ -117,9 +117,9 @@ namespace evrilix.ListLabel14
 		[PreserveSig]
 		int CancelEditPart();
 		[PreserveSig]
-		int OnDragDrop([MarshalAs(UnmanagedType.IUnknown)]Object pDataObj, int grfKeyState, int p, int pdwEffect, bool bQuery);
+		int OnDragDrop([MarshalAs(UnmanagedType.IUnknown)]Object pDataObj, int grfKeyState, int p, int pdwEffect, [MarshalAs(UnmanagedType.Bool)] bool bQuery);
 		[PreserveSig]
-		int IsSetFontSupported(out bool pbSupported);
+		int IsSetFontSupported([MarshalAs(UnmanagedType.Bool)] out bool pbSupported);
 		[PreserveSig]
 		int SetFont(IntPtr pLF, int nSize, IntPtr rgbColor);
 		[PreserveSig]
@@ -135,7 +135,7 @@ namespace evrilix.ListLabel14
 		[PreserveSig]
 		int OnDeclareChartRow();
 		[PreserveSig]
-		int CanCreateObjectFromType(int nLLType, string sVarName, [MarshalAs(UnmanagedType.LPStruct)]ref RECT prcCreate);
+		int CanCreateObjectFromType(int nLLType, [MarshalAs(UnmanagedType.BStr)] string sVarName, ref RECT prcCreate);
 	}
 
 	/// <summary>

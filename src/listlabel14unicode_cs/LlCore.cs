@@ -270,7 +270,7 @@ namespace evrilix.ListLabel14
         private static extern int _LlExprEvaluateVar(int hLlJob, int lpExpr, ref object pVar, int Reserved);
 
         [DllImport("cull14.dll", EntryPoint = "LlSetOption", ExactSpelling = true, CharSet = CharSet.Unicode)]
-        private static extern int _LlSetOption(int hLlJob, int nMode, int nValue);
+        private static extern int _LlSetOption(int hLlJob, int nMode, IntPtr nValue);
         [DllImport("cull14.dll", EntryPoint = "LlGetOption", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern int _LlGetOption(int hLlJob, int nMode);
         [DllImport("cull14.dll", EntryPoint = "LlSetOptionStringW", ExactSpelling = true, CharSet = CharSet.Unicode)]
@@ -1341,7 +1341,7 @@ namespace evrilix.ListLabel14
         /// <param name="value">Value</param>
         public void LlSetOption(int option, int value)
         {
-            LLException.CheckReturn(_LlSetOption(m_hJob, option, value));
+            LLException.CheckReturn(_LlSetOption(m_hJob, option, (IntPtr)value));
         }
 
         /// <summary>
@@ -1350,6 +1350,16 @@ namespace evrilix.ListLabel14
         /// <param name="option">Option</param>
         /// <param name="value">Value</param>
         public void LlSetOption(LlOption option, int value)
+        {
+            LLException.CheckReturn(_LlSetOption(m_hJob, (int)option, (IntPtr)value));
+        }
+
+        /// <summary>
+        /// Sets an option whose value is a pointer (LlOption.LLXInterface).
+        /// </summary>
+        /// <param name="option">Option</param>
+        /// <param name="value">Value</param>
+        public void LlSetOption(LlOption option, IntPtr value)
         {
             LLException.CheckReturn(_LlSetOption(m_hJob, (int)option, value));
         }

@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using evrilix.ListLabel14;
+using evrilix.ListLabel14.Dom;
+using Xunit;
+
+// What the designer tests share. The designer stand-in keeps what it is told and gives it back through
+// LlDesignerGetOptionString at indexes of its own (stubs/designer.c): 1000 prohibited functions, 1001 objects
+// not to edit, 1003 added actions, 1004 the designer objects it saw.
+static class DesignerSetup
+{
+	public static string NewFile(string name)
+	{
+		string file = Path.Combine(Path.GetTempPath(), "ll14-dsg-" + Guid.NewGuid().ToString("N") + "-" + name);
+		File.Delete(file);
+		return file;
+	}
+
+	// A designer object as a calling program adds it: name, description, icon and its properties.
+	public static DesignerObject Stamp(ListLabel ll)
+	{
+		DesignerObject stamp = new DesignerObject();
+		stamp.ObjectName = "Stamp";
+		stamp.Description = "A rubber stamp";
+		stamp.Icon = new Icon(SystemIcons.Information, 16, 16);
+		stamp.ObjectProperties["Text"] = "PAID";
+		ll.DesignerObjects.Add(stamp);
+		return stamp;
+	}
+}
+
+// Issue 6, job 1: Design() unbound defines the data in design mode, creates the project, sends ProjectLoaded and
+// SaveFilename; the workspace limits and the designer actions reach the engine.
+public class DesignerUnboundTests
+{
+	[Fact]
+	public void DesignCreatesTheProjectAndTheWorkspaceReachesTheEngine()
+	{
+		string file = DesignerSetup.NewFile("new.lst");
+		List<string> seen = new List<string>();
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.DefineVariables += delegate(object sender, DefineElementsEventArgs e) { seen.Add("variables " + e.IsDesignMode); ll.Variables.Add("Customer.Name", "Ann"); };
+			ll.DefineFields += delegate(object sender, DefineElementsEventArgs e) { seen.Add("fields " + e.IsDesignMode); ll.Fields.Add("Order.Total", "12"); };
+			ll.SaveFilename += delegate(object sender, SaveFilenameEventArgs e) { seen.Add("save " + e.FileName + " " + File.Exists(file)); };
+			ll.DesignerWorkspace.ProhibitedFunctions.Add("Now");
+			ll.DesignerWorkspace.ProhibitedFunctions.Add("Date$");
+			ll.DesignerWorkspace.ReadOnlyObjects.Add("Title");
+			DesignerAction send = new DesignerAction();
+			send.MenuText = "Send";
+			send.MenuHierarchy = "&File";
+			send.TooltipText = "Send the report";
+			send.GetActionState += delegate(object sender, GetActionStateEventArgs e) { seen.Add("state " + ((DesignerAction)sender).MenuId); };
+			send.ExecuteAction += delegate(object sender, EventArgs e) { seen.Add("execute " + ((DesignerAction)sender).MenuId); };
+			ll.DesignerActions.Add(send);
+			ll.ProjectLoaded += delegate(object sender, EventArgs e)
+			{
+				seen.Add("loaded");
+				seen.Add(ll.DesignerWorkspace.GetOptionString(1000) + " " + ll.DesignerWorkspace.GetOptionString(1001));
+				seen.Add(ll.DesignerWorkspace.GetOptionString(1003));
+				ll.DesignerWorkspace.InvokeAction(send.MenuId);
+			};
+
+			ll.Design(LlProject.List | LlProject.FileAlsoNew, file);
+
+			Assert.Equal(new[] { "variables True", "fields True", "loaded", "Now;Date$; Title;",
+				"10100|0|Send|&File|Send the report|0;", "state 10100", "execute 10100", "save " + file + " False" }, seen);
+			Assert.Equal("2", DomFiles.Read(ll, file, project => project.GetProperty("ProjectType")));
+			Assert.Throws<LL_InvalidOperation_Exception>(() => ll.DesignerWorkspace.InvokeAction(send.MenuId));
+			ll.DesignerWorkspace.SetOptionString(3, "Monthly stock");
+			Assert.Equal("Monthly stock", ll.DesignerWorkspace.GetOptionString(3));
+
+			// the file exists now: the designer opens it; without "also new" a missing file is not found
+			seen.Clear();
+			ll.Design(LlProject.List, file);
+			Assert.Equal(new[] { "variables True", "fields True", "loaded" }, seen.GetRange(0, 3));
+			Assert.Throws<LL_CfgNotFound_Exception>(() => ll.Design(LlProject.List, DesignerSetup.NewFile("missing.lst")));
+		}
+	}
+}
+
+// Issue 6, job 2: Design() bound to data passes the data structure, and the designer's preview job prints the bound
+// data into the designer-preview file through ListLabelPrintWorker, on its own thread and engine job.
+public class DesignerBoundTests
+{
+	[Fact]
+	public void TheDesignersPreviewPrintsTheBoundDataOnAWorkerThread()
+	{
+		string file = DesignerSetup.NewFile("bound.lst");
+		string preview = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(file) + ".ll");
+		File.Delete(preview);
+		DataTable items = new DataTable("Items");
+		items.Columns.Add("No", typeof(int));
+		items.Columns.Add("Name", typeof(string));
+		items.Rows.Add(1, "Apple");
+		items.Rows.Add(2, "Pear");
+		List<LlDesignerPrintJob> functions = new List<LlDesignerPrintJob>();
+		List<string> lines = new List<string>(), originals = new List<string>();
+		using (ListLabel ll = new ListLabel())
+		{
+			int mainThread = Thread.CurrentThread.ManagedThreadId, mainJob = ll.Core.Handle;
+			ll.SetDataBinding(items);
+			ll.AutoShowSelectFile = false;
+			ll.DesignerPrintJob += delegate(object sender, DesignerPrintJobEventArgs e)
+			{
+				functions.Add(e.Function);
+				originals.Add(e.OriginalProjectFileName);
+			};
+			ll.AutoDefineNewLine += delegate(object sender, AutoDefineNewLineEventArgs e)
+			{
+				if (!e.IsDesignMode)
+					lines.Add((Thread.CurrentThread.ManagedThreadId != mainThread) + " " + (ll.Core.Handle != mainJob));
+			};
+
+			ll.Design(LlProject.List | LlProject.FileAlsoNew, file);
+
+			Assert.True(File.Exists(file));
+			Assert.Equal(LlDesignerPrintJob.StartPreview, functions[0]);
+			Assert.Equal(LlDesignerPrintJob.FinalizePreview, functions[functions.Count - 1]);
+			Assert.Contains(LlDesignerPrintJob.GetPreviewJobState, functions);
+			Assert.All(originals, original => Assert.Equal(file, original));
+			Assert.Equal(new[] { "True True", "True True" }, lines);
+			string printed = File.ReadAllText(preview);
+			Assert.Contains("Destination: Preview", printed);
+			Assert.Contains("Items.Name=Apple", printed);
+			Assert.Contains("Items.Name=Pear", printed);
+			Assert.Contains("--- End of job", printed);
+		}
+	}
+}
+
+// Issue 8, job 1: the designer sees the designer objects a calling program adds, with name, description and icon.
+public class DesignerObjectDesignTests
+{
+	[Fact]
+	public void TheDesignerSeesNameDescriptionAndIcon()
+	{
+		string file = DesignerSetup.NewFile("objects.lst");
+		using (ListLabel ll = new ListLabel())
+		{
+			DesignerObject stamp = DesignerSetup.Stamp(ll);
+			ll.Design(LlProject.List | LlProject.FileAlsoNew, file);
+			Assert.Equal("Stamp|A rubber stamp|" + stamp.Icon.Width + "x" + stamp.Icon.Height + ";", ll.DesignerWorkspace.GetOptionString(1004));
+		}
+	}
+}
+
+// Issue 8, job 2: printing a project that holds the object draws it through DrawDesignerObject, and its properties
+// round-trip through the engine's stream: the designer stores them in the project, the print gives them back.
+public class DesignerObjectPrintTests
+{
+	[Fact]
+	public void PrintingDrawsTheObjectWithThePropertiesTheProjectHolds()
+	{
+		string dir = PrintSetup.Dir(), file = Path.Combine(dir, "stamped.lst");
+		using (ListLabel ll = new ListLabel())
+		{
+			using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+			{
+				project.Create(LlProject.List, file);
+				ListLabelDomDesignerObject placed = new ListLabelDomDesignerObject("Stamp", project.Objects);
+				placed.Position.Left = "100";
+				placed.Position.Top = "200";
+				placed.Position.Width = "300";
+				placed.Position.Height = "150";
+				project.Save();
+			}
+			DesignerObject stamp = DesignerSetup.Stamp(ll);
+			ll.Design(LlProject.List, file);		// the designer saves the object's parameters
+			stamp.ObjectProperties["Text"] = "changed after design";
+
+			List<string> drawn = new List<string>();
+			stamp.DrawDesignerObject += delegate(object sender, DrawDesignerObjectEventArgs e)
+			{
+				e.Graphics.FillRectangle(Brushes.Red, e.ClipRectangle);
+				drawn.Add(((DesignerObject)sender).ObjectProperties["Text"] + " " + e.ClipRectangle + " " + (sender != stamp));
+			};
+			PrintSetup.Data(ll, 1);
+			PrintSetup.ExportTo(ll, dir, "stamped.txt");
+			PrintSetup.Print(ll, LlProject.List, file, LlPrintMode.Export);
+
+			Assert.Equal(new[] { "PAID " + new Rectangle(100, 200, 300, 150) + " True" }, drawn);
+			Assert.Contains("Object ", File.ReadAllText(Path.Combine(dir, "stamped.txt")));
+		}
+	}
+}
