@@ -290,6 +290,7 @@ void LlJobClose(int32_t hLlJob)
 	ll_project_close(j);
 	ll_print_free(j);
 	ll_designer_free(j);
+	ll_db_free(j);
 	free(j);
 }
 

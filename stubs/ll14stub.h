@@ -25,6 +25,7 @@ enum {
 	LL_ERR_UNKNOWNOBJECT = -27,
 	LL_ERR_UNKNOWNVARIABLE = -35,
 	LL_ERR_UNKNOWNFIELD = -36,
+	LL_ERR_UNKNOWNSORTORDER = -37,
 	LL_ERR_NOPRINTERCFG = -38,
 	LL_ERR_SAVEPRINTERCFG = -39,
 	LL_ERR_NOVALIDPAGES = -41,
@@ -36,6 +37,7 @@ enum {
 	LL_ERR_SAVECFG = -60,
 	LL_ERR_USER_ABORTED = -99,
 	LL_ERR_NO_MEMORY = -102,
+	LL_WRN_TABLECHANGE = -996,
 	LL_WRN_REPEAT_DATA = -998,
 	LL_ERR_STG_NOSTORAGE = -1000,
 	LL_ERR_STG_WRITE = -1003,
@@ -117,6 +119,7 @@ typedef struct ll_job {
 	ll_list viewerprohibit;	/* key = a viewer action switched off */
 	struct ll_prn *prn;	/* print.c: print state, freed by ll_print_free */
 	struct ll_dsg *dsg;	/* designer.c: the designer's state, freed by ll_designer_free */
+	struct ll_db *db;	/* db.c: data structure (LlDb*) and printed tables, freed by ll_db_free */
 	/* later parts: per-job state goes here, freed in LlJobClose (core.c) */
 } ll_job;
 
@@ -166,6 +169,18 @@ LL_HIDDEN ll_obj *ll_obj_named(const ll_obj *o, const char *name);		/* NULL when
 LL_HIDDEN int ll_obj_count(const ll_obj *o);
 LL_HIDDEN ll_obj *ll_obj_item(const ll_obj *o, int index);
 LL_HIDDEN void ll_project_close(ll_job *j);	/* closes the job's project (LlProjectClose) */
+
+/* Data binding (db.c): the table structure of LlDb* and, while a list prints, the project's tables
+ * (the rules at db.c's top). Without tables passed the hooks change nothing. */
+LL_HIDDEN void ll_db_free(ll_job *j);			/* LlJobClose */
+LL_HIDDEN void ll_db_start(ll_job *j, const ll_obj *project);	/* the print start */
+/* LlPrintFields: does the current table's line show the field (1 or 0); after a line: 0, or
+ * LL_WRN_TABLECHANGE where a child table becomes current */
+LL_HIDDEN int ll_db_field(ll_job *j, const uint16_t *name);
+LL_HIDDEN int ll_db_fields(ll_job *j);
+/* LlPrintFieldsEnd: 0 without tables (a plain list), else the current table ended: 1, or
+ * LL_WRN_TABLECHANGE where the next table begins */
+LL_HIDDEN int ll_db_fields_end(ll_job *j);
 
 /* Expressions (expr.c): evaluates the text over the job's variables, and fields with fields != 0.
  * Answers 0 with *result the value as text and *type its LL_EXPRTYPE_, or LL_ERR_EXPRESSION with

@@ -14,11 +14,6 @@ static int plain(int32_t job)
 	return ll_job_get(job) ? 0 : LL_ERR_BAD_JOBHANDLE;
 }
 
-static int plain_str(int32_t job, uint16_t *buf, int32_t size)
-{
-	return ll_job_get(job) ? ll_strout(buf, size, NULL) : LL_ERR_BAD_JOBHANDLE;
-}
-
 /* ---- printers ---- */
 
 int32_t LlPrintOptionsDialogW(int32_t hLlJob, intptr_t hWnd,
@@ -121,23 +116,3 @@ int32_t LlConvertBLOBToStringW(const void *pBytes, int32_t nBytes, uint16_t *psz
 	free(s);
 	return r;
 }
-
-/* ---- data binding: tables are not printed, so there is no current table ---- */
-
-int32_t LlDbAddTableW(int32_t hLlJob, const uint16_t *pszTableID,
-	const uint16_t *pszDisplayName) { return plain(hLlJob); }
-int32_t LlDbAddTableRelationW(int32_t hLlJob, const uint16_t *pszTableID,
-	const uint16_t *pszParentTableID, const uint16_t *pszRelationID,
-	const uint16_t *pszRelationDisplayName) { return plain(hLlJob); }
-int32_t LlDbAddTableSortOrderW(int32_t hLlJob, const uint16_t *pszTableID,
-	const uint16_t *pszSortOrderID,
-	const uint16_t *pszSortOrderDisplayName) { return plain(hLlJob); }
-int32_t LlDbSetMasterTableW(int32_t hLlJob, const uint16_t *pszTableID) { return plain(hLlJob); }
-int32_t LlPrintDbGetCurrentTableW(int32_t hLlJob, uint16_t *pszTableID, int32_t nTableIDLength,
-	int32_t bCompletePath) { return plain_str(hLlJob, pszTableID, nTableIDLength); }
-int32_t LlPrintDbGetCurrentTableRelationW(int32_t hLlJob, uint16_t *pszRelationID,
-	int32_t nRelationIDLength) { return plain_str(hLlJob, pszRelationID, nRelationIDLength); }
-int32_t LlPrintDbGetCurrentTableSortOrderW(int32_t hLlJob, uint16_t *pszSortOrderID,
-	int32_t nSortOrderIDLength) { return plain_str(hLlJob, pszSortOrderID,
-	nSortOrderIDLength); }
-int32_t LlPrintDbGetRootTableCount(int32_t hLlJob) { return plain(hLlJob); }

@@ -891,6 +891,7 @@ static int start(int32_t job, int32_t type, const uint16_t *project, int32_t opt
 		return r;
 	}
 	p->proj = proj;
+	ll_db_start(j, proj);
 	p->type = (type & 15) >= 1 && (type & 15) <= 3 ? type & 15 : 2;
 	dev = ll_printer_device(j, p->type, project, 0);
 	p->printer = ll_u16len(dev) ? ll_to_utf8(dev) : cat(LL_PRN_PRINTER, "", "");
@@ -974,7 +975,8 @@ int32_t LlPrintFields(int32_t hLlJob)
 		return LL_ERR_NO_MEMORY;
 	}
 	for (int i = 0; i < n; i++)	/* the fields the project uses, in columns */
-		m += on[i] = in_project(j, p, j->fields.v[i].name);
+		m += on[i] = in_project(j, p, j->fields.v[i].name)
+			&& ll_db_field(j, j->fields.v[i].name);
 	for (int i = 0; i < n; i++, k += on[i - 1])
 		cells[i] = on[i] ? (rect){ line.left + (line.right - line.left) * k / m, line.top,
 			line.left + (line.right - line.left) * (k + 1) / m, line.bottom } : (rect){ 0 };
@@ -1009,24 +1011,25 @@ int32_t LlPrintFields(int32_t hLlJob)
 	p->lines++;
 	p->nline++;
 	p->busy--;
-	return settle(p, 0);
+	return settle(p, p->state == PRINTING ? ll_db_fields(j) : 0);
 }
 
 int32_t LlPrintFieldsEnd(int32_t hLlJob)
 {
 	ll_job *j;
-	int r = 0;
+	int r = 0, db;
 	struct ll_prn *p = printing(hLlJob, &j, &r);
 	if (!p || p->state == ABORTED)
 		return p ? 0 : r;
 	p->busy++;
 	if (!p->inpage && !p->page)
 		r = failed(p, page_begin(j, p));
-	if (!r && !p->tableend && p->out && !p->skip && !p->tablehidden)
+	db = r ? 0 : ll_db_fields_end(j);	/* data binding: each call ends a table */
+	if (!r && (!p->tableend || db) && p->out && !p->skip && !p->tablehidden)
 		fputs("--- End of table ---\n", p->out);
 	p->tableend = 1;
 	p->busy--;
-	return settle(p, r);
+	return settle(p, r ? r : db == LL_WRN_TABLECHANGE ? db : 0);
 }
 
 int32_t LlPrintEnd(int32_t hLlJob, int32_t nPages)

@@ -40,7 +40,7 @@ namespace evrilix.ListLabel14
 			else if (dataSource is IDataReader)
 			{
 				m_Records = new DataReaderRecords((IDataReader)dataSource);
-				m_Prefix = string.Empty;
+				m_Prefix = dataMember != null && dataMember.Length != 0 ? dataMember + "." : string.Empty;
 			}
 			else if (dataSource is IEnumerable)
 			{
@@ -78,7 +78,7 @@ namespace evrilix.ListLabel14
 
 		internal LlDataRecord MakeRecord(object item)
 		{
-			return new LlDataRecord(item, m_Prefix.Length != 0 || item is DataRow || item is IDataRecord ? m_Prefix : item.GetType().Name + ".");
+			return new LlDataRecord(item, m_Prefix.Length != 0 || item == null || item is DataRow || item is LlDataItem[] ? m_Prefix : item.GetType().Name + ".");
 		}
 
 		public IEnumerator GetEnumerator()
@@ -141,10 +141,10 @@ namespace evrilix.ListLabel14
 			m_Current = null;
 		}
 
-		/// <summary>The current record (an LlDataRecord), null past the end.</summary>
+		/// <summary>The current record (an LlDataRecord); past the end (an empty source in design mode) one without items.</summary>
 		public object Current
 		{
-			get { return m_Current == null ? null : m_Source.MakeRecord(m_Current); }
+			get { return m_Source.MakeRecord(m_Current); }
 		}
 
 		/// <summary>
@@ -189,10 +189,10 @@ namespace evrilix.ListLabel14
 			}
 			else if (m_Item is LlDataItem[])
 				items.AddRange((LlDataItem[])m_Item);
-			else
+			else if (m_Item != null)
 				foreach (PropertyInfo property in m_Item.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
 					if (property.CanRead && property.GetIndexParameters().Length == 0)
-						items.Add(new LlDataItem(property.Name, property.GetValue(m_Item, null)));
+						items.Add(new LlDataItem(property.Name, property.GetValue(m_Item, null) ?? DBNull.Value));
 
 			return items.GetEnumerator();
 		}
