@@ -114,6 +114,18 @@ char *ll_to_utf8(const uint16_t *s)
 	return d;
 }
 
+char *ll_cat3(const char *a, const char *b, const char *c)
+{
+	size_t la = strlen(a), lb = strlen(b), lc = strlen(c);
+	char *s = malloc(la + lb + lc + 1);
+	if (s) {
+		memcpy(s, a, la);
+		memcpy(s + la, b, lb);
+		memcpy(s + la + lb, c, lc + 1);
+	}
+	return s;
+}
+
 uint16_t *ll_from_utf8(const char *s)
 {
 	const unsigned char *p = (const unsigned char *)(s ? s : "");

@@ -382,33 +382,6 @@ void ll_db_start(ll_job *j, const ll_obj *project)
 
 /* ---- what a print asks ---- */
 
-static int ident(uint16_t c)
-{
-	return (c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z')
-	    || c == '_' || c >= 0x80;
-}
-
-static uint16_t lower(uint16_t c)
-{
-	return (c >= 'A' && c <= 'Z') || (c >= 0xC0 && c <= 0xDE && c != 0xD7) ? c + 0x20 : c;
-}
-
-/* name occurs in s as a whole, maybe dotted, identifier */
-static int mentions(const uint16_t *s, const uint16_t *name, int cs)
-{
-	size_t n = ll_u16len(name), len = ll_u16len(s), k;
-	for (size_t i = 0; n && i + n <= len; i++) {
-		if (i && (ident(s[i - 1]) || s[i - 1] == '.'))
-			continue;
-		for (k = 0; k < n && (cs ? s[i + k] == name[k] : lower(s[i + k]) == lower(name[k])); k++)
-			;
-		if (k == n && (i + n == len || !(ident(s[i + n]) || (s[i + n] == '.'
-		    && i + n + 1 < len && ident(s[i + n + 1])))))
-			return 1;
-	}
-	return 0;
-}
-
 static struct ll_db *bound(ll_job *j)
 {
 	return j->db && j->db->on && j->db->cur >= 0 ? j->db : NULL;
@@ -417,7 +390,7 @@ static struct ll_db *bound(ll_job *j)
 int ll_db_field(ll_job *j, const uint16_t *name)
 {
 	struct ll_db *d = bound(j);
-	return !d || mentions(d->items[d->cur].text, name,
+	return !d || ll_mentions(d->items[d->cur].text, name,
 		ll_option(j, LL_OPTION_VARSCASESENSITIVE) != 0);
 }
 

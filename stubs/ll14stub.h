@@ -168,6 +168,13 @@ LL_HIDDEN const uint16_t *ll_obj_prop(const ll_obj *o, const char *name);	/* NUL
 LL_HIDDEN ll_obj *ll_obj_named(const ll_obj *o, const char *name);		/* NULL when none */
 LL_HIDDEN int ll_obj_count(const ll_obj *o);
 LL_HIDDEN ll_obj *ll_obj_item(const ll_obj *o, int index);
+/* name occurs in s as a whole identifier, not as part of a longer (dotted) name; a name
+ * ending in '*' matches any name it begins */
+LL_HIDDEN int ll_mentions(const uint16_t *s, const uint16_t *name, int cs);
+/* name occurs in a property value of o or of an object below it */
+LL_HIDDEN int ll_obj_mentions(const ll_obj *o, const uint16_t *name, int cs);
+/* a + b + c, malloc'd (NULL when out of memory) */
+LL_HIDDEN char *ll_cat3(const char *a, const char *b, const char *c);
 LL_HIDDEN void ll_project_close(ll_job *j);	/* closes the job's project (LlProjectClose) */
 
 /* Data binding (db.c): the table structure of LlDb* and, while a list prints, the project's tables

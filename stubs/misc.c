@@ -182,19 +182,6 @@ static const uint16_t *no_dot(const uint16_t *ext)
 	return ext && *ext == '.' ? ext + 1 : ext;
 }
 
-/* a string of up to three parts, malloc'd */
-static char *join(const char *a, const char *b, const char *c)
-{
-	size_t la = strlen(a), lb = strlen(b), lc = strlen(c);
-	char *s = malloc(la + lb + lc + 1);
-	if (s) {
-		memcpy(s, a, la);
-		memcpy(s + la, b, lb);
-		memcpy(s + la + lb, c, lc + 1);
-	}
-	return s;
-}
-
 static char *extension(ll_job *j, int type, int which)
 {
 	const uint16_t *ext;
@@ -218,13 +205,13 @@ static char *companion(ll_job *j, int type, const uint16_t *project, int which)
 		if ((dot = strrchr(name, '.')) && dot != name)
 			*dot = 0;
 		if (which == EXT_PRINTER && dir && ll_u16len(dir->str)) {
-			char *d = ll_to_utf8(dir->str), *base = d ? join(name, ".", ext) : NULL;
+			char *d = ll_to_utf8(dir->str), *base = d ? ll_cat3(name, ".", ext) : NULL;
 			if (base)
-				r = join(d, d[strlen(d) - 1] == '/' ? "" : "/", base);
+				r = ll_cat3(d, d[strlen(d) - 1] == '/' ? "" : "/", base);
 			free(d);
 			free(base);
 		} else {
-			r = join(path, ".", ext);
+			r = ll_cat3(path, ".", ext);
 		}
 	}
 	free(path);

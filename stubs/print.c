@@ -94,7 +94,6 @@ struct ll_prn {
 	int err;		/* why it was aborted: 0 (LlPrintAbort) or the error */
 	ll_obj *proj;
 	char *path, *base;	/* the project file, its name without directory and extension */
-	uint16_t *text;		/* the project's property values */
 	char *printer;		/* the printer: of the project's printer file, else the stand-in */
 	FILE *out;
 	int page;		/* number of the page being printed (0 before the first) */
@@ -128,24 +127,12 @@ static struct ll_prn *printing(int32_t job, ll_job **jp, int *err)
 
 /* ---- text and paths (UTF-8) ---- */
 
-static char *cat(const char *a, const char *b, const char *c)
-{
-	size_t la = strlen(a), lb = strlen(b), lc = strlen(c);
-	char *s = malloc(la + lb + lc + 1);
-	if (s) {
-		memcpy(s, a, la);
-		memcpy(s + la, b, lb);
-		memcpy(s + la + lb, c, lc + 1);
-	}
-	return s;
-}
-
 /* dir + "/" + file; file alone when it is absolute or dir is empty */
 static char *join(const char *dir, const char *file)
 {
 	if (file[0] == '/' || !dir[0])
-		return cat(file, "", "");
-	return cat(dir, dir[strlen(dir) - 1] == '/' ? "" : "/", file);
+		return ll_cat3(file, "", "");
+	return ll_cat3(dir, dir[strlen(dir) - 1] == '/' ? "" : "/", file);
 }
 
 static char *dir_of(const char *path)
@@ -153,7 +140,7 @@ static char *dir_of(const char *path)
 	const char *s = strrchr(path, '/');
 	char *d = s ? malloc(s - path + 2) : NULL;
 	if (!s)
-		return cat(".", "", "");
+		return ll_cat3(".", "", "");
 	if (d) {
 		memcpy(d, path, s == path ? 1 : s - path);
 		d[s == path ? 1 : s - path] = 0;
@@ -164,7 +151,7 @@ static char *dir_of(const char *path)
 static char *base_of(const char *path)
 {
 	const char *s = strrchr(path, '/'), *dot;
-	char *b = cat(s ? s + 1 : path, "", "");
+	char *b = ll_cat3(s ? s + 1 : path, "", "");
 	if (b && (dot = strrchr(b, '.')) && dot != b)
 		b[dot - b] = 0;
 	return b;
@@ -178,7 +165,7 @@ static const char *tmpdir(void)
 
 char *ll_printer_file(const char *base)
 {
-	char *dir = join(tmpdir(), "ll14-printer"), *file = dir ? cat(base, ".prn", "") : NULL;
+	char *dir = join(tmpdir(), "ll14-printer"), *file = dir ? ll_cat3(base, ".prn", "") : NULL;
 	char *path = file ? join(dir, file) : NULL;
 	if (dir)
 		mkdir(dir, 0777);
@@ -200,9 +187,9 @@ static char *preview_file(struct ll_prn *p, const uint16_t *proj, const uint16_t
 	else if (p && p->temppath)	/* set to "": beside the project, where the component looks */
 		dir = dir_of(pp);
 	else
-		dir = cat(tmpdir(), "", "");
+		dir = ll_cat3(tmpdir(), "", "");
 	if (dir && (base = base_of(pp))) {
-		if ((file = cat(base, ".ll", "")))
+		if ((file = ll_cat3(base, ".ll", "")))
 			res = join(dir, file);
 		free(base);
 	}
@@ -438,42 +425,13 @@ static int obj_on(struct ll_prn *p, const uint16_t *name)
 	return it ? !it->num : !p->alloff;
 }
 
-/* ---- "is used": does the project file mention the name? ---- */
-
-static int ident(uint16_t c)
-{
-	return (c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z')
-	    || c == '_' || c >= 0x80;
-}
-
-static uint16_t lower(uint16_t c)
-{
-	return (c >= 'A' && c <= 'Z') || (c >= 0xC0 && c <= 0xDE && c != 0xD7) ? c + 0x20 : c;
-}
-
-/* name occurs in s as a whole, maybe dotted, identifier (name "x*": one beginning with x) */
-static int mentions(const uint16_t *s, const uint16_t *name, int cs)
-{
-	size_t n = ll_u16len(name), len = ll_u16len(s), k;
-	int prefix = n && name[n - 1] == '*';
-	n -= prefix;
-	for (size_t i = 0; n && i + n <= len; i++) {
-		if (i && (ident(s[i - 1]) || s[i - 1] == '.'))
-			continue;
-		for (k = 0; k < n && (cs ? s[i + k] == name[k] : lower(s[i + k]) == lower(name[k])); k++)
-			;
-		if (k == n && (prefix || i + n == len || !(ident(s[i + n]) || (s[i + n] == '.'
-		    && i + n + 1 < len && ident(s[i + n + 1])))))
-			return 1;
-	}
-	return 0;
-}
+/* ---- "is used": does the project mention the name? ---- */
 
 /* what a print uses: all when the project has no objects, else what it mentions */
 static int in_project(ll_job *j, struct ll_prn *p, const uint16_t *name)
 {
-	return !p->proj || !ll_obj_count(objects(p)) || !p->text
-	    || mentions(p->text, name, ll_option(j, LL_OPTION_VARSCASESENSITIVE) != 0);
+	return !p->proj || !ll_obj_count(objects(p))
+	    || ll_obj_mentions(p->proj, name, ll_option(j, LL_OPTION_VARSCASESENSITIVE) != 0);
 }
 
 /* outside a print everything is used (the designer and the definitions need it all) */
@@ -606,7 +564,7 @@ static char *out_path(ll_job *j, struct ll_prn *p, int d)
 		path = xparam(j, target, "Export.Path");
 		name = xparam(j, target, "Export.File");
 		dir = ll_u16len(path) ? ll_to_utf8(path) : dir_of(p->path);
-		file = ll_u16len(name) ? ll_to_utf8(name) : cat(p->base, ".txt", "");
+		file = ll_u16len(name) ? ll_to_utf8(name) : ll_cat3(p->base, ".txt", "");
 		if (dir && file)
 			s = join(dir, file);
 		free(dir);
@@ -791,10 +749,8 @@ static void finish(struct ll_prn *p)
 	p->proj = NULL;
 	free(p->path);
 	free(p->base);
-	free(p->text);
 	free(p->printer);
 	p->path = p->base = p->printer = NULL;
-	p->text = NULL;
 	p->state = IDLE;
 	p->inpage = 0;
 }
@@ -814,59 +770,6 @@ void ll_print_free(ll_job *j)
 }
 
 /* ---- printing ---- */
-
-/* the property values of a project file, one a line: project.c's format has a value in each
- * line "NAME = VALUE" (after the first '=' that no backslash escapes), and escapes \\ \n \r
- * \t \s \xHH; lines beginning with * @ + / # are its structure */
-static uint16_t *project_values(const char *path)
-{
-	FILE *f = fopen(path, "rb");
-	char *s = NULL, *t, *d, *l, *e;
-	size_t n = 0, cap = 0, got = 1;
-	uint16_t *u = NULL;
-	while (f && got) {
-		if (n + 1 >= cap) {
-			if (!(t = realloc(s, cap = cap * 2 + 4096)))
-				break;
-			s = t;
-		}
-		n += got = fread(s + n, 1, cap - n - 1, f);
-	}
-	if (f)
-		fclose(f);
-	if (got || !s) {
-		free(s);
-		return NULL;
-	}
-	s[n] = 0;
-	l = strchr(s, '\n');		/* the first line is a header */
-	for (d = s, l = l ? l + 1 : s + n; *l; l = *e ? e + 1 : e) {
-		e = l + strcspn(l, "\n");
-		l += strspn(l, " \t");
-		if (!*l || strchr("*@+/#\n", *l))
-			continue;
-		while (l < e && *l != '=')
-			l += *l == '\\' && l + 1 < e ? 2 : 1;
-		for (l += l < e && l[1] == ' ' ? 2 : 1; l < e; l++) {
-			char c = *l;
-			if (c == '\\' && l + 1 < e) {
-				c = *++l;
-				c = c == 'n' ? '\n' : c == 'r' ? '\r' : c == 't' ? '\t' : c == 's' ? ' ' : c;
-				if (*l == 'x' && l + 2 < e) {
-					char hex[3] = { l[1], l[2], 0 };
-					c = (char)strtol(hex, NULL, 16);
-					l += 2;
-				}
-			}
-			*d++ = c ? c : ' ';
-		}
-		*d++ = '\n';
-	}
-	*d = 0;
-	u = ll_from_utf8(s);
-	free(s);
-	return u;
-}
 
 static int start(int32_t job, int32_t type, const uint16_t *project, int32_t options,
 	int32_t boxtype)
@@ -894,10 +797,9 @@ static int start(int32_t job, int32_t type, const uint16_t *project, int32_t opt
 	ll_db_start(j, proj);
 	p->type = (type & 15) >= 1 && (type & 15) <= 3 ? type & 15 : 2;
 	dev = ll_printer_device(j, p->type, project, 0);
-	p->printer = ll_u16len(dev) ? ll_to_utf8(dev) : cat(LL_PRN_PRINTER, "", "");
+	p->printer = ll_u16len(dev) ? ll_to_utf8(dev) : ll_cat3(LL_PRN_PRINTER, "", "");
 	free(dev);
 	p->base = base_of(p->path);
-	p->text = project_values(p->path);
 	if (!p->base || !p->printer || ll_print_project(j, p->type, project)) {
 		finish(p);
 		return LL_ERR_NO_MEMORY;

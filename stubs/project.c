@@ -919,40 +919,44 @@ int32_t LlDomDeleteSubobject(int32_t hDomObj, int32_t nPosition)
 
 /* ---- calls that read a project file ---- */
 
-static int idchar(uint16_t c)
+static int ident(uint16_t c)
 {
-	return c >= 0x80 || c == '_' || c == '.' || (c >= '0' && c <= '9')
-	    || ((c | 0x20) >= 'a' && (c | 0x20) <= 'z');
+	return (c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z')
+	    || c == '_' || c >= 0x80;
 }
 
-/* word w occurs in s, not as part of a longer name */
-static int has_word(const uint16_t *s, const uint16_t *w, int cs)
+static uint16_t lower(uint16_t c)
 {
-	size_t n = ll_u16len(w), k;
-	for (const uint16_t *p = s; p && *p; p++) {
-		if (p > s && idchar(p[-1]))
+	return (c >= 'A' && c <= 'Z') || (c >= 0xC0 && c <= 0xDE && c != 0xD7) ? c + 0x20 : c;
+}
+
+int ll_mentions(const uint16_t *s, const uint16_t *name, int cs)
+{
+	size_t n = ll_u16len(name), len = ll_u16len(s), k;
+	int prefix = n && name[n - 1] == '*';
+	n -= prefix;
+	for (size_t i = 0; n && i + n <= len; i++) {
+		if (i && (ident(s[i - 1]) || s[i - 1] == '.'))
 			continue;
-		for (k = 0; k < n && p[k]; k++)
-			if (cs ? p[k] != w[k]
-			       : ll_u16cmp((uint16_t[]){ p[k], 0 }, (uint16_t[]){ w[k], 0 }, 0))
-				break;
-		if (k == n && !idchar(p[n]))
+		for (k = 0; k < n && (cs ? s[i + k] == name[k] : lower(s[i + k]) == lower(name[k])); k++)
+			;
+		if (k == n && (prefix || i + n == len || !(ident(s[i + n]) || (s[i + n] == '.'
+		    && i + n + 1 < len && ident(s[i + n + 1])))))
 			return 1;
 	}
 	return 0;
 }
 
-/* w occurs in a property value of o or of an object below it */
-static int used(const ll_obj *o, const uint16_t *w, int cs)
+int ll_obj_mentions(const ll_obj *o, const uint16_t *name, int cs)
 {
 	for (int i = 0; i < o->props.n; i++)
-		if (has_word(o->props.v[i].str, w, cs))
+		if (ll_mentions(o->props.v[i].str, name, cs))
 			return 1;
 	for (int i = 0; i < o->nnamed; i++)
-		if (used(o->named[i].o, w, cs))
+		if (ll_obj_mentions(o->named[i].o, name, cs))
 			return 1;
 	for (int i = 0; i < o->nitems; i++)
-		if (used(o->items[i], w, cs))
+		if (ll_obj_mentions(o->items[i], name, cs))
 			return 1;
 	return 0;
 }
@@ -992,7 +996,7 @@ int32_t LlGetUsedIdentifiersW(int32_t hLlJob, const uint16_t *pszProjectName, ui
 			for (int m = 0; m <= l && !seen; m++)	/* an earlier one: done */
 				for (int k = 0; k < (m < l ? lists[m]->n : i) && !seen; k++)
 					seen = !ll_u16cmp(lists[m]->v[k].name, name, cs);
-			if (seen || !used(o, name, cs))
+			if (seen || !ll_obj_mentions(o, name, cs))
 				continue;
 			if (p > out)
 				*p++ = ';';
