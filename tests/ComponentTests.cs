@@ -29,6 +29,8 @@ public class ComponentStartTests
 		}
 		Assert.Equal(all.Length, handles.Count);
 		Assert.Equal(LlLanguage.German, all[1].Language);
+		Assert.False(all[2].EnableCallbacks);
+		Assert.True(all[3].EnableCallbacks);
 		Assert.Equal(LlDebug.Enabled | LlDebug.LogToFile, all[3].Debug);
 		Assert.Equal(log, all[3].DebugLogFilePath);
 

@@ -3141,7 +3141,7 @@ namespace evrilix.ListLabel14
 			InterCharSpacing = false;
 			IncludeFontDescent = true;
 			UseChartFields = false;
-			EnableCallbacks = true;
+			EnableCallbacks = enableCallbacks;
 			Dialog3DText = LlDialog3DText.Texts_2D;
 			CompressStorage = false;
 			PreviewZoom = 100;
