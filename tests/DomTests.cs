@@ -309,6 +309,7 @@ public class DomProjectListTests
 		{
 			project.Create(LlProject.List, file);
 			FillLists(project);
+			((ListLabelDomPropertyChartEngineBar3DClustered)new ListLabelDomObjectChart(LlChartType.Bar3DClustered, project.Objects).Definition.ChartEngine).ColorMode = "1";
 			CodeTypeDeclaration type = new CodeTypeDeclaration("Rebuild");
 			type.Members.Add(project.GenerateCode("Build"));
 			CodeNamespace space = new CodeNamespace("Generated");

@@ -107,7 +107,7 @@ namespace evrilix.ListLabel14.Dom.Internal
                     {
                         ListLabelDomItem subObject = (ListLabelDomItem)property.GetValue(item, null);
                         if (subObject != null)
-                            subObject.GenerateCode(method, prefix + "." + property.Name, objectNames);
+                            subObject.GenerateCode(method, TypedPath(subObject, property, method, prefix, ref objectNames), objectNames);
                     }
                 }
                 catch (Exception exception) when (IsEngineRefusal(exception))
@@ -115,6 +115,23 @@ namespace evrilix.ListLabel14.Dom.Internal
                     // the engine has no such property for this object: nothing to write
                 }
             }
+        }
+
+        /// <summary>
+        /// The path of a sub-object for the generated code: where the object is of a more derived type than
+        /// the property (e.g. a chart engine), a variable of that type, so that its own properties can be set.
+        /// </summary>
+        private static string TypedPath(ListLabelDomItem subObject, PropertyInfo property, CodeMemberMethod method, string prefix, ref Hashtable objectNames)
+        {
+            string path = prefix + "." + property.Name;
+            Type type = subObject.GetType();
+            if (type == property.PropertyType || subObject is ListLabelDomPropertyOutputFormatterBase)
+                return path;
+
+            string objectName = ListLabelCodeDomHelper.GetObjectName(subObject, ref objectNames, true);
+            method.Statements.Add(new CodeVariableDeclarationStatement(type, objectName,
+                new CodeCastExpression(type, new CodeVariableReferenceExpression(path))));
+            return objectName;
         }
 
         private static CodeExpression ValueExpression(object value)
