@@ -56,6 +56,7 @@ typedef struct { db_row *v; int n; } db_rows;
 typedef struct {	/* a table of the printed project */
 	uint16_t *table, *relation, *sort;
 	uint16_t *text;			/* the Contents of its data lines' fields, one a line */
+	const ll_obj *obj;		/* its item in the printed project */
 	int err, relerr, sorterr;	/* what the calls answer instead of its table, relation,
 					 * sort order: 0 or an error */
 	int parent, next, child;	/* items: its parent, its next sibling, its first child; -1 */
@@ -324,6 +325,7 @@ static int add_item(struct ll_db *d, const ll_obj *o, int parent)
 	it.relation = ll_u16dup(rel ? rel->s[0] : it.relerr ? rid : NULL);
 	it.sort = ll_u16dup(sort);
 	it.text = text_of(o);
+	it.obj = o;
 	free(walked);
 	v = it.table && it.relation && it.sort && it.text
 	  ? realloc(d->items, (d->nitems + 1) * sizeof *v) : NULL;
@@ -415,6 +417,12 @@ int ll_db_fields_end(ll_job *j)
 	}
 	d->cur = it->parent >= 0 ? it->parent : 0;
 	return 1;
+}
+
+const ll_obj *ll_db_table(ll_job *j)
+{
+	struct ll_db *d = bound(j);
+	return d ? d->items[d->cur].obj : NULL;
 }
 
 /* the current table of a printing job; NULL (and *r 0) when there is none, *r an error when

@@ -188,6 +188,8 @@ LL_HIDDEN int ll_db_fields(ll_job *j);
 /* LlPrintFieldsEnd: 0 without tables (a plain list), else the current table ended: 1, or
  * LL_WRN_TABLECHANGE where the next table begins */
 LL_HIDDEN int ll_db_fields_end(ll_job *j);
+/* while printing: the current table's item in the printed project, NULL without tables passed */
+LL_HIDDEN const ll_obj *ll_db_table(ll_job *j);
 
 /* Expressions (expr.c): evaluates the text over the job's variables, and fields with fields != 0.
  * Answers 0 with *result the value as text and *type its LL_EXPRTYPE_, or LL_ERR_EXPRESSION with

@@ -99,6 +99,7 @@ struct ll_prn {
 	int page;		/* number of the page being printed (0 before the first) */
 	int inpage, skip, lines, tableend, tablehidden, written, busy;
 	int nline;		/* table lines printed since the start */
+	int nomatch;		/* the last LlPrintFields record failed the table's filter */
 	void *bmp, *gfx;	/* the page's GDI+ surface */
 	intptr_t hdc;
 	int nodc;
@@ -808,7 +809,7 @@ static int start(int32_t job, int32_t type, const uint16_t *project, int32_t opt
 	p->boxtype = boxtype;
 	p->state = PRINTING;
 	p->err = 0;
-	p->page = p->written = p->nline = p->chartrows = 0;
+	p->page = p->written = p->nline = p->chartrows = p->nomatch = 0;
 	p->alloff = 0;
 	ll_list_clear(&p->off);
 	set_prnopt(j, PRNOPT_COPIES, 1);
@@ -846,7 +847,10 @@ int32_t LlPrint(int32_t hLlJob)
 	return settle(p, failed(p, r));
 }
 
-/* one table line with the fields; LL_WRN_REPEAT_DATA, writing nothing, when the page is full */
+int32_t LlPrintWillMatchFilter(int32_t hLlJob);
+
+/* one table line with the fields; LL_WRN_REPEAT_DATA, writing nothing, when the page is full;
+ * a record that fails the table's filter (not True) writes nothing and is notified */
 int32_t LlPrintFields(int32_t hLlJob)
 {
 	ll_job *j;
@@ -860,6 +864,11 @@ int32_t LlPrintFields(int32_t hLlJob)
 	p->busy++;
 	if (!p->inpage)
 		r = page_begin(j, p);
+	if (!r && (p->nomatch = LlPrintWillMatchFilter(hLlJob) != 1)) {	/* no line */
+		notify(j, p, 1000, NULL);	/* LL_NTFY_FAILSFILTER */
+		p->busy--;
+		return settle(p, 0);
+	}
 	if (r || p->lines >= LINES) {
 		p->busy--;
 		return r ? settle(p, failed(p, r)) : LL_WRN_REPEAT_DATA;
@@ -1121,25 +1130,109 @@ int32_t LlPrintGetPrinterInfoW(int32_t hLlJob, uint16_t *pszPrn, int32_t nPrnLen
 	return r < 0 ? r : r2;
 }
 
-/* filters: nothing is filtered */
-static int plain(int32_t job)
+/* ---- table filters and columns ---- */
+
+/* the item of type "Table" named name (NULL: the first) among the items of list and, depth
+ * first, their "SubItems"; an item of another type named name (a report container) gives the
+ * first table below it */
+static const ll_obj *find_table(const ll_obj *list, const uint16_t *name)
 {
-	return ll_job_get(job) ? 0 : LL_ERR_BAD_JOBHANDLE;
+	for (int i = 0; i < ll_obj_count(list); i++) {
+		const ll_obj *o = ll_obj_item(list, i), *t;
+		int named = !name || !ll_u16cmp(ll_obj_prop(o, "Name"), name, 0);
+		if (named && is(ll_obj_type(o), "Table"))
+			return o;
+		if ((t = find_table(ll_obj_named(o, "SubItems"), named ? NULL : name)))
+			return t;
+	}
+	return NULL;
 }
 
-static int plain_str(int32_t job, uint16_t *buf, int32_t size)
+/* the filter (the DOM's property "Filter" of a table item) of the current table: while
+ * printing the table the data binding prints (db.c), else the print's first table; outside a
+ * print the first table of the project open by LlProjectOpen; "" when there is none */
+static const uint16_t *filter(ll_job *j)
 {
-	return ll_job_get(job) ? ll_strout(buf, size, NULL) : LL_ERR_BAD_JOBHANDLE;
+	struct ll_prn *p = j->prn && j->prn->state != IDLE ? j->prn : NULL;
+	const ll_obj *t = p ? ll_db_table(j) : NULL;
+	if (!t)
+		t = find_table(p ? objects(p) : ll_obj_named(j->project, "Objects"), NULL);
+	return t && ll_obj_prop(t, "Filter") ? ll_obj_prop(t, "Filter") : empty;
 }
 
+int32_t LlPrintGetFilterExpressionW(int32_t hLlJob, uint16_t *pszBuffer, int32_t nBufSize)
+{
+	ll_job *j = ll_job_get(hLlJob);
+	return j ? ll_strout(pszBuffer, nBufSize, filter(j)) : LL_ERR_BAD_JOBHANDLE;
+}
+
+/* the filter over the variables and current fields: 1 when it is True (or empty), 0 when it is
+ * anything else, the expression error (LL_ERR_EXPRESSION) when it cannot be evaluated */
+int32_t LlPrintWillMatchFilter(int32_t hLlJob)
+{
+	ll_job *j = ll_job_get(hLlJob);
+	uint16_t *v = NULL;
+	int type = 0, r;
+	if (!j)
+		return LL_ERR_BAD_JOBHANDLE;
+	if (!ll_u16len(filter(j)))
+		return 1;
+	r = ll_expr_eval(j, filter(j), 1, &v, &type);
+	r = r ? r : type == 4 && is(v, "True");	/* LL_EXPRTYPE_BOOL */
+	free(v);
+	return r;
+}
+
+/* did the last LlPrintFields record match (1 before the first) */
+int32_t LlPrintDidMatchFilter(int32_t hLlJob)
+{
+	ll_job *j = ll_job_get(hLlJob);
+	return !j ? LL_ERR_BAD_JOBHANDLE : !j->prn || !j->prn->nomatch;
+}
+
+/* a column's LL_ field type, by its field's type: Text, Barcode, Drawing, RTFText, the HTML
+ * object; charts and other designer objects (LLX:) are LL_LLXOBJECT */
+static int32_t field_type(const ll_obj *f)
+{
+	static const struct { const char *type; int32_t ll; } map[] = { { "Text", LL_TEXT },
+		{ "Barcode", 0x40000000 }, { "Drawing", 0x20000000 }, { "RTFText", 0x01000000 },
+		{ "LLX:LlHTMLObject", 0x00800000 } };
+	for (size_t i = 0; i < sizeof map / sizeof *map; i++)
+		if (is(ll_obj_type(f), map[i].type))
+			return map[i].ll;
+	return 0x00100000;
+}
+
+/* column nCol of the first data line of the print's table item named pszObjectName: its
+ * field's type, its left edge from the table's left (the Widths of the fields before it added
+ * up) and its field's Width (in the project's units, as the DOM sets it; 0 where it is no
+ * number); answers the line's number of columns */
 int32_t LlPrintGetColumnInfoW(int32_t hLlJob, const uint16_t *pszObjectName, int32_t nCol,
-	void *pCol) { return plain(hLlJob); }
-int32_t LlPrintGetFilterExpressionW(int32_t hLlJob, uint16_t *pszBuffer,
-	int32_t nBufSize) { return plain_str(hLlJob, pszBuffer, nBufSize); }
-int32_t LlPrintWillMatchFilter(int32_t hLlJob) { return ll_job_get(hLlJob) ? 1
-	: LL_ERR_BAD_JOBHANDLE; }
-int32_t LlPrintDidMatchFilter(int32_t hLlJob) { return ll_job_get(hLlJob) ? 1
-	: LL_ERR_BAD_JOBHANDLE; }
+	void *pCol)
+{
+	struct { int32_t nSize, nType, nLeft, nWidth; } *c = pCol;	/* LlColumn */
+	int r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	const ll_obj *t = p && ll_u16len(pszObjectName) ? find_table(objects(p), pszObjectName)
+		: NULL;
+	const ll_obj *f = ll_obj_named(ll_obj_item(ll_obj_named(ll_obj_named(t, "Lines"), "Data"),
+		0), "Fields");
+	int32_t w = 0;
+	if (!t)
+		return p ? LL_ERR_UNKNOWNOBJECT : r;
+	if (!c || nCol < 0 || nCol >= ll_obj_count(f))
+		return LL_ERR_PARAMETER;
+	c->nLeft = 0;
+	for (int i = 0; i <= nCol; i++) {
+		c->nLeft += w;
+		if (!number(ll_obj_prop(ll_obj_item(f, i), "Width"), &w))
+			w = 0;
+	}
+	c->nSize = sizeof *c;
+	c->nType = field_type(ll_obj_item(f, nCol));
+	c->nWidth = w;
+	return ll_obj_count(f);
+}
 
 /* ---- preview and viewer: no window is shown ---- */
 
@@ -1180,4 +1273,4 @@ int32_t LlPreviewDisplayExW(int32_t hLlJob, const uint16_t *pszObjName, const ui
 	intptr_t Wnd, int32_t nOptions, int32_t pOptions) { return preview_exists(hLlJob,
 	pszObjName, pszPath, 0); }
 int32_t LlAssociatePreviewControl(int32_t hLlJob, intptr_t hWndControl,
-	int32_t nFlags) { return plain(hLlJob); }
+	int32_t nFlags) { return ll_job_get(hLlJob) ? 0 : LL_ERR_BAD_JOBHANDLE; }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using evrilix.ListLabel14;
 using evrilix.ListLabel14.Dom;
 using Xunit;
@@ -257,5 +258,84 @@ public class CorePrinterFileTests
 			Assert.EndsWith("Project\n  Name=invoice\n", File.ReadAllText(Path.Combine(dir, "invoice.skt")));
 		}
 		Directory.Delete(dir, true);
+	}
+}
+
+// A table of a printed project: its filter leaves out the records that fail it, each with FailsFilter; its data line's
+// columns have the lefts, widths and kinds of their fields.
+public class CoreTableTests
+{
+	private static string Project(ListLabel ll, string dir, string filter)
+	{
+		string file = Path.Combine(dir, "table.lst");
+		using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+		{
+			project.Create(LlProject.List, file);
+			ListLabelDomSubItemTable table = project.Objects.AddNewReportContainer().SubItems.AddNewTable();
+			table.Name = "Stock";
+			table.Filter = filter;
+			ListLabelDomTableLineData line = table.Lines.Data.AddNew();
+			ListLabelDomTableFieldText no = line.Fields.AddNewText(), name = line.Fields.AddNewText();
+			no.Contents = "Item.No";
+			no.Width = "20000";
+			name.Contents = "Item.Name";
+			name.Width = "50000";
+			line.Fields.AddNewBarcode().Width = "30000";
+			project.Save();
+		}
+		return file;
+	}
+
+	[Fact]
+	public void AFilteredTablePrintsTheMatchingRecordsAndReportsTheOthers()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = Project(ll, dir, "Item.No > 3");
+			PrintSetup.Data(ll, 5);
+			PrintSetup.ExportTo(ll, dir, "filtered.txt");
+			string filter = null;
+			ArrayList failed = new ArrayList();
+			ll.DefinePrintOptions += delegate { filter = ll.Core.LlPrintGetFilterExpression(); };
+			ll.FailsFilter += delegate
+			{
+				failed.Add(ll.Core.LlGetFieldContents("Item.No") + ":" + ll.Core.LlPrintWillMatchFilter() + ":" + ll.Core.LlPrintDidMatchFilter());
+			};
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Export);
+
+			Assert.Equal("Item.No > 3", filter);
+			Assert.Equal(new[] { "1:False:False", "2:False:False", "3:False:False" }, failed.ToArray());
+			string printed = File.ReadAllText(Path.Combine(dir, "filtered.txt"));
+			Assert.Equal(new[] { "4", "5" }, System.Text.RegularExpressions.Regex.Matches(printed, "Item.No=(\\d+)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value));
+		}
+	}
+
+	[Fact]
+	public void ColumnInfoGivesEachColumnsLeftWidthAndKind()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = Project(ll, dir, "");
+			PrintSetup.Data(ll, 1);
+			PrintSetup.ExportTo(ll, dir, "columns.txt");
+			ArrayList columns = new ArrayList();
+			int unknown = 0;
+			ll.DefinePrintOptions += delegate
+			{
+				for (int i = 0; i < 3; i++)
+				{
+					LlColumn column = new LlColumn();
+					columns.Add(ll.Core.LlPrintGetColumnInfo("Stock", i, column) + ":" + column.nLeft + "+" + column.nWidth + ":" + column.nType.ToString("X"));
+				}
+				unknown = Assert.ThrowsAny<LLException>(() => ll.Core.LlPrintGetColumnInfo("Missing", 0, new LlColumn())).ErrorCode;
+				Assert.Throws<LL_Parameter_Exception>(() => ll.Core.LlPrintGetColumnInfo("Stock", 3, new LlColumn()));
+			};
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Export);
+
+			Assert.Equal(new[] { "3:0+20000:10000000", "3:20000+50000:10000000", "3:70000+30000:40000000" }, columns.ToArray());
+			Assert.Equal(LlConst.LL_ERR_UNKNOWNOBJECT, unknown);
+		}
 	}
 }
