@@ -605,6 +605,7 @@ int32_t LlGetChartFieldContentsW(int32_t hLlJob, const uint16_t *pszName, uint16
 		nBufSize);
 }
 
+/* sum and user variables of the printed project are filled by the print (print.c) */
 int32_t LlGetSumVariableContentsW(int32_t hLlJob, const uint16_t *pszName, uint16_t *pszBuffer,
 	int32_t nBufSize)
 {
@@ -613,7 +614,6 @@ int32_t LlGetSumVariableContentsW(int32_t hLlJob, const uint16_t *pszName, uint1
 		nBufSize);
 }
 
-/* user variables: none yet */
 int32_t LlGetUserVariableContentsW(int32_t hLlJob, const uint16_t *pszName, uint16_t *pszBuffer,
 	int32_t nBufSize)
 {

@@ -105,7 +105,7 @@ static void c_end(locale_t old)
 }
 
 /* a number in C notation, spaces around allowed, "" is 0; -1 when it is none */
-static int number_of(const char *s, double *d)
+int ll_number_of(const char *s, double *d)
 {
 	char *end;
 	locale_t old;
@@ -123,7 +123,7 @@ static int number_of(const char *s, double *d)
 	return end != s && !*end ? 0 : -1;
 }
 
-static uint16_t *number_text(double d)
+uint16_t *ll_number_text(double d)
 {
 	char buf[40];
 	locale_t old = c_begin();
@@ -137,7 +137,7 @@ static uint16_t *value_text(const val *v)
 	switch (v->type) {
 	case T_DOUBLE:
 	case T_DATE:
-		return number_text(v->num);
+		return ll_number_text(v->num);
 	case T_BOOL:
 		return ll_from_utf8(v->num ? "True" : "False");
 	default:
@@ -260,7 +260,7 @@ static int item_value(parser *p, const ll_item *it, val *v)
 	if (v->type == T_BOOL) {
 		v->num = !strcmp(s, "1") || !strcasecmp(s, "true") || !strcasecmp(s, "t")
 		      || !strcasecmp(s, "yes");
-	} else if (number_of(s, &v->num)) {
+	} else if (ll_number_of(s, &v->num)) {
 		char *name = ll_to_utf8(it->name);
 		if (name)
 			fail(p, "the value of '%s' is not a number: '%s'", name, s);
@@ -351,7 +351,7 @@ static int primary(parser *p, val *v)
 		}
 		buf[n] = 0;
 		v->type = T_DOUBLE;
-		if (number_of(buf, &v->num) || is_name_char(p->s[p->pos], 0))
+		if (ll_number_of(buf, &v->num) || is_name_char(p->s[p->pos], 0))
 			return fail(p, "invalid number at position %u", (unsigned)p->pos + 1);
 		return 0;
 	}

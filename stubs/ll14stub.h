@@ -195,6 +195,10 @@ LL_HIDDEN const ll_obj *ll_db_table(ll_job *j);
  * Answers 0 with *result the value as text and *type its LL_EXPRTYPE_, or LL_ERR_EXPRESSION with
  * *result the error text, or LL_ERR_NO_MEMORY with *result NULL. *result is malloc'd. */
 LL_HIDDEN int ll_expr_eval(ll_job *j, const uint16_t *text, int fields, uint16_t **result, int *type);
+/* numbers as expressions write them (C notation, whatever the locale): text to number (0, or -1
+ * when it is none; "" is 0), and a number to malloc'd text (NULL when out of memory) */
+LL_HIDDEN int ll_number_of(const char *s, double *d);
+LL_HIDDEN uint16_t *ll_number_text(double d);
 
 /* Printer files (misc.c). A project's printer configuration is a text file beside it (or in the
  * directory of LlSetPrinterDefaultsDir) named with the printer extension of its type. */

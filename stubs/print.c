@@ -508,6 +508,66 @@ static void userobjs(ll_job *j, struct ll_prn *p, ll_list *l, const rect *cells)
 	}
 }
 
+/* ---- the project's sum and user variables (items with Name and Contents in its lists
+ * "SumVariables" and "UserVariables"), kept in the job's sumvars and uservars that
+ * LlGet*VariableContents read: a sum is 0 when the print starts (a page sum, IsPageSum True,
+ * also when a page begins) and adds its Contents, a number over the variables and fields, at
+ * each printed table line; a user variable is its Contents, evaluated when the print starts, a
+ * page begins and at each printed table line, and keeps its value where that fails ---- */
+
+enum { SUMS_START, SUMS_PAGE, SUMS_LINE };
+
+static double num_of(const uint16_t *s, int *bad)
+{
+	char *u = ll_to_utf8(s);
+	double d = 0;
+	*bad |= !u || ll_number_of(u, &d);
+	free(u);
+	return d;
+}
+
+static void sums(ll_job *j, struct ll_prn *p, int at)
+{
+	static const uint16_t zero[] = { '0', 0 };
+	int cs = ll_option(j, LL_OPTION_VARSCASESENSITIVE) != 0;
+	for (int user = 0; user < 2; user++) {
+		ll_obj *l = ll_obj_named(p->proj, user ? "UserVariables" : "SumVariables");
+		for (int i = 0; i < ll_obj_count(l); i++) {
+			ll_obj *o = ll_obj_item(l, i);
+			const uint16_t *name = ll_obj_prop(o, "Name");
+			uint16_t *v = NULL, *t;
+			int type = 0, bad = 0, r;
+			ll_item *it;
+			it = ll_u16len(name) ? ll_name(user ? &j->uservars : &j->sumvars, name, cs, 1) : NULL;
+			if (!it)
+				continue;
+			if (!user) {
+				it->num = LL_NUMERIC;
+				if (at == SUMS_START || !it->str
+				    || (at == SUMS_PAGE && is(ll_obj_prop(o, "IsPageSum"), "True")))
+					ll_setstr(it, zero);
+				if (at != SUMS_LINE)
+					continue;
+			}
+			r = ll_expr_eval(j, ll_obj_prop(o, "Contents"), 1, &v, &type);
+			if (user && !r) {
+				free(it->str);
+				it->str = v;
+				v = NULL;
+			} else if (user && !it->str) {
+				ll_setstr(it, empty);
+			} else if (!user && !r && type == 1) {	/* LL_EXPRTYPE_DOUBLE */
+				double sum = num_of(it->str, &bad) + num_of(v, &bad);
+				if (!bad && (t = ll_number_text(sum))) {
+					free(it->str);
+					it->str = t;
+				}
+			}
+			free(v);
+		}
+	}
+}
+
 /* ---- output ---- */
 
 static const char *dest_name(int d)
@@ -666,6 +726,7 @@ static int page_begin(ll_job *j, struct ll_prn *p)
 	set_prnopt(j, PRNOPT_PAGEINDEX, p->page);
 	p->inpage = 1;
 	p->lines = p->tableend = 0;
+	sums(j, p, SUMS_PAGE);
 	p->skip = p->page < prnopt(j, PRNOPT_STARTPAGE, 1)
 	       || p->page > prnopt(j, PRNOPT_LASTPAGE, LAST_PAGE);
 	p->tablehidden = p->skip;
@@ -818,6 +879,7 @@ static int start(int32_t job, int32_t type, const uint16_t *project, int32_t opt
 	set_prnopt(j, PRNOPT_LASTPAGE, LAST_PAGE);
 	set_prnopt(j, PRNOPT_PAGEINDEX, 0);
 	set_prnopt(j, PRNOPT_DEST, dest_of(options) == DEST_EXPORT ? DEST_FILE : dest_of(options));
+	sums(j, p, SUMS_START);
 	return 0;
 }
 
@@ -891,6 +953,7 @@ int32_t LlPrintFields(int32_t hLlJob)
 	for (int i = 0; i < n; i++, k += on[i - 1])
 		cells[i] = on[i] ? (rect){ line.left + (line.right - line.left) * k / m, line.top,
 			line.left + (line.right - line.left) * (k + 1) / m, line.bottom } : (rect){ 0 };
+	sums(j, p, SUMS_LINE);
 	p->tableend = 0;
 	if (!p->skip && !p->tablehidden) {
 		int coloring = ll_option(j, OPTION_TABLE_COLORING);

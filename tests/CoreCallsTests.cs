@@ -339,3 +339,50 @@ public class CoreTableTests
 		}
 	}
 }
+
+// The project's sum and user variables run along with the printed lines: a page sum starts again on each page.
+public class CoreSumVariableTests
+{
+	[Fact]
+	public void SumAndUserVariablesFollowThePrintedLines()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string file = PrintSetup.Project(ll, dir, LlProject.List);
+			using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+			{
+				project.Open(LlProject.List, file, LlDomFileMode.Open, LlDomAccessMode.ReadWrite);
+				ListLabelDomSumVariable total = project.SumVariables.AddNew(), pageTotal = project.SumVariables.AddNew();
+				total.Name = "Total";
+				total.Contents = "Item.No";
+				total.IsPageSum = "False";
+				pageTotal.Name = "PageTotal";
+				pageTotal.Contents = "Item.No * 2";
+				pageTotal.IsPageSum = "True";
+				ListLabelDomUserVariable last = project.UserVariables.AddNew();
+				last.Name = "Last";
+				last.Contents = "Report.Title + \": \" + Item.Name";
+				project.Save();
+			}
+			PrintSetup.Data(ll, 25);
+			PrintSetup.ExportTo(ll, dir, "sums.txt");
+			ArrayList seen = new ArrayList();
+			ll.DefineFields += delegate(object sender, DefineElementsEventArgs e)
+			{
+				if (!e.IsDesignMode)
+					seen.Add(ll.Core.LlGetSumVariableContents("Total") + "/" + ll.Core.LlGetSumVariableContents("PageTotal") + "/" + ll.Core.LlGetUserVariableContents("Last"));
+			};
+			PrintSetup.Print(ll, LlProject.List, file, LlPrintMode.Export);
+
+			// after records 1..10 (page 1), then 11 and 12 on page 2
+			Assert.Equal("55/110/Stock: Item 10", seen[10]);
+			Assert.Equal("78/46/Stock: Item 12", seen[12]);
+			Assert.Equal(325m, ll.Core.LlGetSumVariableContents("Total"));
+			Assert.Equal(230m, ll.Core.LlGetSumVariableContents("PageTotal"));
+			Assert.Equal("Stock: Item 25", ll.Core.LlGetUserVariableContents("Last"));
+			ll.Core.LlDefineSumVariable("Total", "7");
+			Assert.Equal(7m, ll.Core.LlGetSumVariableContents("Total"));
+		}
+	}
+}
