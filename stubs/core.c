@@ -341,9 +341,14 @@ int32_t LlGetOption(int32_t hLlJob, int32_t nMode)
 	return j ? ll_option(j, nMode) : LL_ERR_BAD_JOBHANDLE;
 }
 
+#define LL_OPTIONSTR_LOGFILEPATH	43
+static int32_t log_job = -1;	/* the job (or -1) whose LL_OPTIONSTR_LOGFILEPATH was set last */
+
 int32_t LlSetOptionStringW(int32_t hLlJob, int32_t nIndex, const uint16_t *pszBuffer)
 {
 	ll_job *j = opt_job(hLlJob);
+	if (j && nIndex == LL_OPTIONSTR_LOGFILEPATH)
+		log_job = hLlJob;
 	return j ? set_str(&j->optstr, nIndex, pszBuffer) : LL_ERR_BAD_JOBHANDLE;
 }
 
@@ -407,12 +412,25 @@ int32_t LsSetDebug(int32_t nEnable)
 	return 0;
 }
 
+#define LL_DEBUG_CMBTLL_LOGTOFILE	64
+
+/* to stderr; with LL_DEBUG_CMBTLL_LOGTOFILE also appended to the file that the log file
+ * path option names (of the job it was set for last) */
 void LlDebugOutputW(int32_t nIndent, const uint16_t *pszText)
 {
-	char *s;
+	char *s, *path = NULL;
+	ll_job *j = opt_job(log_job);
+	FILE *f;
 	if (!debug || !(s = ll_to_utf8(pszText)))
 		return;
 	fprintf(stderr, "%*s%s\n", nIndent > 0 ? 2 * nIndent : 0, "", s);
+	if (debug & LL_DEBUG_CMBTLL_LOGTOFILE)
+		path = ll_to_utf8(ll_option_str(j ? j : &defaults, LL_OPTIONSTR_LOGFILEPATH));
+	if (path && *path && (f = fopen(path, "a"))) {
+		fprintf(f, "%*s%s\n", nIndent > 0 ? 2 * nIndent : 0, "", s);
+		fclose(f);
+	}
+	free(path);
 	free(s);
 }
 

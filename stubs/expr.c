@@ -8,6 +8,8 @@
  *   operators    Or, And, Not (booleans); = == <> != < <= > >= (two values of one type; booleans
  *                only = and <>); + (numbers, strings joined, date + number); - (numbers, date -
  *                number, date - date gives days); * / (numbers); unary - +; parentheses
+ *   External$(s) a string: the program's answer (LL_CMND_EVALUATE, LlExtFct) for the string s,
+ *                with bEvaluate 0 where the expression is only parsed and checked
  * An unknown name, a syntax error or operands of the wrong type make the expression invalid.
  * A handle from LlExprParse stands for the parsed text; each evaluation reads the variables'
  * current values. Results are written as text: numbers in C notation (%.15g), booleans
@@ -25,6 +27,15 @@
 
 /* LL_EXPRTYPE_ (LlConst), mirrored by the LlExprType enum */
 enum { T_DOUBLE = 1, T_DATE = 2, T_STRING = 3, T_BOOL = 4, T_DRAWING = 5, T_BARCODE = 6 };
+
+#define LL_CMND_EVALUATE	12
+
+typedef struct {	/* LlExtFct */
+	int32_t nSize;
+	const uint16_t *pszContents;
+	int32_t bEvaluate;
+	const uint16_t *pszResult;
+} ext_fct;
 
 #define LL_BARCODE	0x40000000
 #define LL_DRAWING	0x20000000
@@ -272,6 +283,36 @@ static int item_value(parser *p, const ll_item *it, val *v)
 	return p->err || p->nomem ? -1 : 0;
 }
 
+/* External$( after its name: the argument, sent to the program; its answer is the value (the
+ * strings the component writes back into the structure belong to the runtime: not freed) */
+static int external(parser *p, val *v, size_t start)
+{
+	ext_fct s = { sizeof s, NULL, !p->check, NULL };
+	val arg;
+	p->pos++;
+	if (peek(p) != '(')
+		return unexpected(p, "'('");
+	p->pos++;
+	if (parse_or(p, &arg))
+		return -1;
+	if (peek(p) != ')') {
+		free_val(&arg);
+		return unexpected(p, "')'");
+	}
+	p->pos++;
+	if (arg.type != T_STRING) {
+		free_val(&arg);
+		return fail(p, "External$ at position %u takes a string, not %s", (unsigned)start + 1,
+			type_names[arg.type]);
+	}
+	s.pszContents = arg.str;
+	ll_notify(p->j->handle, LL_CMND_EVALUATE, (intptr_t)&s);
+	free_val(&arg);
+	v->type = T_STRING;
+	v->str = ll_u16dup(s.pszResult);
+	return v->str ? 0 : nomem(p);
+}
+
 static int name_value(parser *p, val *v)
 {
 	size_t start = p->pos, n;
@@ -281,6 +322,8 @@ static int name_value(parser *p, val *v)
 	while (is_name_char(p->s[p->pos], p->pos == start))
 		p->pos++;
 	n = p->pos - start;
+	if (p->s[p->pos] == '$' && word_is(p->s + start, n, "external"))
+		return external(p, v, start);
 	if (word_is(p->s + start, n, "true") || word_is(p->s + start, n, "false")) {
 		v->type = T_BOOL;
 		v->num = n == 4;

@@ -910,6 +910,33 @@ int32_t LlPrint(int32_t hLlJob)
 }
 
 int32_t LlPrintWillMatchFilter(int32_t hLlJob);
+static const ll_obj *find_table(const ll_obj *list, const uint16_t *name);
+
+/* after a line's fields: each text field of the current table's data lines whose Contents is
+ * more than a field's name, as "<Contents>=<its value>" (one that cannot be evaluated is left
+ * out); k fields are written before it */
+static void computed(ll_job *j, struct ll_prn *p, int k)
+{
+	const ll_obj *t = ll_db_table(j), *data;
+	int cs = ll_option(j, LL_OPTION_VARSCASESENSITIVE) != 0;
+	data = ll_obj_named(ll_obj_named(t ? t : find_table(objects(p), NULL), "Lines"), "Data");
+	for (int i = 0; i < ll_obj_count(data); i++) {
+		const ll_obj *f = ll_obj_named(ll_obj_item(data, i), "Fields");
+		for (int n = 0; n < ll_obj_count(f); n++) {
+			const uint16_t *c = ll_obj_prop(ll_obj_item(f, n), "Contents");
+			uint16_t *v = NULL;
+			int type;
+			if (is(ll_obj_type(ll_obj_item(f, n)), "Text") && ll_u16len(c)
+			    && !ll_name(&j->fields, c, cs, 0) && !ll_expr_eval(j, c, 1, &v, &type)) {
+				fputs(k++ ? "\t" : "", p->out);
+				put(p->out, c);
+				fputc('=', p->out);
+				put(p->out, v);
+			}
+			free(v);
+		}
+	}
+}
 
 /* one table line with the fields; LL_WRN_REPEAT_DATA, writing nothing, when the page is full;
  * a record that fails the table's filter (not True) writes nothing and is notified */
@@ -965,6 +992,7 @@ int32_t LlPrintFields(int32_t hLlJob)
 			fputc('=', p->out);
 			put(p->out, j->fields.v[i].str);
 		}
+		computed(j, p, k);
 		fputc('\n', p->out);
 		if ((coloring == 1 || coloring == 2) && wants(j, CB_TABLELINE)) {
 			ll_tableline s = { sizeof s, 1, page_dc(p), page_dc(p), line, p->lines,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using evrilix.ListLabel14;
@@ -52,6 +53,38 @@ public class CoreExpressionTests
 			Assert.Contains("unknown variable 'Missing'", e.Message);
 		}
 	}
+
+	[Fact]
+	public void ExternalGivesTheEvaluateHandlersAnswerInExpressionsAndPrintedTables()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			ArrayList asked = new ArrayList();
+			ll.Evaluate += delegate(object sender, EvaluateEventArgs e)
+			{
+				asked.Add(e.IsEvaluating + ":" + e.Contents);
+				e.ResultValue = e.Contents.ToUpper();
+			};
+			int external = ll.Core.LlExprParse("External$(\"x\")", false);
+			Assert.Equal("X", ll.Core.LlExprEvaluate(external));
+			Assert.Equal(new[] { "False:x", "True:x" }, asked.ToArray());
+
+			string file = Path.Combine(dir, "external.lst");
+			using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+			{
+				project.Create(LlProject.List, file);
+				project.Objects.AddNewReportContainer().SubItems.AddNewTable().Lines.Data.AddNew().Fields.AddNewText().Contents = "External$(\"Price of \" + Item.Name)";
+				project.Save();
+			}
+			PrintSetup.Data(ll, 3);
+			PrintSetup.ExportTo(ll, dir, "external.txt");
+			PrintSetup.Print(ll, LlProject.List, file, LlPrintMode.Export);
+			string printed = File.ReadAllText(Path.Combine(dir, "external.txt"));
+			for (int i = 1; i <= 3; i++)
+				Assert.Contains("Item.Name=Item " + i + "\tExternal$(\"Price of \" + Item.Name)=PRICE OF ITEM " + i + "\n", printed);
+		}
+	}
 }
 
 // Job 2: an RTF object keeps the text it is given and gives it back raw, plain, and with its «expressions» replaced.
@@ -84,6 +117,50 @@ public class CoreRtfTests
 			core.LlRTFDeleteObject(rtf);
 			core.LlRTFDeleteObject(other);
 		}
+	}
+
+	[Fact]
+	public void AnRtfObjectIsDisplayedInTheGivenRectangle()
+	{
+		using (ListLabel ll = new ListLabel())
+		using (Bitmap bitmap = new Bitmap(300, 200))
+		{
+			ll.Variables.Add("Name", "Ada");
+			ll.Variables.Add("Total", 42);
+			int rtf = ll.Core.LlRTFCreateObject();
+			ll.Core.LlRTFSetText(rtf, @"{\rtf1\ansi Dear \b «Name»\b0 ,\par your total is «Total».}");
+			using (Graphics graphics = Graphics.FromImage(bitmap))
+			{
+				graphics.Clear(Color.White);
+				IntPtr hdc = graphics.GetHdc();
+				ll.Core.LlRTFDisplay(rtf, hdc, new RECT(50, 50, 250, 150), true, IntPtr.Zero);
+				graphics.ReleaseHdc(hdc);
+			}
+			Assert.True(PreviewSetup.Ink(bitmap, new Rectangle(50, 50, 200, 100)) > 0.01);
+			Assert.Equal(0, PreviewSetup.Ink(bitmap, new Rectangle(0, 0, 300, 50)) + PreviewSetup.Ink(bitmap, new Rectangle(0, 150, 300, 50))
+				+ PreviewSetup.Ink(bitmap, new Rectangle(0, 50, 50, 100)) + PreviewSetup.Ink(bitmap, new Rectangle(250, 50, 50, 100)));
+		}
+	}
+}
+
+// Debug output with LogToFile is appended to the file that DebugLogFilePath names, and nothing once Debug is off.
+public class CoreDebugLogTests
+{
+	[Fact]
+	public void DebugOutputGoesToTheLogFileWhileDebugLogsToFile()
+	{
+		string log = Path.Combine(Path.GetTempPath(), "ll14-debug-" + Guid.NewGuid().ToString("N") + ".log");
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.DebugLogFilePath = log;
+			ll.Debug = LlDebug.Enabled | LlDebug.LogToFile;
+			ll.Core.LlDebugOutput("first");
+			ll.Core.LlDebugOutput(1, "second");
+			ll.Debug = LlDebug.Disabled;
+			ll.Core.LlDebugOutput("not logged");
+		}
+		Assert.Equal("first\n  second\n", File.ReadAllText(log));
+		File.Delete(log);
 	}
 }
 
