@@ -164,7 +164,7 @@ public class DataBindingDataSetTests
 				"Customers.Name=Ada", "Orders.Item=Pen", "Orders.Item=Cup", "--- End of table ---",
 				"Customers.Name=Bob", "--- End of table ---",
 				"Customers.Name=Cy", "Orders.Item=Ink", "--- End of table ---",
-				"--- End of table ---", "", "--- End of table ---"
+				"--- End of table ---", "'Thanks'=Thanks", "--- End of table ---"
 			}, Bound.Print(ll, project));
 			Assert.Equal(new[] { "Customers", "Orders" }, tables.Split(';').Where(t => t.Length != 0).Distinct());
 			Assert.Equal(new[] { "CustomerOrders" }, relations.Split(';').Where(r => r.Length != 0).Distinct());
