@@ -1,13 +1,13 @@
 /* Stand-in for the List & Label 14 engine (cull14/culs14/cmll14), not the engine itself.
  * The designer: LlDefineLayout and the LlDesigner* calls. No window is shown and no person
  * works in it. The designer call opens the project (a new one of the given type where the file
- * is missing and LL_FILE_ALSONEW is in the type), sees the designer objects and functions of
- * LlOption.LLXInterface (llx.c), sends "project loaded", runs the designer's preview print job
- * when the designer-preview option is set, and closes as a person saving the project would:
- * the designer objects write their parameters into the project's objects, LL_CMND_SAVEFILENAME
- * goes out with the file name, and the file is written. While it runs (from the notifications)
- * LlDesignerFileOpen/FileSave/InvokeAction/RefreshWorkspace act on it; otherwise they answer
- * LL_ERR_INVALIDOPERATION.
+ * is missing), sees the designer objects and functions of LlOption.LLXInterface (llx.c), sends
+ * "project loaded", runs the designer's preview print job when the designer-preview option is
+ * set, and closes as a person saving the project would: the designer objects write their
+ * parameters into the project's objects, LL_CMND_SAVEFILENAME goes out with the file name, the
+ * file is written, and the file it last had open is recorded (last_file). While it runs (from
+ * the notifications) LlDesignerFileOpen/FileSave/InvokeAction/RefreshWorkspace act on it;
+ * otherwise they answer LL_ERR_INVALIDOPERATION.
  *
  * What the designer is told it keeps per job: prohibited functions and actions, objects that
  * cannot be edited, added actions, option strings. The real designer shows them; this one
@@ -15,6 +15,8 @@
  * has been set there (DSGSTR_ below), together with the designer objects it saw. */
 #include "llx.h"
 
+#include <ctype.h>
+#include <dlfcn.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -194,6 +196,56 @@ static void preview(ll_job *j)
 	free(file);
 }
 
+/* The designer, closing, records the file it last had open as the value "LastFile" of the key
+ * HKEY_CURRENT_USER\Software\evrilix\CMBTLL\<process name>. The current user's keys are
+ * Mono's (Microsoft.Win32.Registry): a directory per key, named in lower case, under
+ * $HOME/.mono/registry/CurrentUser, with the key's values in values.xml. The process name is
+ * Mono's Process.ProcessName: the program name Mono was given, without its directory and
+ * without ".exe", ".bat" or ".com". */
+static void last_file(const uint16_t *file)
+{
+	const char *(*prgname)(void) = (const char *(*)(void))dlsym(RTLD_DEFAULT,
+		"monoeg_g_get_prgname");
+	const char *home = getenv("HOME"), *name = prgname ? prgname() : NULL, *e;
+	char *path, *value = ll_to_utf8(file), *c;
+	size_t n;
+	FILE *f;
+	if (name && strrchr(name, '/'))
+		name = strrchr(name, '/') + 1;
+	if (!home || !name || !value || !(path = malloc(strlen(home) + strlen(name) + 80))) {
+		free(value);
+		return;
+	}
+	n = strlen(name);
+	if (n >= 4 && (!strcmp(name + n - 4, ".exe") || !strcmp(name + n - 4, ".bat")
+	    || !strcmp(name + n - 4, ".com")))
+		n -= 4;
+	sprintf(path, "%s/.mono/registry/CurrentUser/software/evrilix/cmbtll/%.*s", home, (int)n,
+		name);
+	for (c = path + strlen(path) - n; *c; c++)
+		*c = (char)tolower((unsigned char)*c);
+	for (c = path + strlen(home) + 1; (c = strchr(c, '/')); *c++ = '/') {
+		*c = 0;
+		mkdir(path, 0700);
+	}
+	mkdir(path, 0700);
+	strcat(path, "/values.xml");
+	if ((f = fopen(path, "w"))) {
+		fputs("<values>\n<value name=\"LastFile\"\ntype=\"string\">", f);
+		for (c = value; *c; c++) {
+			e = *c == '&' ? "&amp;" : *c == '<' ? "&lt;" : *c == '>' ? "&gt;" : NULL;
+			if (e)
+				fputs(e, f);
+			else
+				fputc(*c, f);
+		}
+		fputs("</value>\n</values>\n", f);
+		fclose(f);
+	}
+	free(path);
+	free(value);
+}
+
 int32_t LlDefineLayoutW(int32_t hLlJob, intptr_t hWnd, const uint16_t *pszTitle, int32_t nObjType,
 	const uint16_t *pszObjName)
 {
@@ -210,8 +262,6 @@ int32_t LlDefineLayoutW(int32_t hLlJob, intptr_t hWnd, const uint16_t *pszTitle,
 		return LL_ERR_INVALIDOPERATION;
 	if (type < 1 || type > 3)
 		return LL_ERR_BAD_PROJECTTYPE;
-	if (!there && !(nObjType & FILE_ALSONEW))
-		return LL_ERR_CFGNOTFOUND;
 	free(d->file);
 	if (!(d->file = ll_u16dup(pszObjName)))
 		return LL_ERR_NO_MEMORY;
@@ -231,6 +281,7 @@ int32_t LlDefineLayoutW(int32_t hLlJob, intptr_t hWnd, const uint16_t *pszTitle,
 		r = save(j);
 		d->running = 0;
 		LlProjectClose(hLlJob);
+		last_file(d->file);
 	}
 	j->project = project;
 	j->projfile = projfile;

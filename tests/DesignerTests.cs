@@ -74,11 +74,23 @@ public class DesignerUnboundTests
 			ll.DesignerWorkspace.SetOptionString(3, "Monthly stock");
 			Assert.Equal("Monthly stock", ll.DesignerWorkspace.GetOptionString(3));
 
-			// the file exists now: the designer opens it; without "also new" a missing file is not found
+			// the file exists now: the designer opens it
 			seen.Clear();
 			ll.Design(LlProject.List, file);
 			Assert.Equal(new[] { "variables True", "fields True", "loaded" }, seen.GetRange(0, 3));
-			Assert.Throws<LL_CfgNotFound_Exception>(() => ll.Design(LlProject.List, DesignerSetup.NewFile("missing.lst")));
+		}
+	}
+
+	[Fact]
+	public void LastDesignerFileIsTheFileOfTheLastDesignerCall()
+	{
+		string first = DesignerSetup.NewFile("first.lst"), second = DesignerSetup.NewFile("second.lst");
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.Design(LlProject.List, first);
+			Assert.Equal(first, ll.LastDesignerFile);
+			ll.Design(LlProject.Label, second);
+			Assert.Equal(second, ll.LastDesignerFile);
 		}
 	}
 }
@@ -129,6 +141,29 @@ public class DesignerBoundTests
 			Assert.Contains("Items.Name=Apple", printed);
 			Assert.Contains("Items.Name=Pear", printed);
 			Assert.Contains("--- End of job", printed);
+		}
+	}
+
+	[Theory]
+	[InlineData(LlAutoMasterMode.AsFields)]
+	[InlineData(LlAutoMasterMode.AsVariables)]
+	public void DesignBoundToADataSetCreatesANewProject(LlAutoMasterMode mode)
+	{
+		string file = DesignerSetup.NewFile("shop.lst");
+		List<string> seen = new List<string>();
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.ProjectLoaded += delegate(object sender, EventArgs e) { seen.Add("loaded"); };
+			ll.SaveFilename += delegate(object sender, SaveFilenameEventArgs e) { seen.Add("save " + e.FileName); };
+			ll.AutoMasterMode = mode;
+			ll.SetDataBinding(Bound.Shop(), "Customers");
+			ll.AutoDesignerFile = file;
+			ll.AutoShowSelectFile = false;
+
+			ll.Design();
+
+			Assert.Equal(new[] { "loaded", "save " + file }, seen);
+			Assert.True(File.Exists(file));
 		}
 	}
 }

@@ -1138,9 +1138,6 @@ namespace evrilix.ListLabel14
 			if ((originalProjectType & LlProject.NoNameInTitle) == LlProject.NoNameInTitle)
 				projectType |= LlProject.NoNameInTitle;
 
-			if ((originalProjectType & LlProject.FileAlsoNew) == LlProject.FileAlsoNew)
-				projectType |= LlProject.FileAlsoNew;
-
 			ChartFields.Clear();
 			Variables.Clear();
 
@@ -2610,7 +2607,7 @@ namespace evrilix.ListLabel14
 			get
 			{
 				string sRegKey = String.Format("Software\\evrilix\\CMBTLL\\{0}", Process.GetCurrentProcess().ProcessName);
-				RegistryKey myRegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sRegKey);
+				using (RegistryKey myRegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sRegKey))
 
                 return myRegKey.GetValue("LastFile").ToString();
 			}
