@@ -807,99 +807,27 @@ int32_t _controlfp(int32_t n, int32_t mask)
 	return control_word;
 }
 
-/* LoadLibrary gives a small number for a module dlopen can load, 0 otherwise */
-static void **modules;
-static int nmodules;
-
+/* LoadLibrary gives 1 for a module dlopen can load (it stays loaded), 0 otherwise */
 int32_t LoadLibrary(const char *lpFileName)
 {
-	void *m = lpFileName ? dlopen(lpFileName, RTLD_LAZY | RTLD_LOCAL) : NULL, **v;
-	int32_t h = 0;
-	if (!m)
-		return 0;
-	pthread_mutex_lock(&lock);
-	if ((v = realloc(modules, (nmodules + 1) * sizeof *v))) {
-		modules = v;
-		modules[nmodules] = m;
-		h = ++nmodules;
-	}
-	pthread_mutex_unlock(&lock);
-	if (!h)
-		dlclose(m);
-	return h;
+	return lpFileName && dlopen(lpFileName, RTLD_LAZY | RTLD_LOCAL);
 }
 
-void FreeLibrary(int32_t handle)
-{
-	(void)handle;	/* modules stay loaded */
-}
-
-/* An HGLOBAL points to a block: a header, then the data. Only blocks made here count. */
-typedef struct gblock {
-	struct gblock *next;
-	size_t size;
-	uint64_t data[];	/* 16 bytes in: aligned as malloc aligns */
-} gblock;
-static gblock *gblocks;
-
-static gblock **gfind(intptr_t h)
-{
-	gblock **p = &gblocks;
-	while (*p && (intptr_t)*p != h)
-		p = &(*p)->next;
-	return p;
-}
-
+/* An HGLOBAL here is fixed memory from malloc (as Mono's Marshal.AllocHGlobal gives it): its
+ * handle is its address, and locking it does nothing */
 void *GlobalLock(intptr_t hGlobal)
 {
-	gblock *b;
-	pthread_mutex_lock(&lock);
-	b = *gfind(hGlobal);
-	pthread_mutex_unlock(&lock);
-	return b ? b->data : NULL;
+	return (void *)hGlobal;
 }
 
 int32_t GlobalUnlock(intptr_t hGlobal)
 {
-	return GlobalLock(hGlobal) != NULL;
-}
-
-int32_t GlobalSize(intptr_t hMem)
-{
-	gblock *b;
-	pthread_mutex_lock(&lock);
-	b = *gfind(hMem);
-	pthread_mutex_unlock(&lock);
-	return b ? (int32_t)b->size : 0;
+	return 0;	/* not locked */
 }
 
 int32_t GlobalFree(intptr_t hGlobal)
 {
-	gblock **p, *b;
-	pthread_mutex_lock(&lock);
-	p = gfind(hGlobal);
-	if ((b = *p))
-		*p = b->next;
-	pthread_mutex_unlock(&lock);
-	free(b);
-	return b ? 0 : 1;	/* non-NULL: nothing was freed */
-}
-
-int32_t LlConvertStringToHGLOBALW(const uint16_t *text, intptr_t *handle)
-{
-	size_t size = (ll_u16len(text) + 1) * sizeof *text;
-	gblock *b;
-	if (!handle)
-		return LL_ERR_PARAMETER;
-	if (!(b = malloc(sizeof *b + size)))
-		return LL_ERR_NO_MEMORY;
-	b->size = size;
-	memcpy(b->data, text ? text : empty, size);
-	pthread_mutex_lock(&lock);
-	b->next = gblocks;
-	gblocks = b;
-	pthread_mutex_unlock(&lock);
-	*handle = (intptr_t)b;
+	free((void *)hGlobal);
 	return 0;
 }
 

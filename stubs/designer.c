@@ -1,18 +1,18 @@
 /* Stand-in for the List & Label 14 engine (cull14/culs14/cmll14), not the engine itself.
  * The designer: LlDefineLayout and the LlDesigner* calls. No window is shown and no person
  * works in it. The designer call opens the project (a new one of the given type where the file
- * is missing), sees the designer objects and functions of LlOption.LLXInterface (llx.c), sends
- * "project loaded", runs the designer's preview print job when the designer-preview option is
- * set, and closes as a person saving the project would: the designer objects write their
- * parameters into the project's objects, LL_CMND_SAVEFILENAME goes out with the file name, the
- * file is written, and the file it last had open is recorded (last_file). While it runs (from
- * the notifications) LlDesignerFileOpen/FileSave/InvokeAction/RefreshWorkspace act on it;
- * otherwise they answer LL_ERR_INVALIDOPERATION.
+ * is missing), sends "project loaded", asks the state of the added actions that are not
+ * prohibited (as it does to show them), runs the designer's preview print job when the
+ * designer-preview option is set, and closes as a person saving the project would: the
+ * designer objects of LlOption.LLXInterface (llx.c) write their parameters into the project's
+ * objects, LL_CMND_SAVEFILENAME goes out with the file name, the file is written, and the file
+ * it last had open is recorded (last_file). While it runs (from the notifications)
+ * LlDesignerFileOpen/FileSave/InvokeAction/RefreshWorkspace act on it; otherwise they answer
+ * LL_ERR_INVALIDOPERATION.
  *
- * What the designer is told it keeps per job: prohibited functions and actions, objects that
- * cannot be edited, added actions, option strings. The real designer shows them; this one
- * gives them back through LlDesignerGetOptionString at indexes of its own, where nothing else
- * has been set there (DSGSTR_ below), together with the designer objects it saw. */
+ * What the designer is told it keeps per job: prohibited and added actions, option strings.
+ * Prohibited functions and objects that cannot be edited matter only to a person working in
+ * it. */
 #include "llx.h"
 
 #include <ctype.h>
@@ -39,16 +39,6 @@ enum {	/* LlDesignerPrintJob */
 	PJ_START_PREVIEW = 0, PJ_FINALIZE_PREVIEW = 4, PJ_PREVIEW_STATE = 6, PJ_RUNNING = 1
 };
 
-enum {	/* the stand-in's read-back indexes of LlDesignerGetOptionString: ';'-separated lists */
-	DSGSTR_PROHIBITED_FUNCTIONS = 1000,	/* names */
-	DSGSTR_READONLY_OBJECTS = 1001,		/* names */
-	DSGSTR_PROHIBITED_ACTIONS = 1002,	/* menu IDs */
-	DSGSTR_ACTIONS = 1003,			/* ID|flags|menu text|hierarchy|tooltip|icon */
-	DSGSTR_LLX_OBJECTS = 1004,		/* the designer objects the last designer call saw:
-						 * name|description|icon (WxH, "?" or "") */
-	DSGSTR_LLX_FUNCTIONS = 1005		/* how many designer functions it saw */
-};
-
 /* LlDesignerPrintJobInfo (src/lib/LlStructs.cs) */
 typedef struct {
 	int32_t nSize, nFunction;
@@ -61,11 +51,8 @@ _Static_assert(sizeof(printjob) == 40 && offsetof(printjob, nPages) == 24, "LlDe
 #endif
 
 struct ll_dsg {
-	ll_list functions, objects;	/* prohibited functions, objects not to edit: names */
 	ll_list prohibited;		/* prohibited actions: key = menu ID */
-	ll_list actions;		/* added actions: key = ID, num = flags, str = the rest */
-	ll_list llx;			/* designer objects seen (llx.h) */
-	int llxfunctions;
+	ll_list actions;		/* added actions: key = ID */
 	int running;
 	int32_t type;			/* of the running designer's project */
 	uint16_t *file;			/* its file; "" for a new one without a name */
@@ -83,11 +70,8 @@ void ll_designer_free(ll_job *j)
 	struct ll_dsg *d = j->dsg;
 	if (!d)
 		return;
-	ll_list_clear(&d->functions);
-	ll_list_clear(&d->objects);
 	ll_list_clear(&d->prohibited);
 	ll_list_clear(&d->actions);
-	ll_list_clear(&d->llx);
 	free(d->file);
 	free(d);
 	j->dsg = NULL;
@@ -123,7 +107,7 @@ static void llx_parameters(ll_job *j)
 	static const uint16_t objects[] = { 'O', 'b', 'j', 'e', 'c', 't', 's', 0 },
 		key[] = { 'L', 'L', 'X', 'P', 'a', 'r', 'a', 'm', 'e', 't', 'e', 'r', 's', 0 };
 	int32_t root, list, n = 0, h;
-	if (!j->dsg->llx.n || LlDomGetProject(j->handle, &root) || LlDomGetObjectW(root, objects, &list)
+	if (LlDomGetProject(j->handle, &root) || LlDomGetObjectW(root, objects, &list)
 	    || LlDomGetSubobjectCount(list, &n))
 		return;
 	for (int i = 0; i < n; i++) {
@@ -274,8 +258,11 @@ int32_t LlDefineLayoutW(int32_t hLlJob, intptr_t hWnd, const uint16_t *pszTitle,
 	if (!r) {
 		d->running = 1;
 		d->type = type;
-		ll_llx_designer(j, type, &d->llx, &d->llxfunctions);
 		ll_notify(hLlJob, NTFY_PROJECTLOADED, 0);
+		for (int i = 0; i < d->actions.n; i++)
+			if (!ll_key(&d->prohibited, d->actions.v[i].key, 0))
+				ll_notify(hLlJob, QUERY_DESIGNERACTIONSTATE,
+					(intptr_t)((uint32_t)d->actions.v[i].key << 16));
 		if (ll_option(j, OPTION_DESIGNERPREVIEWPARAMETER))
 			preview(j);
 		r = save(j);
@@ -364,31 +351,14 @@ int32_t LlDesignerRefreshWorkspace(int32_t hLlJob)
 
 /* ---- what the designer is told ---- */
 
-/* adds the name to the list; NULL or "" empties it */
-static int keep(int32_t job, size_t list, const uint16_t *name)
-{
-	ll_job *j = ll_job_get(job);
-	struct ll_dsg *d = j ? dsg(j) : NULL;
-	ll_list *l = d ? (ll_list *)((char *)d + list) : NULL;
-	if (!j)
-		return LL_ERR_BAD_JOBHANDLE;
-	if (!d)
-		return LL_ERR_NO_MEMORY;
-	if (!ll_u16len(name)) {
-		ll_list_clear(l);
-		return 0;
-	}
-	return ll_name(l, name, 0, 1) ? 0 : LL_ERR_NO_MEMORY;
-}
-
 int32_t LlDesignerProhibitFunctionW(int32_t hLlJob, const uint16_t *pszFunction)
 {
-	return keep(hLlJob, offsetof(struct ll_dsg, functions), pszFunction);
+	return ll_job_get(hLlJob) ? 0 : LL_ERR_BAD_JOBHANDLE;
 }
 
 int32_t LlDesignerProhibitEditingObjectW(int32_t hLlJob, const uint16_t *pszObject)
 {
-	return keep(hLlJob, offsetof(struct ll_dsg, objects), pszObject);
+	return ll_job_get(hLlJob) ? 0 : LL_ERR_BAD_JOBHANDLE;
 }
 
 /* menu ID 0 allows all actions again */
@@ -412,41 +382,13 @@ int32_t LlDesignerAddActionW(int32_t hLlJob, int32_t nID, int32_t nFlags,
 {
 	ll_job *j = ll_job_get(hLlJob);
 	struct ll_dsg *d = j ? dsg(j) : NULL;
-	const uint16_t *parts[3] = { pszMenuText, pszMenuHierarchy, pszTooltipText };
-	size_t n = 16;
-	uint16_t *s, *p;
-	ll_item *it;
-	char icon[16];
-	int r;
 	if (!j)
 		return LL_ERR_BAD_JOBHANDLE;
 	if (!d)
 		return LL_ERR_NO_MEMORY;
-	if (!nID) {
+	if (!nID)
 		ll_list_clear(&d->actions);
-		return 0;
-	}
-	for (int i = 0; i < 3; i++)
-		n += ll_u16len(parts[i]) + 1;
-	if (!(s = p = malloc(n * sizeof *s)) || !(it = ll_key(&d->actions, nID, 1))) {
-		free(s);
-		return LL_ERR_NO_MEMORY;
-	}
-	for (int i = 0; i < 3; i++) {	/* text|hierarchy|tooltip|icon */
-		size_t l = ll_u16len(parts[i]);
-		if (l)
-			memcpy(p, parts[i], l * sizeof *p);
-		p += l;
-		*p++ = '|';
-	}
-	snprintf(icon, sizeof icon, "%d", (int)nIcon);
-	for (char *c = icon; *c; c++)
-		*p++ = (uint16_t)*c;
-	*p = 0;
-	it->num = nFlags;
-	r = ll_setstr(it, s);
-	free(s);
-	return r;
+	return !nID || ll_key(&d->actions, nID, 1) ? 0 : LL_ERR_NO_MEMORY;
 }
 
 int32_t LlDesignerSetOptionStringW(int32_t hLlJob, int32_t nIndex, const uint16_t *pszBuffer)
@@ -455,79 +397,12 @@ int32_t LlDesignerSetOptionStringW(int32_t hLlJob, int32_t nIndex, const uint16_
 	return j ? ll_setstr(ll_key(&j->dsgoptstr, nIndex, 1), pszBuffer) : LL_ERR_BAD_JOBHANDLE;
 }
 
-/* appends the UTF-8 text to a growing string (*s NULL after running out of memory) */
-static void add8(char **s, size_t *len, const char *t)
-{
-	size_t n = strlen(t);
-	char *v = *s ? realloc(*s, *len + n + 1) : NULL;
-	if (!v) {
-		free(*s);
-		*s = NULL;
-		return;
-	}
-	memcpy(v + *len, t, n + 1);
-	*len += n;
-	*s = v;
-}
-
-static void add16(char **s, size_t *len, const uint16_t *t)
-{
-	char *u = ll_to_utf8(t);
-	add8(s, len, u ? u : "");
-	free(u);
-}
-
-/* the text of a read-back index (malloc'd), NULL for another index */
-static char *kept(struct ll_dsg *d, int32_t index)
-{
-	size_t len = 0;
-	char *s = calloc(1, 1), num[32];
-	ll_list *l = index == DSGSTR_PROHIBITED_FUNCTIONS ? &d->functions
-		   : index == DSGSTR_READONLY_OBJECTS ? &d->objects
-		   : index == DSGSTR_PROHIBITED_ACTIONS ? &d->prohibited
-		   : index == DSGSTR_ACTIONS ? &d->actions : index == DSGSTR_LLX_OBJECTS ? &d->llx
-		   : NULL;
-	if (index == DSGSTR_LLX_FUNCTIONS) {
-		snprintf(num, sizeof num, "%d", d->llxfunctions);
-		add8(&s, &len, num);
-	}
-	if (!l)
-		return index == DSGSTR_LLX_FUNCTIONS ? s : (free(s), NULL);
-	for (int i = 0; i < l->n && s; i++) {
-		ll_item *it = &l->v[i];
-		if (l == &d->actions || l == &d->prohibited) {
-			snprintf(num, sizeof num, l == &d->actions ? "%d|%d|" : "%d", (int)it->key,
-				(int)it->num);
-			add8(&s, &len, num);
-		} else {
-			add16(&s, &len, it->name);
-		}
-		if (l == &d->actions) {
-			add16(&s, &len, it->str);
-		} else if (l == &d->llx) {
-			add8(&s, &len, "|");
-			add16(&s, &len, it->str);
-			snprintf(num, sizeof num, "|%dx%d", (int)((uint32_t)it->num >> 16),
-				(int)(it->num & 0xFFFF));
-			add8(&s, &len, it->num == -1 ? "|?" : it->num ? num : "|");
-		}
-		add8(&s, &len, ";");
-	}
-	return s;
-}
-
 int32_t LlDesignerGetOptionStringW(int32_t hLlJob, int32_t nIndex, uint16_t *pszBuffer,
 	int32_t nBufSize)
 {
 	ll_job *j = ll_job_get(hLlJob);
 	ll_item *it = j ? ll_key(&j->dsgoptstr, nIndex, 0) : NULL;
-	char *s;
-	int r;
 	if (!j)
 		return LL_ERR_BAD_JOBHANDLE;
-	if (it || !j->dsg || !(s = kept(j->dsg, nIndex)))
-		return ll_strout(pszBuffer, nBufSize, it ? it->str : NULL);
-	r = ll_strout8(pszBuffer, nBufSize, s);
-	free(s);
-	return r;
+	return ll_strout(pszBuffer, nBufSize, it ? it->str : NULL);
 }

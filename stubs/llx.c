@@ -1,8 +1,8 @@
 /* Stand-in for the List & Label 14 engine (cull14/culs14/cmll14), not the engine itself.
  * Designer objects and functions: the component hands the engine its COM interface with
  * LlOption.LLXInterface (LlSetOption keeps the pointer whole in the option's handle); the
- * stand-in queries it for IDesignerObjectEnumeration and IDesignerFunctionEnumeration and calls
- * the designer objects through ILLXObject, the interfaces of src/C_/LlxInterfaces.cs (their
+ * stand-in queries it for IDesignerObjectEnumeration and calls the designer objects through
+ * ILLXObject, the interfaces of src/C_/LlxInterfaces.cs (their
  * GUIDs are mirrored below). A COM call goes through the vtable at *(void ***)p: slots 0-2 are
  * IUnknown's, then the interface's methods in declaration order; a [PreserveSig] method returns
  * its int, the others an HRESULT. Strings come as BSTRs, freed with the runtime's BSTR free.
@@ -24,8 +24,7 @@ typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } guid;
 
 static const guid IID_IUnknown = { 0, 0, 0, { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 } };
 #define LLX_IID(n) { 0x6C1B4E20, 0x5A3F, 0x4D8E, { 0x9B, 0x61, 0x0E, 0x14, 0xA7, 0xC3, 0x0D, n } }
-static const guid IID_FunctionEnumeration = LLX_IID(0x01);	/* LlxInterfaceIds */
-static const guid IID_ObjectEnumeration = LLX_IID(0x02);
+static const guid IID_ObjectEnumeration = LLX_IID(0x02);	/* LlxInterfaceIds */
 static const guid IID_LLXObject = LLX_IID(0x03);
 static const guid IID_NtfySink = LLX_IID(0x04);
 static const guid IID_LlStream = LLX_IID(0x05);
@@ -38,16 +37,13 @@ typedef struct { int32_t left, top, right, bottom; } rect;
 #define ADDREF(p)	((uint32_t (*)(void *))SLOT(p, 1))(p)
 #define RELEASE(p)	((uint32_t (*)(void *))SLOT(p, 2))(p)
 
-/* IDesignerObjectEnumeration, IDesignerFunctionEnumeration */
+/* IDesignerObjectEnumeration */
 #define ENUM_NEXT(p, size, item, count) \
 	((hresult (*)(void *, int32_t, void **, int32_t *))SLOT(p, 3))(p, size, item, count)
 
 /* ILLXObject, in the order of its declaration */
 #define X_SETLLJOB(p, job, base)	((int32_t (*)(void *, int32_t, int32_t))SLOT(p, 3))(p, job, base)
 #define X_GETNAME(p, s)			((int32_t (*)(void *, uint16_t **))SLOT(p, 4))(p, s)
-#define X_GETDESCR(p, s)		((int32_t (*)(void *, uint16_t **))SLOT(p, 5))(p, s)
-#define X_GETICON(p, h)			((int32_t (*)(void *, intptr_t *))SLOT(p, 6))(p, h)
-#define X_ISPROJECTSUPPORTED(p, t, b)	((int32_t (*)(void *, int32_t, int32_t *))SLOT(p, 7))(p, t, b)
 #define X_SETOPTION(p, o, v)		((int32_t (*)(void *, int32_t, int32_t))SLOT(p, 8))(p, o, v)
 #define X_SETPARAMETERS(p, s)		((int32_t (*)(void *, void *))SLOT(p, 12))(p, s)
 #define X_GETPARAMETERS(p, s)		((int32_t (*)(void *, void *))SLOT(p, 13))(p, s)
@@ -293,71 +289,6 @@ static void each(ll_job *j, const guid *iid, int (*fn)(void *item, void *ctx), v
 	}
 	if (en)
 		RELEASE(en);
-}
-
-/* ---- at the designer call: what the designer offers ---- */
-
-struct seen {
-	ll_job *j;
-	int32_t type;
-	ll_list *objects;
-	int functions;
-};
-
-static uint32_t icon_size(intptr_t icon)
-{
-	LL_GDIP(int, GdipGetImageWidth, (void *, uint32_t *));
-	LL_GDIP(int, GdipGetImageHeight, (void *, uint32_t *));
-	uint32_t w = 0, h = 0;
-	if (!icon)
-		return 0;
-	/* under Mono an icon's handle is its GDI+ bitmap */
-	if (!GdipGetImageWidth || !GdipGetImageHeight || GdipGetImageWidth((void *)icon, &w)
-	    || GdipGetImageHeight((void *)icon, &h) || w > 0xFFFF || h > 0xFFFF)
-		return (uint32_t)-1;
-	return w << 16 | h;
-}
-
-static int see_object(void *x, void *ctx)
-{
-	struct seen *s = ctx;
-	uint16_t *b = NULL, *name, *descr;
-	int32_t supported = 1;
-	intptr_t icon = 0;
-	ll_item *it;
-	if (!x)
-		return 0;
-	X_SETLLJOB(x, s->j->handle, 0);
-	X_SETOPTION(x, LLXOPT_LANGUAGE, ll_option(s->j, LL_OPTION_LANGUAGE));
-	if (X_ISPROJECTSUPPORTED(x, s->type, &supported) < 0)
-		supported = 1;
-	if (!supported)
-		return 0;
-	name = X_GETNAME(x, &b) >= 0 ? bstr_take(b) : NULL;
-	b = NULL;
-	descr = X_GETDESCR(x, &b) >= 0 ? bstr_take(b) : NULL;
-	if (X_GETICON(x, &icon) < 0)
-		icon = 0;
-	if (ll_u16len(name) && (it = ll_name(s->objects, name, 0, 1)) && !ll_setstr(it, descr))
-		it->num = (int32_t)icon_size(icon);
-	free(name);
-	free(descr);
-	return 0;
-}
-
-static int see_function(void *f, void *ctx)
-{
-	((struct seen *)ctx)->functions++;
-	return 0;
-}
-
-void ll_llx_designer(ll_job *j, int32_t type, ll_list *objects, int *functions)
-{
-	struct seen s = { j, type, objects, 0 };
-	ll_list_clear(objects);
-	each(j, &IID_ObjectEnumeration, see_object, &s);
-	each(j, &IID_FunctionEnumeration, see_function, &s);
-	*functions = s.functions;
 }
 
 /* ---- a project's designer object: a clone of the one of its name ---- */

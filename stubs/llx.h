@@ -5,9 +5,6 @@
 
 #include "ll14stub.h"
 
-/* a designer object the designer saw: name, str = description, num = the icon's width << 16 |
- * height (-1: an icon of unknown size, 0: none) */
-LL_HIDDEN void ll_llx_designer(ll_job *j, int32_t type, ll_list *objects, int *functions);
 /* a designer object of the job's LlOption.LLXInterface, cloned, given the parameters (hex text
  * of the stream's bytes; NULL or "": none); NULL when there is no object of that name. The
  * clone is an ILLXObject to release with ll_llx_release. */

@@ -26,8 +26,6 @@ int32_t LlPrinterSetupW(int32_t hLlJob, intptr_t hWnd, int32_t nObjType,
 
 /* ---- dialogs (the designer and its calls are in designer.c) ---- */
 
-int32_t LlDlgEditLineW(int32_t hLlJob, intptr_t hWnd, const uint16_t *lpBuf,
-	int32_t nBufSize) { return plain(hLlJob); }
 int32_t LlDlgEditLineExW(int32_t hLlJob, intptr_t hWnd, uint16_t *pszBuffer, int32_t nBufSize,
 	int32_t nParaTypes, const uint16_t *pszTitle, int32_t bTable,
 	int32_t pvReserved) { return plain(hLlJob); }

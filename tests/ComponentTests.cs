@@ -8,7 +8,7 @@ using System.Text;
 using evrilix.ListLabel14;
 using Xunit;
 
-// Job 1 of the start: constructors open an engine job, the application-config keys take effect, Dispose closes it.
+// Constructors open an engine job, the application-config keys take effect, Dispose closes it.
 public class ComponentStartTests
 {
 	[Fact]
@@ -53,10 +53,10 @@ public class ComponentStartTests
 	[Fact]
 	public void ApplicationConfigKeysSetLanguageAndDebugMode()
 	{
-		string config = Path.Combine(Path.GetTempPath(), "ll14-app.config");
+		string config = Path.Combine(Path.GetTempPath(), "ll14-app.config"), log = Path.Combine(Path.GetTempPath(), "ll14-configured.log");
 		File.WriteAllText(config, "<configuration><appSettings>"
 			+ "<add key=\"ListLabel Language\" value=\"italian\" /><add key=\"ListLabel EnableDebug\" value=\"1\" />"
-			+ "<add key=\"ListLabel DebugLogFilePath\" value=\"/tmp/ll14-configured.log\" /></appSettings></configuration>");
+			+ "<add key=\"ListLabel DebugLogFilePath\" value=\"" + log + "\" /></appSettings></configuration>");
 		AppDomainSetup setup = new AppDomainSetup();
 		setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
 		setup.ConfigurationFile = config;
@@ -64,7 +64,7 @@ public class ComponentStartTests
 		try
 		{
 			ConfiguredProbe probe = (ConfiguredProbe)domain.CreateInstanceAndUnwrap(typeof(ConfiguredProbe).Assembly.FullName, typeof(ConfiguredProbe).FullName);
-			Assert.Equal("Italian|Enabled, LogToFile|/tmp/ll14-configured.log", probe.Probe());
+			Assert.Equal("Italian|Enabled, LogToFile|" + log, probe.Probe());
 		}
 		finally
 		{
@@ -73,7 +73,7 @@ public class ComponentStartTests
 	}
 }
 
-// Job 2: option properties go through the engine and survive a change of language (which reopens the job).
+// Option properties go through the engine and survive a change of language (which reopens the job).
 public class ComponentOptionTests
 {
 	[Fact]
@@ -88,7 +88,7 @@ public class ComponentOptionTests
 			ll.PreviewRectangle = new Rectangle(10, 20, 300, 400);
 			ll.LicensingInfo = "licence-text";
 			ll.ProjectPassword = "secret";
-			ll.DebugLogFilePath = "/tmp/ll14.log";
+			ll.DebugLogFilePath = Path.Combine(Path.GetTempPath(), "ll14.log");
 			ll.DialogMode = LlDialogMode.Office2K;
 
 			Assert.Equal(0, ll.Core.LlGetOption(LlOption.AutoMultiPage));
@@ -112,7 +112,7 @@ public class ComponentOptionTests
 	}
 }
 
-// Job 3: every Add overload of the collections reaches the engine with the right contents and type; Clear clears.
+// Every Add overload of the collections reaches the engine with the right contents and type; Clear clears.
 public class ComponentElementTests
 {
 	public class Customer

@@ -6,7 +6,7 @@ using evrilix.ListLabel14;
 using evrilix.ListLabel14.Dom;
 using Xunit;
 
-// Job 1 of the Core calls: an expression over the program's variables is parsed and evaluated; a bad one gives its error text.
+// An expression over the program's variables is parsed and evaluated; a bad one gives its error text.
 public class CoreExpressionTests
 {
 	[Fact]
@@ -54,7 +54,7 @@ public class CoreExpressionTests
 	}
 }
 
-// Job 2: an RTF object keeps the text it is given and gives it back raw, plain, and with its «expressions» replaced.
+// An RTF object keeps the text it is given and gives it back raw, plain, and with its «expressions» replaced.
 public class CoreRtfTests
 {
 	[Fact]
@@ -87,7 +87,7 @@ public class CoreRtfTests
 	}
 }
 
-// Job 3: a file is sent through LsMail*: the stand-in's mail service writes the message with its options and the attachment.
+// A file is sent through LsMail*: the stand-in's mail service writes the message with its options and the attachment.
 public class CoreMailTests
 {
 	[Fact]
@@ -128,7 +128,7 @@ public class CoreMailTests
 	}
 }
 
-// Job 4: project parameters keep their flags, sort orders keep their order, enumeration walks what was defined.
+// Project parameters keep their flags, sort orders keep their order, enumeration walks what was defined.
 public class CoreProjectSettingsTests
 {
 	[Fact]

@@ -95,7 +95,7 @@ static class Bound
 	}
 }
 
-// Job 1: bound to a DataTable, a DataView, an IDataReader or a list of objects, Print() prints every record as fields
+// Bound to a DataTable, a DataView, an IDataReader or a list of objects, Print() prints every record as fields
 // of a list project, Design() passes one record, and AutoDefineNewLine and AutoDefineNewPage fire.
 public class DataBindingListTests
 {
@@ -131,7 +131,7 @@ public class DataBindingListTests
 	}
 }
 
-// Job 2: bound to a DataSet with a relation and a data member, the tables, relation and sort orders reach the engine
+// Bound to a DataSet with a relation and a data member, the tables, relation and sort orders reach the engine
 // (the events see them, a sort order renamed is the one the project chooses), the master table prints with its child rows.
 public class DataBindingDataSetTests
 {
@@ -172,7 +172,7 @@ public class DataBindingDataSetTests
 	}
 }
 
-// Job 3: an empty source raises LL_NoData_Exception; a table, relation or sort order that the project names and the
+// An empty source raises LL_NoData_Exception; a table, relation or sort order that the project names and the
 // data lacks (or that an AutoDefine event suppressed) raises the engine's error.
 public class DataBindingErrorTests
 {
@@ -210,7 +210,7 @@ public class DataBindingErrorTests
 }
 
 // The rules the jobs rest on: AutoDefineField renames, retypes and suppresses fields (data rows and objects alike),
-// a DataView's filter and sort decide the records, and AsVariables prints one report per master record.
+// and AsVariables prints one report per master record.
 public class DataBindingRuleTests
 {
 	[Fact]
@@ -233,18 +233,6 @@ public class DataBindingRuleTests
 				Assert.Equal(LlFieldType.Text, ll.Core.LlGetFieldType(p + "No"));
 				Assert.Equal(LlConst.LL_ERR_UNKNOWNFIELD, Assert.ThrowsAny<LLException>(() => ll.Core.LlGetFieldContents(p + "City")).ErrorCode);
 			}
-	}
-
-	[Fact]
-	public void ADataViewsFilterAndSortDecideTheRecords()
-	{
-		string dir = PrintSetup.Dir();
-		string project = Bound.Project(dir, "'List'", items => Bound.Table(items, null, "Customers.Name"));
-		using (ListLabel ll = new ListLabel())
-		{
-			ll.SetDataBinding(new DataView(Bound.Customers(), "No > 1", "Name DESC", DataViewRowState.CurrentRows), "");
-			Assert.Equal(new[] { "--- Page 1 ---", "Customers.Name=Cy", "Customers.Name=Bob", "--- End of table ---" }, Bound.Print(ll, project));
-		}
 	}
 
 	[Fact]

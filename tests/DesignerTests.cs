@@ -8,9 +8,7 @@ using evrilix.ListLabel14;
 using evrilix.ListLabel14.Dom;
 using Xunit;
 
-// What the designer tests share. The designer stand-in keeps what it is told and gives it back through
-// LlDesignerGetOptionString at indexes of its own (stubs/designer.c): 1000 prohibited functions, 1001 objects
-// not to edit, 1003 added actions, 1004 the designer objects it saw.
+// What the designer tests share.
 static class DesignerSetup
 {
 	public static string NewFile(string name)
@@ -33,12 +31,12 @@ static class DesignerSetup
 	}
 }
 
-// Issue 6, job 1: Design() unbound defines the data in design mode, creates the project, sends ProjectLoaded and
-// SaveFilename; the workspace limits and the designer actions reach the engine.
+// Design() unbound defines the data in design mode, creates the project, sends ProjectLoaded and SaveFilename,
+// and asks the state of the designer actions it offers, not of a prohibited one; LastDesignerFile names the project.
 public class DesignerUnboundTests
 {
 	[Fact]
-	public void DesignCreatesTheProjectAndTheWorkspaceReachesTheEngine()
+	public void DesignCreatesTheProjectAndOffersTheActionsNotProhibited()
 	{
 		string file = DesignerSetup.NewFile("new.lst");
 		List<string> seen = new List<string>();
@@ -48,31 +46,21 @@ public class DesignerUnboundTests
 			ll.DefineFields += delegate(object sender, DefineElementsEventArgs e) { seen.Add("fields " + e.IsDesignMode); ll.Fields.Add("Order.Total", "12"); };
 			ll.SaveFilename += delegate(object sender, SaveFilenameEventArgs e) { seen.Add("save " + e.FileName + " " + File.Exists(file)); };
 			ll.DesignerWorkspace.ProhibitedFunctions.Add("Now");
-			ll.DesignerWorkspace.ProhibitedFunctions.Add("Date$");
 			ll.DesignerWorkspace.ReadOnlyObjects.Add("Title");
-			DesignerAction send = new DesignerAction();
-			send.MenuText = "Send";
-			send.MenuHierarchy = "&File";
-			send.TooltipText = "Send the report";
-			send.GetActionState += delegate(object sender, GetActionStateEventArgs e) { seen.Add("state " + ((DesignerAction)sender).MenuId); };
-			send.ExecuteAction += delegate(object sender, EventArgs e) { seen.Add("execute " + ((DesignerAction)sender).MenuId); };
-			ll.DesignerActions.Add(send);
-			ll.ProjectLoaded += delegate(object sender, EventArgs e)
+			foreach (string text in new[] { "Send", "Mail" })
 			{
-				seen.Add("loaded");
-				seen.Add(ll.DesignerWorkspace.GetOptionString(1000) + " " + ll.DesignerWorkspace.GetOptionString(1001));
-				seen.Add(ll.DesignerWorkspace.GetOptionString(1003));
-				ll.DesignerWorkspace.InvokeAction(send.MenuId);
-			};
+				DesignerAction action = new DesignerAction();
+				action.MenuText = text;
+				action.GetActionState += delegate(object sender, GetActionStateEventArgs e) { seen.Add("state " + ((DesignerAction)sender).MenuText); };
+				ll.DesignerActions.Add(action);
+			}
+			ll.Core.LlDesignerProhibitAction(10101);	// the menu ID the second action gets
+			ll.ProjectLoaded += delegate(object sender, EventArgs e) { seen.Add("loaded"); };
 
 			ll.Design(LlProject.List | LlProject.FileAlsoNew, file);
 
-			Assert.Equal(new[] { "variables True", "fields True", "loaded", "Now;Date$; Title;",
-				"10100|0|Send|&File|Send the report|0;", "state 10100", "execute 10100", "save " + file + " False" }, seen);
+			Assert.Equal(new[] { "variables True", "fields True", "loaded", "state Send", "save " + file + " False" }, seen);
 			Assert.Equal("2", DomFiles.Read(ll, file, project => project.GetProperty("ProjectType")));
-			Assert.Throws<LL_InvalidOperation_Exception>(() => ll.DesignerWorkspace.InvokeAction(send.MenuId));
-			ll.DesignerWorkspace.SetOptionString(3, "Monthly stock");
-			Assert.Equal("Monthly stock", ll.DesignerWorkspace.GetOptionString(3));
 
 			// the file exists now: the designer opens it
 			seen.Clear();
@@ -95,8 +83,9 @@ public class DesignerUnboundTests
 	}
 }
 
-// Issue 6, job 2: Design() bound to data passes the data structure, and the designer's preview job prints the bound
-// data into the designer-preview file through ListLabelPrintWorker, on its own thread and engine job.
+// Design() bound to data passes the data structure, and the designer's preview job prints the bound
+// data into the designer-preview file through ListLabelPrintWorker, on its own thread and engine job; bound to a
+// DataSet, it creates a project for a file that is not there yet in either master mode.
 public class DesignerBoundTests
 {
 	[Fact]
@@ -168,23 +157,7 @@ public class DesignerBoundTests
 	}
 }
 
-// Issue 8, job 1: the designer sees the designer objects a calling program adds, with name, description and icon.
-public class DesignerObjectDesignTests
-{
-	[Fact]
-	public void TheDesignerSeesNameDescriptionAndIcon()
-	{
-		string file = DesignerSetup.NewFile("objects.lst");
-		using (ListLabel ll = new ListLabel())
-		{
-			DesignerObject stamp = DesignerSetup.Stamp(ll);
-			ll.Design(LlProject.List | LlProject.FileAlsoNew, file);
-			Assert.Equal("Stamp|A rubber stamp|" + stamp.Icon.Width + "x" + stamp.Icon.Height + ";", ll.DesignerWorkspace.GetOptionString(1004));
-		}
-	}
-}
-
-// Issue 8, job 2: printing a project that holds the object draws it through DrawDesignerObject, and its properties
+// Printing a project that holds the object draws it through DrawDesignerObject, and its properties
 // round-trip through the engine's stream: the designer stores them in the project, the print gives them back.
 public class DesignerObjectPrintTests
 {

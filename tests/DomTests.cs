@@ -65,7 +65,7 @@ static class DomFiles
 	}
 }
 
-// Job 1: a new list project with page objects of every kind and their properties; the file gives them back.
+// A new list project with page objects of every kind and their properties; the file gives them back.
 public class DomPageObjectTests
 {
 	[Fact]
@@ -129,7 +129,7 @@ public class DomPageObjectTests
 	}
 }
 
-// Job 2: a report container with a table, charts of each engine type and a crosstab; the file gives them back.
+// A report container with a table, charts of each engine type and a crosstab; the file gives them back.
 public class DomReportContainerTests
 {
 	[Fact]
@@ -192,7 +192,7 @@ public class DomReportContainerTests
 	}
 }
 
-// Job 3: the project-level lists; removing items; CopyFrom between projects; GenerateCode.
+// The project-level lists; removing items; CopyFrom between projects; GenerateCode.
 public class DomProjectListTests
 {
 	// Fills every project-level list of an open project.
@@ -338,7 +338,7 @@ public class DomProjectListTests
 	}
 }
 
-// Job 4 and the rules the jobs rest on: the engine's errors arrive as the matching exceptions.
+// The engine's errors arrive as the matching exceptions.
 public class DomErrorTests
 {
 	[Fact]

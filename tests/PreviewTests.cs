@@ -31,7 +31,7 @@ static class PreviewSetup
 	}
 }
 
-// Job 1: the ListLabelPreviewControl shows the printed pages, in a real window.
+// The ListLabelPreviewControl shows the printed pages, in a real window.
 public class PreviewControlTests
 {
 	[Fact]
@@ -59,7 +59,7 @@ public class PreviewControlTests
 	}
 }
 
-// Job 2: a PrintPreviewControl gets a ListLabelDocument whose pages are the printed pages; printing it prints them.
+// A PrintPreviewControl gets a ListLabelDocument whose pages are the printed pages; printing it prints them.
 public class PrintPreviewControlTests
 {
 	[Fact]
@@ -83,7 +83,7 @@ public class PrintPreviewControlTests
 	}
 }
 
-// Job 3: a preview file opened through LlCore's storage calls: pages, options, conversion and printing.
+// A preview file opened through LlCore's storage calls: pages, options, conversion and printing.
 public class PreviewFileTests
 {
 	[Fact]

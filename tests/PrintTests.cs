@@ -80,7 +80,7 @@ static class PrintSetup
 	}
 }
 
-// Job 1: a list printed to an export file: every record in order, page breaks repeat the record on the next page,
+// A list printed to an export file: every record in order, page breaks repeat the record on the next page,
 // the variables on every page, the export options decide the file.
 public class PrintListTests
 {
@@ -107,7 +107,7 @@ public class PrintListTests
 	}
 }
 
-// Job 2: labels, one page each, and the copies option repeats each.
+// Labels, one page each, and the copies option repeats each.
 public class PrintLabelTests
 {
 	[Fact]
@@ -128,7 +128,7 @@ public class PrintLabelTests
 	}
 }
 
-// Job 3: preview and printer destinations.
+// Preview and printer destinations.
 public class PrintDestinationTests
 {
 	[Fact]
@@ -159,7 +159,7 @@ public class PrintDestinationTests
 	}
 }
 
-// Job 4: DefinePrintOptions, NotifyProgress and ResetProjectState act as the code says; a missing project raises.
+// DefinePrintOptions, NotifyProgress and ResetProjectState act as the code says; a missing project raises.
 public class PrintFlowTests
 {
 	[Fact]
@@ -187,7 +187,7 @@ public class PrintFlowTests
 	}
 }
 
-// Job 5: the print-time events carry the names, contents and a Graphics to draw on; HideObject hides the object.
+// The print-time events carry the names, contents and a Graphics to draw on; HideObject hides the object.
 public class PrintEventTests
 {
 	[Fact]

@@ -97,17 +97,11 @@ namespace evrilix.ListLabel14
 		public DesignerAction this[int index]
 		{
 			get { return (DesignerAction)List[index]; }
-			set { List[index] = value; }
 		}
 
 		public int Add(DesignerAction value)
 		{
 			return List.Add(value);
-		}
-
-		public void Remove(DesignerAction value)
-		{
-			List.Remove(value);
 		}
 	}
 }

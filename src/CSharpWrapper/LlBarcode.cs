@@ -57,19 +57,16 @@ namespace evrilix.ListLabel14
 		public string Content
 		{
 			get { return m_Content; }
-			set { m_Content = value; }
 		}
 
 		public LlBarcodeType BarcodeType
 		{
 			get { return m_BarcodeType; }
-			set { m_BarcodeType = value; }
 		}
 
 		public LlBarcodeTextMode Textmode
 		{
 			get { return m_Textmode; }
-			set { m_Textmode = value; }
 		}
 	}
 }

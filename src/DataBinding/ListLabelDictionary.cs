@@ -35,11 +35,6 @@ namespace evrilix.ListLabel14
 			Dictionary[name.ToLower()] = displayName;
 		}
 
-		public void Remove(string name)
-		{
-			Dictionary.Remove(name.ToLower());
-		}
-
 		public bool Contains(string name)
 		{
 			return Dictionary.Contains(name.ToLower());

@@ -9,25 +9,11 @@ namespace evrilix.ListLabel14
 	public class PreviewFile : IDisposable
 	{
 		private LlCore m_Core = new LlCore();
-		private string m_FileName;
 		private int m_Handle;
 
 		public PreviewFile(string fileName, bool readOnly)
 		{
-			m_FileName = fileName;
 			m_Handle = m_Core.LlStgsysStorageOpen(fileName, System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(fileName)), readOnly, true);
-		}
-
-		/// <summary>The name of the preview file.</summary>
-		public string FileName
-		{
-			get { return m_FileName; }
-		}
-
-		/// <summary>The storage handle for the LlStgsys calls of LlCore.</summary>
-		public int Handle
-		{
-			get { return m_Handle; }
 		}
 
 		/// <summary>The number of pages of the current job.</summary>

@@ -113,7 +113,6 @@ namespace evrilix.ListLabel14
     [Serializable]
     public class LL_UnknownProperty_Exception : LLException
     {
-        public LL_UnknownProperty_Exception(string message) : base(message) { }
         public LL_UnknownProperty_Exception(string message, int errorCode) : base(message, errorCode) { }
     }
 
