@@ -192,7 +192,10 @@ namespace evrilix.ListLabel14
 			else if (m_Item != null)
 				foreach (PropertyInfo property in m_Item.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
 					if (property.CanRead && property.GetIndexParameters().Length == 0)
-						items.Add(new LlDataItem(property.Name, property.GetValue(m_Item, null) ?? DBNull.Value));
+					{
+						object value = property.GetValue(m_Item, null);
+						items.Add(new LlDataItem(property.Name, value == null ? DBNull.Value : value));
+					}
 
 			return items.GetEnumerator();
 		}

@@ -56,7 +56,7 @@ namespace evrilix.ListLabel14.Dom
 
         /// <summary>
         /// The engine settings ("ChartType", "DataMode", "Flat") of each <see cref="LlChartType">LlChartType</see>
-        /// and the class that gives the typed view of such an engine.
+        /// and the class that gives the typed view of such an engine (<see cref="Create">Create</see>).
         /// </summary>
         private sealed class ChartEngineKind
         {
@@ -64,30 +64,60 @@ namespace evrilix.ListLabel14.Dom
             internal readonly string ChartType;
             internal readonly string DataMode;
             internal readonly string Flat;
-            internal readonly Func<ListLabelDomPropertyChartEngineBase, ListLabelDomPropertyChartEngineBase> Create;
 
-            internal ChartEngineKind(LlChartType type, string chartType, string dataMode, string flat, Func<ListLabelDomPropertyChartEngineBase, ListLabelDomPropertyChartEngineBase> create)
+            internal ChartEngineKind(LlChartType type, string chartType, string dataMode, string flat)
             {
                 Type = type;
                 ChartType = chartType;
                 DataMode = dataMode;
                 Flat = flat;
-                Create = create;
+            }
+
+            /// <summary>
+            /// The typed view of the engine; its constructor writes the engine settings of this kind.
+            /// </summary>
+            internal ListLabelDomPropertyChartEngineBase Create(ListLabelDomPropertyChartEngineBase engine)
+            {
+                switch (Type)
+                {
+                    case LlChartType.Pie2D:
+                        return new ListLabelDomPropertyChartEnginePie2D(engine);
+                    case LlChartType.Pie3D:
+                        return new ListLabelDomPropertyChartEnginePie3D(engine);
+                    case LlChartType.Bar3DMultiRow:
+                        return new ListLabelDomPropertyChartEngineBar3DMultiRow(engine);
+                    case LlChartType.Bar3DClustered:
+                        return new ListLabelDomPropertyChartEngineBar3DClustered(engine);
+                    case LlChartType.Bar3DStacked:
+                        return new ListLabelDomPropertyChartEngineBar3DStacked(engine);
+                    case LlChartType.Bar3DStackedRelative:
+                        return new ListLabelDomPropertyChartEngineBar3DStackedRelative(engine);
+                    case LlChartType.LineSimple:
+                        return new ListLabelDomPropertyChartEngineLineSimple(engine);
+                    case LlChartType.LineMultiRow:
+                        return new ListLabelDomPropertyChartEngineLineMultiRow(engine);
+                    case LlChartType.LineStacked:
+                        return new ListLabelDomPropertyChartEngineLineStacked(engine);
+                    case LlChartType.LineStackedRelative:
+                        return new ListLabelDomPropertyChartEngineLineStackedRelative(engine);
+                    default:
+                        throw new LL_InvalidOperation_Exception("Unknown chart type " + Type + ".");
+                }
             }
         }
 
         private static readonly ChartEngineKind[] chartEngineKinds = new ChartEngineKind[]
         {
-            new ChartEngineKind(LlChartType.Pie2D, "0", "0", "True", e => new ListLabelDomPropertyChartEnginePie2D(e)),
-            new ChartEngineKind(LlChartType.Pie3D, "0", "0", "False", e => new ListLabelDomPropertyChartEnginePie3D(e)),
-            new ChartEngineKind(LlChartType.Bar3DMultiRow, "1", "1", "False", e => new ListLabelDomPropertyChartEngineBar3DMultiRow(e)),
-            new ChartEngineKind(LlChartType.Bar3DClustered, "1", "2", "False", e => new ListLabelDomPropertyChartEngineBar3DClustered(e)),
-            new ChartEngineKind(LlChartType.Bar3DStacked, "1", "3", "False", e => new ListLabelDomPropertyChartEngineBar3DStacked(e)),
-            new ChartEngineKind(LlChartType.Bar3DStackedRelative, "1", "4", "False", e => new ListLabelDomPropertyChartEngineBar3DStackedRelative(e)),
-            new ChartEngineKind(LlChartType.LineSimple, "2", "0", "True", e => new ListLabelDomPropertyChartEngineLineSimple(e)),
-            new ChartEngineKind(LlChartType.LineMultiRow, "2", "1", "True", e => new ListLabelDomPropertyChartEngineLineMultiRow(e)),
-            new ChartEngineKind(LlChartType.LineStacked, "2", "3", "True", e => new ListLabelDomPropertyChartEngineLineStacked(e)),
-            new ChartEngineKind(LlChartType.LineStackedRelative, "2", "4", "True", e => new ListLabelDomPropertyChartEngineLineStackedRelative(e)),
+            new ChartEngineKind(LlChartType.Pie2D, "0", "0", "True"),
+            new ChartEngineKind(LlChartType.Pie3D, "0", "0", "False"),
+            new ChartEngineKind(LlChartType.Bar3DMultiRow, "1", "1", "False"),
+            new ChartEngineKind(LlChartType.Bar3DClustered, "1", "2", "False"),
+            new ChartEngineKind(LlChartType.Bar3DStacked, "1", "3", "False"),
+            new ChartEngineKind(LlChartType.Bar3DStackedRelative, "1", "4", "False"),
+            new ChartEngineKind(LlChartType.LineSimple, "2", "0", "True"),
+            new ChartEngineKind(LlChartType.LineMultiRow, "2", "1", "True"),
+            new ChartEngineKind(LlChartType.LineStacked, "2", "3", "True"),
+            new ChartEngineKind(LlChartType.LineStackedRelative, "2", "4", "True"),
         };
 
         private static ChartEngineKind FindChartEngineKind(ListLabelDomPropertyChartEngineBase engine)
@@ -162,7 +192,8 @@ namespace evrilix.ListLabel14.Dom
 
             if (chartDefinition != null)
             {
-                LlChartType chartType = GetChartType(chartDefinition) ?? LlChartType.Bar3DClustered;
+                LlChartType? definedType = GetChartType(chartDefinition);
+                LlChartType chartType = definedType.HasValue ? definedType.Value : LlChartType.Bar3DClustered;
                 return new CodeExpressionCollection(new CodeExpression[] {
                     new CodeFieldReferenceExpression(new CodeTypeReferenceExpression(typeof(LlChartType)), chartType.ToString()),
                     collection });

@@ -67,7 +67,7 @@ namespace evrilix.ListLabel14.Dom
         internal string InternalObjectType
         {
             get { return this.internalObjectType; }
-            set { this.internalObjectType = value ?? string.Empty; }
+            set { this.internalObjectType = value == null ? string.Empty : value; }
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace evrilix.ListLabel14.Dom
         /// <param name="objectType">Engine type, e.g. "Text"; empty for the list's only item type</param>
         internal ListLabelDomItem CreateSubobject(int index, string objectType)
         {
-            ListLabelDomItem item = new ListLabelDomItem(this.internalParentComponent, this.Core.LlDomCreateSubObject(this.domHandle, index, objectType ?? string.Empty));
+            ListLabelDomItem item = new ListLabelDomItem(this.internalParentComponent, this.Core.LlDomCreateSubObject(this.domHandle, index, objectType == null ? string.Empty : objectType));
             item.InternalObjectType = objectType;
             return item;
         }

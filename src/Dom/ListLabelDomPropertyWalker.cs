@@ -73,9 +73,11 @@ namespace evrilix.ListLabel14.Dom.Internal
                             to.CopyFrom(from);
                     }
                 }
-                catch (Exception exception) when (IsEngineRefusal(exception))
+                catch (Exception exception)
                 {
                     // the engine has no such property for this object: nothing to copy
+                    if (!IsEngineRefusal(exception))
+                        throw;
                 }
             }
         }
@@ -110,9 +112,11 @@ namespace evrilix.ListLabel14.Dom.Internal
                             subObject.GenerateCode(method, TypedPath(subObject, property, method, prefix, ref objectNames), objectNames);
                     }
                 }
-                catch (Exception exception) when (IsEngineRefusal(exception))
+                catch (Exception exception)
                 {
                     // the engine has no such property for this object: nothing to write
+                    if (!IsEngineRefusal(exception))
+                        throw;
                 }
             }
         }
