@@ -18,7 +18,9 @@
  * "", starting properties such as a page object's unique ID, a new project's standard region)
  * is the table of rules "kinds" below; LlDomGetObject makes any named sub-object on first
  * access except those has() says an object does not have (a list project's Layout, crosstab
- * cells beyond the grid), which it answers with LL_ERR_UNKNOWNPROPERTY.
+ * cells beyond the grid), which it answers with LL_ERR_UNKNOWNPROPERTY. LlDomGetProperty
+ * answers a property that is not set with its default (defaults() below), and those same
+ * names with LL_ERR_UNKNOWNPROPERTY.
  *
  * DOM handles count from 1 over all jobs; a node gets its handle the first time one is
  * handed out and keeps it; handles are never reused, so those of deleted nodes and of
@@ -170,7 +172,8 @@ static const uint16_t *prop(const ll_obj *o, const uint16_t *name)
  * gets what its type and the type of the list it is created in say:
  *	item	the type of the list's items where LlDomCreateSubobject is given type ""
  *	props	the properties a new object of the type starts with, "NAME=VALUE;...";
- *		the value # is one more than the largest NAME among the other items of its list
+ *		the value # is one more than the largest NAME among the other items of its list,
+ *		the value $ is the object's type (of an "LLX:" type, the part after it)
  *	items	the properties each new item of a list of the type starts with
  *	first	a new list of the type starts with one item, with these properties over its own
  *	with	lists beside it (named sub-objects of its parent) that get a new item wherever it
@@ -179,7 +182,7 @@ static const uint16_t *prop(const ll_obj *o, const uint16_t *name)
 static const struct kind {
 	const char *type, *item, *props, *items, *first, *with;
 } kinds[] = {
-	{ "Objects", NULL, NULL, "ID=#;LinkID=0;LinkMode=0", NULL, NULL },	/* page objects */
+	{ "Objects", NULL, NULL, "ID=#;LinkID=0;LinkMode=0;Name=$", NULL, NULL },	/* page objects */
 	{ "Input", NULL, "InputObjectType=0", NULL, NULL, NULL },
 	{ "Action", NULL, "Action=0", NULL, NULL, NULL },			/* of a button */
 	{ "OutputFormatter", NULL, "FormatterType=GENERIC", NULL, NULL, NULL },
@@ -234,6 +237,7 @@ static long number(const uint16_t *s)
 static int apply(ll_obj *o, const char *spec, const ll_obj *list)
 {
 	char name[64], value[64];
+	const uint16_t *llx = ll_obj_prop(o, "ObjectTypeLLX");
 	uint16_t *n, *v;
 	int r = 0;
 	while (spec && *spec && !r) {
@@ -250,7 +254,7 @@ static int apply(ll_obj *o, const char *spec, const ll_obj *list)
 			snprintf(value, sizeof value, "%ld", max + 1);
 		}
 		n = ll_from_utf8(name);
-		v = ll_from_utf8(value);
+		v = strcmp(value, "$") ? ll_from_utf8(value) : ll_u16dup(llx ? llx : o->type);
 		r = n && v ? ll_setstr(ll_name(&o->props, n, 0, 1), v) : LL_ERR_NO_MEMORY;
 		free(n);
 		free(v);
@@ -379,6 +383,19 @@ static int has(const ll_obj *o, const uint16_t *name)
 	}
 	free(u);
 	return ok;
+}
+
+/* the default of a property that is not set: "0" for those the DOM classes read as numbers,
+ * else "" */
+static const uint16_t *defaults(const uint16_t *name)
+{
+	static const char *const numbers[] = { "LayerID", "GroupID", "Position", "CatchRangePixels",
+		"Flags", "BarcodeType" };
+	static const uint16_t zero[] = { '0', 0 }, none[] = { 0 };
+	for (size_t i = 0; i < sizeof numbers / sizeof *numbers; i++)
+		if (is(name, numbers[i]))
+			return zero;
+	return none;
 }
 
 /* ---- the contract of ll14stub.h ---- */
@@ -825,10 +842,10 @@ int32_t LlDomGetPropertyW(int32_t hDomObj, const uint16_t *pszName, uint16_t *ps
 	pthread_mutex_lock(&lock);
 	if (!(o = obj_at(hDomObj)) || !ll_u16len(pszName))
 		r = LL_ERR_PARAMETER;
-	else if (!(v = prop(o, pszName)))
+	else if (!(v = prop(o, pszName)) && !has(o, pszName))
 		r = LL_ERR_UNKNOWNPROPERTY;
 	else
-		r = ll_strout(pszBuffer, nBufferSize, v);
+		r = ll_strout(pszBuffer, nBufferSize, v ? v : defaults(pszName));
 	pthread_mutex_unlock(&lock);
 	return r;
 }

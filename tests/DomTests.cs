@@ -224,6 +224,36 @@ public class DomProjectListTests
 		project.Objects.AddNewRectangle().Rounding = "10";
 	}
 
+	// Adds a save-as button, a text linked to a rectangle, designer objects on the page and in a table cell, a crosstab cell.
+	static void FillObjects(ListLabelDomCollectionProject project)
+	{
+		ListLabelDomPropertyInputButtonActionSaveAs saveAs = new ListLabelDomPropertyInputButtonActionSaveAs(project.Objects.AddNewInputButton().Action);
+		saveAs.Filename = "order.pdf";
+		saveAs.Format = "PDF";
+		ListLabelDomObjectRectangle frame = project.Objects.AddNewRectangle();
+		project.Objects.AddNewText().LinkTo(frame, 32 | 0x1000);
+		new ListLabelDomDesignerObject("OLECONT", project.Objects);
+		ListLabelDomObjectReportContainer container = project.Objects.AddNewReportContainer();
+		container.SubItems.AddNewTable().Lines.Data.AddNew().Fields.AddNewDesignerObject("OLECONT").Height = "5000";
+		ListLabelDomPropertyCrosstabDefinition crosstab = container.SubItems.AddNewCrosstab().Definition;
+		crosstab.Rows.Groupings.Add("Customers.Country");
+		crosstab.Columns.Groupings.Add("Year(Orders.Date)");
+		crosstab.Cells[1, 1].Formula = "Sum(Orders.Amount)";
+	}
+
+	// What Dump does not show: the links between page objects (by position) and the crosstab cell of FillObjects.
+	static string LinksAndCell(ListLabelDomCollectionProject project)
+	{
+		ListLabelDomCollectionObjectBases objects = project.Objects;
+		StringBuilder text = new StringBuilder();
+		for (int i = 0; i < objects.Count; i++)
+			for (int j = 0; j < objects.Count; j++)
+				if (objects[j].GetProperty("ID") == objects[i].GetProperty("LinkID"))
+					text.Append(i + "->" + j + ":" + objects[i].GetProperty("LinkMode") + ";");
+		ListLabelDomObjectReportContainer container = (ListLabelDomObjectReportContainer)objects[objects.Count - 1];
+		return text + ((ListLabelDomSubItemCrosstab)container.SubItems[1]).Definition.Cells[1, 1].Formula;
+	}
+
 	[Fact]
 	public void ListsAreEditedAndRemovedItemsAreGoneFromTheFile()
 	{
@@ -238,10 +268,9 @@ public class DomProjectListTests
 				Assert.True(project.Regions[0].IsStandardRegion);
 				FillLists(project);
 				Assert.Equal(new[] { 1, 2 }, project.Layers.Cast<ListLabelDomLayer>().Select(l => l.Id));
-				ListLabelDomCollectionProjectParameters parameters = project.Parameters;
-				parameters.Remove(parameters["Mail.To"]);
-				ListLabelDomCollectionRegions regions = project.Regions;
-				regions.RemoveAt(0);
+				project.Parameters.Remove(project.Parameters["Mail.To"]);
+				project.Layers.Remove(project.Layers["Even pages"]);
+				project.Regions.RemoveAt(0);
 				project.Objects.RemoveAt(1);
 				written = DomFiles.Dump(project);
 				project.Save();
@@ -254,6 +283,7 @@ public class DomProjectListTests
 				Assert.Equal(new[] { "Page() = 2", null }, project.Regions.Cast<ListLabelDomRegion>().Select(r => r.IsStandardRegion ? null : r.Condition));
 				Assert.Equal(1, project.Objects.Count);
 				Assert.Equal(2, project.Objects[0].LayerId);
+				Assert.Equal("Odd pages", project.Layers.Cast<ListLabelDomLayer>().Single().Name);
 				Assert.Equal("Today()", project.UserVariables["User1"].Contents);
 				Assert.Equal(new[] { "Orders.Amount * 2", "Orders.Amount * 3" }, project.Formulas.Cast<string>());
 				Assert.Equal(5000, project.RulerGuides.Horizontal[0].Position);
@@ -275,6 +305,7 @@ public class DomProjectListTests
 			FillLists(from);
 			from.Objects.AddNewInputButton().Text = "Send";
 			((ListLabelDomPropertyChartEnginePie2D)new ListLabelDomObjectChart(LlChartType.Pie2D, from.Objects).Definition.ChartEngine).YAxis.Title = "Amount";
+			FillObjects(from);
 			string expected = DomFiles.Dump(from);
 
 			using (ListLabelDomCollectionProject to = new ListLabelDomCollectionProject(ll2))
@@ -282,6 +313,7 @@ public class DomProjectListTests
 				to.Create(LlProject.List, whole);
 				to.CopyFrom(from);
 				Assert.Equal(expected, DomFiles.Dump(to));
+				Assert.Equal(LinksAndCell(from), LinksAndCell(to));
 				to.Save();
 			}
 			Assert.Equal(expected, DomFiles.Read(ll2, whole, DomFiles.Dump));
@@ -310,6 +342,7 @@ public class DomProjectListTests
 			project.Create(LlProject.List, file);
 			FillLists(project);
 			((ListLabelDomPropertyChartEngineBar3DClustered)new ListLabelDomObjectChart(LlChartType.Bar3DClustered, project.Objects).Definition.ChartEngine).ColorMode = "1";
+			FillObjects(project);
 			CodeTypeDeclaration type = new CodeTypeDeclaration("Rebuild");
 			type.Members.Add(project.GenerateCode("Build"));
 			CodeNamespace space = new CodeNamespace("Generated");
@@ -333,7 +366,32 @@ public class DomProjectListTests
 				rebuilt.Create(LlProject.List, DomFiles.New("rebuilt.lst"));
 				result.CompiledAssembly.GetType("Generated.Rebuild").GetMethod("Build").Invoke(null, new object[] { rebuilt });
 				Assert.Equal(DomFiles.Dump(project), DomFiles.Dump(rebuilt));
+				Assert.Equal(LinksAndCell(project), LinksAndCell(rebuilt));
 			}
+		}
+	}
+
+	[Fact]
+	public void ObjectsReadFromTheFileAreFoundByNameAndCopied()
+	{
+		string file = DomFiles.New("reread.lst");
+		using (ListLabel ll = new ListLabel())
+		using (ListLabel ll2 = new ListLabel())
+		using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+		using (ListLabelDomCollectionProject copy = new ListLabelDomCollectionProject(ll2))
+		{
+			project.Create(LlProject.List, file);
+			new ListLabelDomDesignerObject("OLECONT", project.Objects);
+			new ListLabelDomDesignerObject("OLECONT", project.Objects).Name = "Ole";
+			project.Objects.AddNewText().Name = "Total";
+			project.Save();
+			project.Close();
+
+			project.Open(LlProject.List, file, LlDomFileMode.Open, LlDomAccessMode.ReadOnly);
+			Assert.IsType<ListLabelDomObjectText>(project.Objects["Total"]);
+			copy.Create(LlProject.List, DomFiles.New("copy.lst"));
+			copy.CopyFrom(project);
+			Assert.Equal(DomFiles.Dump(project), DomFiles.Dump(copy));
 		}
 	}
 }
@@ -355,8 +413,8 @@ public class DomErrorTests
 
 			project.Open(LlProject.List, file, LlDomFileMode.OpenOrCreate, LlDomAccessMode.ReadWrite);
 			ListLabelDomObjectText text = project.Objects.AddNewText();
-			Assert.Throws<LL_UnknownProperty_Exception>(() => text.GetProperty("NoSuchProperty"));
-			Assert.Throws<LL_UnknownProperty_Exception>(() => text.Name);
+			Assert.Throws<LL_UnknownProperty_Exception>(() => project.GetObject("Layout"));
+			Assert.Equal("Text", text.Name);
 			Assert.Equal(string.Empty, text.Condition);
 		}
 	}

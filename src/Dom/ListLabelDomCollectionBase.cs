@@ -111,6 +111,19 @@ namespace evrilix.ListLabel14.Dom
             for (int index = 0; index < source.Count; index++)
                 this.GetItem(index).CopyFrom(source.GetItem(index));
 
+            // a page object's link names its target by ID: link the copy to the copy of the target
+            for (int index = 0; index < source.Count; index++)
+            {
+                ListLabelDomObjectBase linked = source.GetItem(index) as ListLabelDomObjectBase;
+                if (linked == null || linked.LinkId == 0)
+                    continue;
+                for (int target = 0; target < source.Count; target++)
+                {
+                    if (((ListLabelDomObjectBase)source.GetItem(target)).Id == linked.LinkId)
+                        ((ListLabelDomObjectBase)this.GetItem(index)).LinkTo((ListLabelDomObjectBase)this.GetItem(target), linked.LinkMode);
+                }
+            }
+
             // reread once more: copying can change an item's kind (an input object's InputObjectType)
             this.InnerList.Clear();
             this.InitializeList();

@@ -25,6 +25,13 @@ namespace evrilix.ListLabel14.Dom
     {
         private string fileName;
         private ListLabelDomCollectionObjectBases objects;
+        private ListLabelDomCollectionRegions regions;
+        private ListLabelDomCollectionLayers layers;
+        private ListLabelDomCollectionSumVariables sumVariables;
+        private ListLabelDomCollectionUserVariables userVariables;
+        private ListLabelDomCollectionProjectParameters parameters;
+        private ListLabelDomCollectionTemplates templates;
+        private ListLabelDomCollectionFormulas formulas;
 
         /// <summary>
         /// Creates a project root for the job of the given component; no project is open yet.
@@ -134,7 +141,7 @@ namespace evrilix.ListLabel14.Dom
                 return;
             LlCore core = this.Core;
             this.domHandle = 0;
-            this.objects = null;
+            ForgetCollections();
             core.LlProjectClose();
         }
 
@@ -168,7 +175,12 @@ namespace evrilix.ListLabel14.Dom
         /// </summary>
         public ListLabelDomCollectionRegions Regions
         {
-            get { return new ListLabelDomCollectionRegions(GetObject("Regions")); }
+            get
+            {
+                if (this.regions == null)
+                    this.regions = new ListLabelDomCollectionRegions(GetObject("Regions"));
+                return this.regions;
+            }
         }
 
         /// <summary>
@@ -176,7 +188,12 @@ namespace evrilix.ListLabel14.Dom
         /// </summary>
         public ListLabelDomCollectionLayers Layers
         {
-            get { return new ListLabelDomCollectionLayers(GetObject("Layers")); }
+            get
+            {
+                if (this.layers == null)
+                    this.layers = new ListLabelDomCollectionLayers(GetObject("Layers"));
+                return this.layers;
+            }
         }
 
         /// <summary>
@@ -184,7 +201,12 @@ namespace evrilix.ListLabel14.Dom
         /// </summary>
         public ListLabelDomCollectionSumVariables SumVariables
         {
-            get { return new ListLabelDomCollectionSumVariables(GetObject("SumVariables")); }
+            get
+            {
+                if (this.sumVariables == null)
+                    this.sumVariables = new ListLabelDomCollectionSumVariables(GetObject("SumVariables"));
+                return this.sumVariables;
+            }
         }
 
         /// <summary>
@@ -192,7 +214,12 @@ namespace evrilix.ListLabel14.Dom
         /// </summary>
         public ListLabelDomCollectionUserVariables UserVariables
         {
-            get { return new ListLabelDomCollectionUserVariables(GetObject("UserVariables")); }
+            get
+            {
+                if (this.userVariables == null)
+                    this.userVariables = new ListLabelDomCollectionUserVariables(GetObject("UserVariables"));
+                return this.userVariables;
+            }
         }
 
         /// <summary>
@@ -200,7 +227,12 @@ namespace evrilix.ListLabel14.Dom
         /// </summary>
         public ListLabelDomCollectionProjectParameters Parameters
         {
-            get { return new ListLabelDomCollectionProjectParameters(GetObject("ProjectParameters")); }
+            get
+            {
+                if (this.parameters == null)
+                    this.parameters = new ListLabelDomCollectionProjectParameters(GetObject("ProjectParameters"));
+                return this.parameters;
+            }
         }
 
         /// <summary>
@@ -208,7 +240,12 @@ namespace evrilix.ListLabel14.Dom
         /// </summary>
         public ListLabelDomCollectionTemplates Templates
         {
-            get { return new ListLabelDomCollectionTemplates(GetObject("Templates")); }
+            get
+            {
+                if (this.templates == null)
+                    this.templates = new ListLabelDomCollectionTemplates(GetObject("Templates"));
+                return this.templates;
+            }
         }
 
         /// <summary>
@@ -216,7 +253,12 @@ namespace evrilix.ListLabel14.Dom
         /// </summary>
         public ListLabelDomCollectionFormulas Formulas
         {
-            get { return new ListLabelDomCollectionFormulas(GetObject("Formulas")); }
+            get
+            {
+                if (this.formulas == null)
+                    this.formulas = new ListLabelDomCollectionFormulas(GetObject("Formulas"));
+                return this.formulas;
+            }
         }
 
         /// <summary>
@@ -246,7 +288,22 @@ namespace evrilix.ListLabel14.Dom
         public override void CopyFrom(ListLabelDomItem source)
         {
             base.CopyFrom(source);
+            ForgetCollections();
+        }
+
+        /// <summary>
+        /// Drops the collections handed out so far; the next access reads them anew.
+        /// </summary>
+        private void ForgetCollections()
+        {
             this.objects = null;
+            this.regions = null;
+            this.layers = null;
+            this.sumVariables = null;
+            this.userVariables = null;
+            this.parameters = null;
+            this.templates = null;
+            this.formulas = null;
         }
 
         /// <summary>

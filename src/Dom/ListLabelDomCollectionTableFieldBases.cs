@@ -73,8 +73,8 @@ namespace evrilix.ListLabel14.Dom
                                 fieldItem = new ListLabelDomTableFieldHtml(DomItem[index]);
                                 break;
                             default:
-                                fieldItem = new ListLabelDomTableFieldBase(
-                                    string.Empty, DomItem[index]);
+                                fieldItem = new ListLabelDomTableFieldDesignerObject(
+                                    fieldItem.ObjectTypeLLX, DomItem[index]);
                                 break;
                         }
                         break;

@@ -213,6 +213,13 @@ namespace evrilix.ListLabel14.Dom
                     collection });
             }
 
+            if (item is ListLabelDomTableFieldDesignerObject)
+            {
+                return new CodeExpressionCollection(new CodeExpression[] {
+                    new CodePrimitiveExpression(((ListLabelDomTableFieldDesignerObject)item).ObjectTypeLLX),
+                    collection });
+            }
+
             return null;
         }
 

@@ -123,7 +123,9 @@ namespace evrilix.ListLabel14.Dom.Internal
 
         /// <summary>
         /// The path of a sub-object for the generated code: where the object is of a more derived type than
-        /// the property (e.g. a chart engine), a variable of that type, so that its own properties can be set.
+        /// the property (e.g. a chart engine), a variable of that type, so that its own properties can be set;
+        /// made with the type's public constructor where it has one (which sets the kind, e.g. of a button's action),
+        /// else cast.
         /// </summary>
         private static string TypedPath(ListLabelDomItem subObject, PropertyInfo property, CodeMemberMethod method, string prefix, ref Hashtable objectNames)
         {
@@ -133,8 +135,12 @@ namespace evrilix.ListLabel14.Dom.Internal
                 return path;
 
             string objectName = ListLabelCodeDomHelper.GetObjectName(subObject, ref objectNames, true);
-            method.Statements.Add(new CodeVariableDeclarationStatement(type, objectName,
-                new CodeCastExpression(type, new CodeVariableReferenceExpression(path))));
+            CodeExpression value = new CodeVariableReferenceExpression(path);
+            if (type.GetConstructor(new Type[] { property.PropertyType }) != null)
+                value = new CodeObjectCreateExpression(type, value);
+            else
+                value = new CodeCastExpression(type, value);
+            method.Statements.Add(new CodeVariableDeclarationStatement(type, objectName, value));
             return objectName;
         }
 

@@ -7,6 +7,8 @@ namespace evrilix.ListLabel14.Dom
 
     public ListLabelDomTableFieldDesignerObject(string objectName, ListLabelDomCollectionTableFieldBases itemCollection) : this(objectName, itemCollection, itemCollection.Count) { }
 
+    internal ListLabelDomTableFieldDesignerObject(string objectName, ListLabelDomItem item) : base("LLX:" + objectName, item) { }
+
     #region Properties/Methods
     /// <summary>List label project property Height. Height of the object.</summary>
     public string Height

@@ -336,7 +336,7 @@ namespace evrilix.ListLabel14.Dom
           {
             object objName1 = ListLabelCodeDomHelper.GetObjectNameFromID( ref objectNames, obj.Id );
             object objName2 = ListLabelCodeDomHelper.GetObjectNameFromID( ref objectNames, obj.LinkId );
-            int linkMode = GetLinkMode(obj.LinkId);
+            int linkMode = GetLinkMode(obj.Id);
             if (objName1 != null && objName2 != null && linkMode >= 0)
             {
               ListLabelCodeDomHelper.WriteLinkToMethod(method, objName1, objName2, linkMode);

@@ -24,6 +24,14 @@ namespace evrilix.ListLabel14.Dom
         /// <param name="index">Index where this object will be inserted</param>
         public ListLabelDomDesignerObject(string objectName, ListLabelDomCollectionObjectBases objectCollection, int index) : base("LLX:" + objectName, objectCollection, index) { }
 
-        internal ListLabelDomDesignerObject(string objectName, ListLabelDomItem item) : base("LLX:" + objectName, item) { }
+        /// <summary>
+        /// Wraps an existing designer object, which keeps the type it has in the project
+        /// </summary>
+        /// <param name="objectName">Name of the object (the type is read from the object)</param>
+        /// <param name="item">The existing object</param>
+        internal ListLabelDomDesignerObject(string objectName, ListLabelDomItem item) : base(string.Empty, item)
+        {
+            InternalObjectType = "LLX:" + ObjectTypeLLX;
+        }
     }
 }

@@ -24,6 +24,17 @@ namespace evrilix.ListLabel14.Dom
 
         internal ListLabelDomObjectInputButton(ListLabelDomItem item) : base(item) { }
 
+        /// <summary>
+        /// Copy contents from source item: the kind of the button's action first, then the properties
+        /// </summary>
+        public override void CopyFrom(ListLabelDomItem source)
+        {
+            ListLabelDomObjectInputButton button = source as ListLabelDomObjectInputButton;
+            if (button != null)
+                this.Action.ActionType = button.Action.ActionType;
+            base.CopyFrom(source);
+        }
+
         #region Extensions
 
         /// <summary>
