@@ -73,9 +73,11 @@ namespace evrilix.ListLabel14.Dom.Internal
                             to.CopyFrom(from);
                     }
                 }
-                catch (Exception exception) when (IsEngineRefusal(exception))
+                catch (Exception exception)
                 {
                     // the engine has no such property for this object: nothing to copy
+                    if (!IsEngineRefusal(exception))
+                        throw;
                 }
             }
         }
@@ -110,16 +112,20 @@ namespace evrilix.ListLabel14.Dom.Internal
                             subObject.GenerateCode(method, TypedPath(subObject, property, method, prefix, ref objectNames), objectNames);
                     }
                 }
-                catch (Exception exception) when (IsEngineRefusal(exception))
+                catch (Exception exception)
                 {
                     // the engine has no such property for this object: nothing to write
+                    if (!IsEngineRefusal(exception))
+                        throw;
                 }
             }
         }
 
         /// <summary>
         /// The path of a sub-object for the generated code: where the object is of a more derived type than
-        /// the property (e.g. a chart engine), a variable of that type, so that its own properties can be set.
+        /// the property (e.g. a chart engine), a variable of that type, so that its own properties can be set;
+        /// made with the type's public constructor where it has one (which sets the kind, e.g. of a button's action),
+        /// else cast.
         /// </summary>
         private static string TypedPath(ListLabelDomItem subObject, PropertyInfo property, CodeMemberMethod method, string prefix, ref Hashtable objectNames)
         {
@@ -129,8 +135,12 @@ namespace evrilix.ListLabel14.Dom.Internal
                 return path;
 
             string objectName = ListLabelCodeDomHelper.GetObjectName(subObject, ref objectNames, true);
-            method.Statements.Add(new CodeVariableDeclarationStatement(type, objectName,
-                new CodeCastExpression(type, new CodeVariableReferenceExpression(path))));
+            CodeExpression value = new CodeVariableReferenceExpression(path);
+            if (type.GetConstructor(new Type[] { property.PropertyType }) != null)
+                value = new CodeObjectCreateExpression(type, value);
+            else
+                value = new CodeCastExpression(type, value);
+            method.Statements.Add(new CodeVariableDeclarationStatement(type, objectName, value));
             return objectName;
         }
 
