@@ -115,30 +115,66 @@ static uint16_t *dom_prop(int32_t h, const char *name)
 	return s;
 }
 
-/* the designer objects among the page objects write their parameters into them */
-static void llx_parameters(ll_job *j)
+/* a named sub-object of the DOM object (0 when it cannot be had) */
+static int32_t dom_object(int32_t h, const char *name)
 {
-	static const uint16_t objects[] = { 'O', 'b', 'j', 'e', 'c', 't', 's', 0 },
-		key[] = { 'L', 'L', 'X', 'P', 'a', 'r', 'a', 'm', 'e', 't', 'e', 'r', 's', 0 };
-	int32_t root, list, n = 0, h;
-	if (!j->dsg->llx.n || LlDomGetProject(j->handle, &root) || LlDomGetObjectW(root, objects, &list)
-	    || LlDomGetSubobjectCount(list, &n))
+	uint16_t *n = ll_from_utf8(name);
+	int32_t sub = 0;
+	if (!n || LlDomGetObjectW(h, n, &sub))
+		sub = 0;
+	free(n);
+	return sub;
+}
+
+/* the designer objects among the items of the DOM list write their parameters into them; with
+ * tables, also those among the fields of the tables' lines (in report containers too) */
+static void llx_parameters_in(ll_job *j, int32_t list, int tables)
+{
+	static const char *const lines[] = { "Header", "Data", "Footer", "GroupHeader",
+		"GroupFooter" };
+	static const uint16_t key[] = { 'L', 'L', 'X', 'P', 'a', 'r', 'a', 'm', 'e', 't', 'e',
+		'r', 's', 0 };
+	int32_t n = 0, h, l, m, line, f;
+	if (LlDomGetSubobjectCount(list, &n))
 		return;
 	for (int i = 0; i < n; i++) {
-		uint16_t *name, *params, *now;
+		uint16_t *name, *params, *now, *type;
+		char *t;
 		void *x;
-		if (LlDomGetSubobject(list, i, &h) || !(name = dom_prop(h, "ObjectTypeLLX")))
+		if (LlDomGetSubobject(list, i, &h))
 			continue;
-		params = dom_prop(h, "LLXParameters");
-		if ((x = ll_llx_clone(j, name, params))) {
-			if ((now = ll_llx_params(x)))
-				LlDomSetPropertyW(h, key, now);
-			free(now);
-			ll_llx_release(x);
+		if ((name = dom_prop(h, "ObjectTypeLLX"))) {
+			params = dom_prop(h, "LLXParameters");
+			if ((x = ll_llx_clone(j, name, params))) {
+				if ((now = ll_llx_params(x)))
+					LlDomSetPropertyW(h, key, now);
+				free(now);
+				ll_llx_release(x);
+			}
+			free(params);
+			free(name);
 		}
-		free(params);
-		free(name);
+		type = tables ? dom_prop(h, "ObjectType") : NULL;
+		t = type ? ll_to_utf8(type) : NULL;
+		if (t && !strcmp(t, "ReportContainer") && (l = dom_object(h, "SubItems")))
+			llx_parameters_in(j, l, 1);
+		for (size_t k = 0; t && !strcmp(t, "Table") && k < sizeof lines / sizeof *lines; k++)
+			for (int e = 0; (l = dom_object(dom_object(h, "Lines"), lines[k]))
+			     && !LlDomGetSubobjectCount(l, &m) && e < m; e++)
+				if (!LlDomGetSubobject(l, e, &line) && (f = dom_object(line, "Fields")))
+					llx_parameters_in(j, f, 0);
+		free(t);
+		free(type);
 	}
+}
+
+/* the designer objects among the page objects and in their tables' cells write their
+ * parameters into them */
+static void llx_parameters(ll_job *j)
+{
+	int32_t root;
+	if (j->dsg->llx.n && !LlDomGetProject(j->handle, &root))
+		llx_parameters_in(j, dom_object(root, "Objects"), 1);
 }
 
 /* as a person saving it: SaveFilename with the name, then the file; a new project without a

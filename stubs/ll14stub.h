@@ -173,6 +173,9 @@ LL_HIDDEN ll_obj *ll_obj_item(const ll_obj *o, int index);
 LL_HIDDEN int ll_mentions(const uint16_t *s, const uint16_t *name, int cs);
 /* name occurs in a property value of o or of an object below it */
 LL_HIDDEN int ll_obj_mentions(const ll_obj *o, const uint16_t *name, int cs);
+/* fn(ctx, value) for each property called name of o and of the objects below it */
+LL_HIDDEN void ll_obj_each(const ll_obj *o, const char *name,
+	void (*fn)(void *, const uint16_t *), void *ctx);
 /* a + b + c, malloc'd (NULL when out of memory) */
 LL_HIDDEN char *ll_cat3(const char *a, const char *b, const char *c);
 LL_HIDDEN void ll_project_close(ll_job *j);	/* closes the job's project (LlProjectClose) */

@@ -3,7 +3,8 @@
  * ll14stub.h) to the export file, the preview file or the printer's stand-in file, and sends
  * the print-time notifications with structures laid out as the managed declarations have them
  * (src/lib/LlStructs.cs, src/lib/listlabel14unicode.cs) and a libgdiplus page surface as the
- * device context. A page holds LINES table lines. */
+ * device context. A page holds LINES table lines; a label or card page holds the cells of its
+ * project's Layout, one label each. */
 #include "ll14stub.h"
 
 #include <dlfcn.h>
@@ -28,7 +29,14 @@ enum {	/* print options and option strings (LlPrintSetOption, LlPrintSetOptionSt
 	CMND_DRAW_USEROBJ = 0, CMND_TABLELINE = 10, CMND_TABLEFIELD = 11, CMND_OBJECT = 20,
 	CMND_PAGE = 21, CMND_PROJECT = 22,
 	DRAWING_USEROBJ = 0x20000002, OBJ_TABLE = 6,
-	DEST_PRN = 1, DEST_PRV = 2, DEST_FILE = 4, DEST_EXPORT = 8	/* LL_DESTINATION_ */
+	DEST_PRN = 1, DEST_PRV = 2, DEST_FILE = 4, DEST_EXPORT = 8,	/* LL_DESTINATION_ */
+	OPTION_USEHOSTPRINTER = 13, OPTION_NOPRINTJOBSUPERVISION = 106,
+	CMND_HOSTPRINTER = 40, CMND_DC_CREATE = 52, CMND_DC_DOC = 53, CMND_DC_PAGE = 54,
+	INFO_PRINTJOB = 58, NTFY_EXPRERROR = 51,
+	PRN_CREATE_DC = 1, PRN_DELETE_DC = 2,				/* LL_PRN_ */
+	DMORIENT_PORTRAIT = 1, DMORIENT_LANDSCAPE = 2, DMPAPER_A4 = 9,	/* DEVMODE's */
+	JOB_SPOOLING = 0x08, JOB_PRINTING = 0x10, JOB_PRINTED = 0x80,	/* JOB_STATUS_ */
+	JOB_DELETED = 0x100
 };
 
 /* ---- notification structures, as the managed declarations lay them out ---- */
@@ -70,6 +78,21 @@ typedef struct {	/* LlTableField */
 	rect rcSpacing;
 } ll_tablefield;
 
+typedef struct {	/* LlPrinter */
+	int32_t nSize;
+	intptr_t hWnd;
+	int32_t nCmd;
+	intptr_t hDC;
+	int32_t nOrientation, bPhysPage;
+	const uint16_t *pszBuffer;
+	int32_t nPaperFormat, xPaperSize, yPaperSize;
+} ll_printer;
+typedef struct {	/* LlPrintJobInfo */
+	int32_t nSize, hLlJob;
+	const uint16_t *pszDevice;
+	int32_t nJobId, nStatus;
+} ll_jobinfo;
+
 #if INTPTR_MAX == INT64_MAX	/* the offsets Marshal uses on 64-bit */
 _Static_assert(sizeof(ll_page) == 48 && offsetof(ll_page, hRefDC) == 16, "LlPage");
 _Static_assert(sizeof(ll_object) == 56 && offsetof(ll_object, hRefDC) == 24, "LlObject");
@@ -79,6 +102,9 @@ _Static_assert(sizeof(ll_tableline) == 72 && offsetof(ll_tableline, nPageLine) =
 	"LlTableLine");
 _Static_assert(sizeof(ll_tablefield) == 64 && offsetof(ll_tablefield, nLineDef) == 40,
 	"LlTableField");
+_Static_assert(sizeof(ll_printer) == 64 && offsetof(ll_printer, hDC) == 24
+	&& offsetof(ll_printer, pszBuffer) == 40, "LlPrinter");
+_Static_assert(sizeof(ll_jobinfo) == 24 && offsetof(ll_jobinfo, nJobId) == 16, "LlPrintJobInfo");
 #endif
 
 /* ---- per-job state ---- */
@@ -103,6 +129,12 @@ struct ll_prn {
 	void *bmp, *gfx;	/* the page's GDI+ surface */
 	intptr_t hdc;
 	int nodc;
+	int32_t job;		/* the job's handle */
+	int cell;		/* a label or card page: the labels printed on it */
+	int32_t jobid;		/* the printer job's id, 0 when the output is no printer's */
+	intptr_t prndc;		/* the printer's device context: the host's (hostdc) or prnbmp's */
+	void *prnbmp, *prngfx;
+	int hostdc;
 };
 
 static const uint16_t empty[1];
@@ -302,48 +334,60 @@ void *ll_gdip(const char *name)
 	return dlsym(lib, name);
 }
 
-/* the page's device context: GdipGetDC on a page-sized bitmap's graphics; 0 without GDI+ */
-static intptr_t page_dc(struct ll_prn *p)
+/* a device context: GdipGetDC on a page-sized bitmap's graphics; 0 without GDI+ */
+static intptr_t surface(void **bmp, void **gfx)
 {
-	if (p->hdc || p->nodc)
-		return p->hdc;
+	intptr_t hdc = 0;
 	LL_GDIP(int, GdipCreateBitmapFromScan0, (int, int, int, int, void *, void **));
 	LL_GDIP(int, GdipGetImageGraphicsContext, (void *, void **));
 	LL_GDIP(int, GdipGraphicsClear, (void *, uint32_t));
 	LL_GDIP(int, GdipGetDC, (void *, intptr_t *));
 	LL_GDIP(int, GdipDeleteGraphics, (void *));
 	LL_GDIP(int, GdipDisposeImage, (void *));
-	p->nodc = 1;
 	if (!GdipCreateBitmapFromScan0 || !GdipGetImageGraphicsContext || !GdipGetDC
 	    || !GdipDeleteGraphics || !GdipDisposeImage
 	    || GdipCreateBitmapFromScan0(LL_PRN_PAGE_W, LL_PRN_PAGE_H, 0, 0x26200A /* 32bppARGB */,
-		NULL, &p->bmp))
-		return p->bmp = NULL, 0;
-	if (GdipGetImageGraphicsContext(p->bmp, &p->gfx)) {
-		GdipDisposeImage(p->bmp);
-		p->bmp = p->gfx = NULL;
+		NULL, bmp))
+		return *bmp = NULL, 0;
+	if (GdipGetImageGraphicsContext(*bmp, gfx)) {
+		GdipDisposeImage(*bmp);
+		*bmp = *gfx = NULL;
 		return 0;
 	}
 	if (GdipGraphicsClear)
-		GdipGraphicsClear(p->gfx, 0xFFFFFFFF);
-	if (GdipGetDC(p->gfx, &p->hdc))
-		p->hdc = 0;
-	p->nodc = !p->hdc;
+		GdipGraphicsClear(*gfx, 0xFFFFFFFF);
+	if (GdipGetDC(*gfx, &hdc))
+		hdc = 0;
+	return hdc;
+}
+
+static void surface_free(void **bmp, void **gfx, intptr_t hdc)
+{
+	LL_GDIP(int, GdipReleaseDC, (void *, intptr_t));
+	LL_GDIP(int, GdipDeleteGraphics, (void *));
+	LL_GDIP(int, GdipDisposeImage, (void *));
+	if (hdc && GdipReleaseDC)
+		GdipReleaseDC(*gfx, hdc);
+	if (*gfx && GdipDeleteGraphics)
+		GdipDeleteGraphics(*gfx);
+	if (*bmp && GdipDisposeImage)
+		GdipDisposeImage(*bmp);
+	*bmp = *gfx = NULL;
+}
+
+/* the page's device context: the printer's when printing to one, else a surface per page */
+static intptr_t page_dc(struct ll_prn *p)
+{
+	if (p->prndc)
+		return p->prndc;
+	if (!p->hdc && !p->nodc)
+		p->nodc = !(p->hdc = surface(&p->bmp, &p->gfx));
 	return p->hdc;
 }
 
 static void page_dc_free(struct ll_prn *p)
 {
-	LL_GDIP(int, GdipReleaseDC, (void *, intptr_t));
-	LL_GDIP(int, GdipDeleteGraphics, (void *));
-	LL_GDIP(int, GdipDisposeImage, (void *));
-	if (p->hdc && GdipReleaseDC)
-		GdipReleaseDC(p->gfx, p->hdc);
-	if (p->gfx && GdipDeleteGraphics)
-		GdipDeleteGraphics(p->gfx);
-	if (p->bmp && GdipDisposeImage)
-		GdipDisposeImage(p->bmp);
-	p->bmp = p->gfx = NULL;
+	surface_free(&p->bmp, &p->gfx, p->hdc);
 	p->hdc = 0;
 	p->nodc = 0;
 }
@@ -476,11 +520,14 @@ static int notify(ll_job *j, struct ll_prn *p, int msg, void *data)
 	return r;
 }
 
-static void page_note(ll_job *j, struct ll_prn *p, int msg, int pre)
+/* rc: the label's cell, NULL for the page */
+static void page_note(ll_job *j, struct ll_prn *p, int msg, int pre, const rect *rc)
 {
 	ll_page s = { sizeof s, 0, pre, 0, 0, { 0, 0, LL_PRN_PAGE_W, LL_PRN_PAGE_H } };
 	if (p->state != PRINTING || !wants(j, msg == CMND_PAGE ? CB_PAGE : CB_PROJECT))
 		return;
+	if (rc)
+		s.rcPaint = *rc;
 	s.hRefDC = s.hPaintDC = page_dc(p);
 	notify(j, p, msg, &s);
 }
@@ -506,6 +553,63 @@ static void userobjs(ll_job *j, struct ll_prn *p, ll_list *l, const rect *cells)
 		free(name);
 		free(contents);
 	}
+}
+
+/* ---- the printer: its device context is the host's (LL_CMND_HOSTPRINTER, with the option
+ * UseHostprinter, when the host answers one), else a GDI+ surface of the job's own; the
+ * ChangeDCProperties notifications go out when it is made, when the document starts and at each
+ * page; the job's supervision (unless switched off) reports it spooling, each page printed and
+ * its end, under an id counted over the printer jobs ---- */
+
+static int32_t spooled;		/* printer jobs so far */
+
+static int printer_note(ll_job *j, struct ll_prn *p, int msg, int cmd)
+{
+	uint16_t *dev = ll_from_utf8(p->printer);
+	ll_printer s = { sizeof s, 0, cmd, p->prndc, LL_PRN_PAGE_W > LL_PRN_PAGE_H
+		? DMORIENT_LANDSCAPE : DMORIENT_PORTRAIT, 0, dev, DMPAPER_A4, LL_PRN_PAGE_W,
+		LL_PRN_PAGE_H };
+	int r = dev ? notify(j, p, msg, &s) : 0;
+	free(dev);	/* (a copy the component writes back in its place is the runtime's) */
+	if (msg == CMND_HOSTPRINTER && cmd == PRN_CREATE_DC && r && s.hDC) {
+		p->prndc = s.hDC;
+		p->hostdc = 1;
+	}
+	return r;
+}
+
+static void printjob(ll_job *j, struct ll_prn *p, int status)
+{
+	uint16_t *dev = ll_from_utf8(p->printer);
+	ll_jobinfo s = { sizeof s, j->handle, dev, p->jobid, status };
+	if (dev && !ll_option(j, OPTION_NOPRINTJOBSUPERVISION))
+		notify(j, p, INFO_PRINTJOB, &s);
+	free(dev);
+}
+
+static void printer_open(ll_job *j, struct ll_prn *p)
+{
+	p->jobid = ++spooled;
+	if (ll_option(j, OPTION_USEHOSTPRINTER))
+		printer_note(j, p, CMND_HOSTPRINTER, PRN_CREATE_DC);
+	if (!p->prndc)
+		p->prndc = surface(&p->prnbmp, &p->prngfx);
+	printer_note(j, p, CMND_DC_CREATE, 0);
+	printer_note(j, p, CMND_DC_DOC, 0);
+	printjob(j, p, JOB_SPOOLING);
+}
+
+static void printer_close(struct ll_prn *p, int status)
+{
+	ll_job *j = ll_job_get(p->job);
+	if (j)
+		printjob(j, p, status);
+	if (j && p->hostdc)
+		printer_note(j, p, CMND_HOSTPRINTER, PRN_DELETE_DC);
+	else if (!p->hostdc)
+		surface_free(&p->prnbmp, &p->prngfx, p->prndc);
+	p->prndc = 0;
+	p->jobid = p->hostdc = 0;
 }
 
 /* ---- the project's sum and user variables (items with Name and Contents in its lists
@@ -678,6 +782,8 @@ static int open_out(ll_job *j, struct ll_prn *p)
 	free(path);
 	free(port);
 	p->out = f;
+	if (d == DEST_PRN)
+		printer_open(j, p);
 	return 0;
 }
 
@@ -688,6 +794,8 @@ static void close_out(struct ll_prn *p, const char *how)
 	fprintf(p->out, "--- %s (%d pages) ---\n", how, p->written);
 	fclose(p->out);
 	p->out = NULL;
+	if (p->jobid)
+		printer_close(p, strcmp(how, "End of job") ? JOB_DELETED : JOB_PRINTED);
 }
 
 /* the table's area: the first table object's rectangle, else most of the page */
@@ -705,35 +813,50 @@ static void page_end(ll_job *j, struct ll_prn *p)
 	if (!p->inpage)
 		return;
 	if (!p->skip) {
-		if (p->type != 2)
-			page_note(j, p, CMND_PROJECT, 0);
-		page_note(j, p, CMND_PAGE, 0);
+		page_note(j, p, CMND_PAGE, 0, NULL);
+		if (p->jobid)
+			printjob(j, p, JOB_PRINTING);
 	}
 	page_dc_free(p);
 	p->inpage = 0;
 }
 
-static int page_begin(ll_job *j, struct ll_prn *p)
+/* ---- a label or card page is a sheet of its project's "Layout": XCount x YCount cells (1 x 1
+ * without one), the first XOffset, YOffset from the page's corner, each XSize x YSize (else its
+ * share of the page), XDistance, YDistance apart, filled row by row, one label each ---- */
+
+static int32_t layout(struct ll_prn *p, const char *key, int32_t def)
+{
+	int32_t v;
+	return number(ll_obj_prop(ll_obj_named(p->proj, "Layout"), key), &v) ? v : def;
+}
+
+/* the number of cells; with rc, cell n's rectangle into it */
+static int sheet(struct ll_prn *p, int n, rect *rc)
+{
+	int32_t nx = layout(p, "XCount", 1), ny = layout(p, "YCount", 1), ox, oy, dx, dy, w, h;
+	nx = nx < 1 ? 1 : nx;
+	ny = ny < 1 ? 1 : ny;
+	if (rc) {
+		ox = layout(p, "XOffset", 0);
+		oy = layout(p, "YOffset", 0);
+		dx = layout(p, "XDistance", 0);
+		dy = layout(p, "YDistance", 0);
+		w = layout(p, "XSize", (LL_PRN_PAGE_W - 2 * ox - (nx - 1) * dx) / nx);
+		h = layout(p, "YSize", (LL_PRN_PAGE_H - 2 * oy - (ny - 1) * dy) / ny);
+		rc->left = ox + n % nx * (w + dx);
+		rc->top = oy + n / nx * (h + dy);
+		rc->right = rc->left + w;
+		rc->bottom = rc->top + h;
+	}
+	return nx * ny;
+}
+
+/* the variables and the objects: a list's on its page, a label's in its cell */
+static void content(ll_job *j, struct ll_prn *p, const rect *cell)
 {
 	ll_obj *objs = objects(p);
-	int r, tables = 0, shown = 0;
-	if (!p->out && (r = open_out(j, p)))
-		return r;
-	page_end(j, p);
-	if (p->state != PRINTING)
-		return LL_ERR_USER_ABORTED;
-	p->page++;
-	set_prnopt(j, PRNOPT_PAGEINDEX, p->page);
-	p->inpage = 1;
-	p->lines = p->tableend = 0;
-	sums(j, p, SUMS_PAGE);
-	p->skip = p->page < prnopt(j, PRNOPT_STARTPAGE, 1)
-	       || p->page > prnopt(j, PRNOPT_LASTPAGE, LAST_PAGE);
-	p->tablehidden = p->skip;
-	if (p->skip)
-		return 0;
-	p->written++;
-	fprintf(p->out, "--- Page %d ---\n", p->page);
+	int tables = 0, shown = 0;
 	for (int i = 0; i < j->vars.n; i++) {
 		if (!in_project(j, p, j->vars.v[i].name))
 			continue;
@@ -742,14 +865,18 @@ static int page_begin(ll_job *j, struct ll_prn *p)
 		put(p->out, j->vars.v[i].str);
 		fputc('\n', p->out);
 	}
-	page_note(j, p, CMND_PAGE, 1);
-	if (p->type != 2)
-		page_note(j, p, CMND_PROJECT, 1);
+	if (cell)
+		page_note(j, p, CMND_PROJECT, 1, cell);
 	for (int i = 0; i < ll_obj_count(objs) && p->state == PRINTING; i++) {
 		ll_obj *o = ll_obj_item(objs, i);
 		const uint16_t *name = ll_obj_prop(o, "Name");
-		ll_object s = { sizeof s, name ? name : empty, obj_type(o), 1, 0, 0, obj_rect(o) };
+		rect r = obj_rect(o);
+		ll_object s;
 		int hide = 0;
+		if (cell)
+			r = (rect){ r.left + cell->left, r.top + cell->top, r.right + cell->left,
+				r.bottom + cell->top };
+		s = (ll_object){ sizeof s, name ? name : empty, obj_type(o), 1, 0, 0, r };
 		tables += s.nType == OBJ_TABLE;
 		if (!obj_on(p, s.pszName))
 			continue;
@@ -763,20 +890,63 @@ static int page_begin(ll_job *j, struct ll_prn *p)
 		fputs("Object ", p->out);
 		put(p->out, name);
 		fputc('\n', p->out);
-		if (s.nType == 11 && page_dc(p)) {	/* a designer object draws itself (llx.c) */
-			rect r = obj_rect(o);
+		if (s.nType == 11 && page_dc(p))	/* a designer object draws itself (llx.c) */
 			ll_llx_show(j, o, page_dc(p), r.left, r.top, r.right, r.bottom);
-		}
 		if (wants(j, CB_OBJECT)) {
 			ll_object post = { sizeof post, name ? name : empty, obj_type(o), 0,
-				page_dc(p), page_dc(p), obj_rect(o) };
+				page_dc(p), page_dc(p), r };
 			notify(j, p, CMND_OBJECT, &post);
 		}
 	}
 	p->tablehidden = tables && !shown;	/* the table objects are all off or hidden */
 	userobjs(j, p, &j->vars, NULL);
-	if (p->type != 2)	/* a label or card is one page */
+	if (cell)
+		page_note(j, p, CMND_PROJECT, 0, cell);
+}
+
+static int page_begin(ll_job *j, struct ll_prn *p)
+{
+	int r;
+	if (!p->out && (r = open_out(j, p)))
+		return r;
+	page_end(j, p);
+	if (p->state != PRINTING)
+		return LL_ERR_USER_ABORTED;
+	p->page++;
+	set_prnopt(j, PRNOPT_PAGEINDEX, p->page);
+	p->inpage = 1;
+	p->lines = p->tableend = p->cell = 0;
+	sums(j, p, SUMS_PAGE);
+	p->skip = p->page < prnopt(j, PRNOPT_STARTPAGE, 1)
+	       || p->page > prnopt(j, PRNOPT_LASTPAGE, LAST_PAGE);
+	p->tablehidden = p->skip;
+	if (p->skip)
+		return 0;
+	p->written++;
+	if (p->jobid)
+		printer_note(j, p, CMND_DC_PAGE, 0);
+	fprintf(p->out, "--- Page %d ---\n", p->page);
+	page_note(j, p, CMND_PAGE, 1, NULL);
+	if (p->type == 2 && p->state == PRINTING)
+		content(j, p, NULL);
+	return p->state == PRINTING ? 0 : LL_ERR_USER_ABORTED;
+}
+
+/* the next label, in the next cell; LL_WRN_REPEAT_DATA, printing nothing, when the sheet is full:
+ * the page ends and the call repeated prints it on the next */
+static int label(ll_job *j, struct ll_prn *p)
+{
+	rect cell;
+	int r;
+	if (p->inpage && p->cell >= sheet(p, 0, NULL)) {
 		page_end(j, p);
+		return p->state == PRINTING ? LL_WRN_REPEAT_DATA : LL_ERR_USER_ABORTED;
+	}
+	if (!p->inpage && (r = page_begin(j, p)))
+		return r;
+	sheet(p, p->cell++, &cell);
+	if (!p->skip)
+		content(j, p, &cell);
 	return p->state == PRINTING ? 0 : LL_ERR_USER_ABORTED;
 }
 
@@ -803,6 +973,8 @@ static int settle(struct ll_prn *p, int r)
 
 static void finish(struct ll_prn *p)
 {
+	if (p->jobid)
+		printer_close(p, JOB_DELETED);
 	page_dc_free(p);
 	if (p->out)
 		fclose(p->out);
@@ -832,6 +1004,20 @@ void ll_print_free(ll_job *j)
 }
 
 /* ---- printing ---- */
+
+/* an expression of the project (a property Contents, Condition, Formula or Filter) in error as
+ * the print starts (over the variables and fields defined): LL_NTFY_EXPRERROR with its text */
+static const char *const expressions[] = { "Contents", "Condition", "Formula", "Filter" };
+
+static void expr_check(void *job, const uint16_t *text)
+{
+	ll_job *j = job;
+	uint16_t *v = NULL;
+	int type;
+	if (ll_u16len(text) && ll_expr_eval(j, text, 1, &v, &type) == LL_ERR_EXPRESSION && v)
+		notify(j, j->prn, NTFY_EXPRERROR, v);
+	free(v);
+}
 
 static int start(int32_t job, int32_t type, const uint16_t *project, int32_t options,
 	int32_t boxtype)
@@ -866,6 +1052,7 @@ static int start(int32_t job, int32_t type, const uint16_t *project, int32_t opt
 		finish(p);
 		return LL_ERR_NO_MEMORY;
 	}
+	p->job = job;
 	p->mode = options;
 	p->boxtype = boxtype;
 	p->state = PRINTING;
@@ -880,6 +1067,8 @@ static int start(int32_t job, int32_t type, const uint16_t *project, int32_t opt
 	set_prnopt(j, PRNOPT_PAGEINDEX, 0);
 	set_prnopt(j, PRNOPT_DEST, dest_of(options) == DEST_EXPORT ? DEST_FILE : dest_of(options));
 	sums(j, p, SUMS_START);
+	for (size_t i = 0; i < sizeof expressions / sizeof *expressions; i++)
+		ll_obj_each(proj, expressions[i], expr_check, j);
 	return 0;
 }
 
@@ -895,7 +1084,7 @@ int32_t LlPrintWithBoxStartW(int32_t hLlJob, int32_t nObjType, const uint16_t *p
 	return start(hLlJob, nObjType, pszObjName, nPrintOptions, nBoxType);
 }
 
-/* starts the next page (a label or card: prints it) */
+/* starts the next page (a label or card: prints the next label) */
 int32_t LlPrint(int32_t hLlJob)
 {
 	ll_job *j;
@@ -904,12 +1093,30 @@ int32_t LlPrint(int32_t hLlJob)
 	if (!p || p->state == ABORTED)
 		return p ? (p->err ? p->err : LL_ERR_USER_ABORTED) : r;
 	p->busy++;
-	r = page_begin(j, p);
+	r = p->type == 2 ? page_begin(j, p) : label(j, p);
 	p->busy--;
 	return settle(p, failed(p, r));
 }
 
 int32_t LlPrintWillMatchFilter(int32_t hLlJob);
+static const ll_obj *find_table(const ll_obj *list, const uint16_t *name);
+
+/* the designer objects (llx.c) among the fields of the data lines of the table printed (of the
+ * data binding, else the first) draw themselves in their cells: the line shared evenly by the
+ * line's fields */
+static void llx_cells(ll_job *j, struct ll_prn *p, rect line)
+{
+	const ll_obj *t = ll_db_table(j) ? ll_db_table(j) : find_table(objects(p), NULL);
+	const ll_obj *data = ll_obj_named(ll_obj_named(t, "Lines"), "Data");
+	for (int d = 0; d < ll_obj_count(data) && page_dc(p); d++) {
+		const ll_obj *f = ll_obj_named(ll_obj_item(data, d), "Fields");
+		int32_t n = ll_obj_count(f), w = line.right - line.left;
+		for (int i = 0; i < n && p->state == PRINTING; i++)
+			if (obj_type(ll_obj_item(f, i)) == 11)
+				ll_llx_show(j, ll_obj_item(f, i), page_dc(p), line.left + w * i / n,
+					line.top, line.left + w * (i + 1) / n, line.bottom);
+	}
+}
 
 /* one table line with the fields; LL_WRN_REPEAT_DATA, writing nothing, when the page is full;
  * a record that fails the table's filter (not True) writes nothing and is notified */
@@ -979,6 +1186,7 @@ int32_t LlPrintFields(int32_t hLlJob)
 		}
 		if (n == j->fields.n)	/* unless a callback redefined the fields */
 			userobjs(j, p, &j->fields, cells);
+		llx_cells(j, p, line);
 	}
 	free(cells);
 	free(on);

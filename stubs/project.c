@@ -41,6 +41,19 @@
 #define DOM_CREATENEW	0x20000000
 #define DOM_READWRITE	0x40000000
 
+#define INFO_METER	37	/* LL_INFO_METER, with LL_METERJOB_LOAD or _SAVE */
+#define METERJOB_LOAD	1
+#define METERJOB_SAVE	2
+
+typedef struct {	/* LlMeterInfo (src/lib/LlStructs.cs) */
+	int32_t nSize;
+	intptr_t hWnd;
+	int32_t nJob, nTotal, nCurrent;
+} meter_info;
+#if INTPTR_MAX == INT64_MAX
+_Static_assert(sizeof(meter_info) == 32 && offsetof(meter_info, nJob) == 16, "LlMeterInfo");
+#endif
+
 typedef struct {
 	uint16_t *name;
 	ll_obj *o;
@@ -553,9 +566,18 @@ static int parse(char *s, ll_obj **out)
 	return r;
 }
 
-/* 0, LL_ERR_CFGNOTFOUND, LL_ERR_CFGBADFILE or LL_ERR_NO_MEMORY */
-static int load(const uint16_t *path, ll_obj **out)
+/* the job's meter of a load or save, counted over the objects loaded or saved; sent while the
+ * lock is not held */
+static void meter(int32_t job, int what, int total, int current)
 {
+	meter_info m = { sizeof m, 0, what, total, current };
+	ll_notify(job, INFO_METER, (intptr_t)&m);
+}
+
+/* 0, LL_ERR_CFGNOTFOUND, LL_ERR_CFGBADFILE or LL_ERR_NO_MEMORY; a job (else 0) gets its meter */
+static int load(const uint16_t *path, ll_obj **out, int32_t job)
+{
+	int total = 0;
 	char *p = path8(path), *buf = NULL, *v;
 	size_t n = 0, cap = 0, got;
 	FILE *f;
@@ -582,8 +604,17 @@ static int load(const uint16_t *path, ll_obj **out)
 	r = ferror(f) ? LL_ERR_CFGBADFILE : 0;
 	fclose(f);
 	buf[n] = 0;
+	for (v = buf; job && !r && v; v = strchr(v, '\n')) {	/* the object lines */
+		v += *v == '\n';
+		v += strspn(v, " \t");
+		total += *v == '*' || *v == '+' || *v == '@';
+	}
+	if (!r && job)
+		meter(job, METERJOB_LOAD, total, 0);
 	if (!r)
 		r = strlen(buf) == n ? parse(buf, out) : LL_ERR_CFGBADFILE;	/* no NUL bytes */
+	if (!r && job)
+		meter(job, METERJOB_LOAD, total, total);
 	free(buf);
 	return r;
 }
@@ -591,7 +622,7 @@ static int load(const uint16_t *path, ll_obj **out)
 ll_obj *ll_project_load(const uint16_t *path)
 {
 	ll_obj *o;
-	return load(path, &o) ? NULL : o;
+	return load(path, &o, 0) ? NULL : o;
 }
 
 /* writes s escaped; key: a name or type */
@@ -634,6 +665,17 @@ static int blank(const ll_obj *o, const uint16_t *name)
 		if (!blank(o->named[i].o, o->named[i].name))
 			return 0;
 	return 1;
+}
+
+/* the number of objects write_obj writes */
+static int nodes(const ll_obj *o)
+{
+	int n = 1;
+	for (int i = 0; i < o->nnamed; i++)
+		n += blank(o->named[i].o, o->named[i].name) ? 0 : nodes(o->named[i].o);
+	for (int i = 0; i < o->nitems; i++)
+		n += nodes(o->items[i]);
+	return n;
 }
 
 /* an object: the root (depth 0), a named sub-object (name), or a list item (name NULL);
@@ -713,6 +755,9 @@ int32_t LlProjectOpenW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszProj
 	ll_obj *o = NULL;
 	if (!j)
 		return LL_ERR_BAD_JOBHANDLE;
+	/* loaded before the lock is taken: its meter goes out meanwhile */
+	r = there && mode != DOM_CREATE && mode != DOM_CREATENEW ? load(pszProjectName, &o, hLlJob)
+		: 0;
 	pthread_mutex_lock(&lock);
 	close_project(j);
 	if (mode == DOM_OPEN && !there)
@@ -720,7 +765,7 @@ int32_t LlProjectOpenW(int32_t hLlJob, int32_t nObjType, const uint16_t *pszProj
 	else if (mode == DOM_CREATENEW && there)
 		r = LL_ERR_CFGFOUND;
 	else if (there && mode != DOM_CREATE)
-		r = load(pszProjectName, &o);
+		;	/* loaded above */
 	else if (type < 1 || type > 3)
 		r = LL_ERR_BAD_PROJECTTYPE;
 	else if (!(o = obj_new(project)))
@@ -744,9 +789,14 @@ int32_t LlProjectSaveW(int32_t hLlJob, const uint16_t *pszProjectName)
 {
 	ll_job *j = ll_job_get(hLlJob);
 	uint16_t *name;
-	int r;
+	int r, n;
 	if (!j)
 		return LL_ERR_BAD_JOBHANDLE;
+	pthread_mutex_lock(&lock);
+	n = j->project && j->projrw ? nodes(j->project) : 0;
+	pthread_mutex_unlock(&lock);
+	if (n)
+		meter(hLlJob, METERJOB_SAVE, n, 0);
 	pthread_mutex_lock(&lock);
 	if (!ll_u16len(pszProjectName))
 		pszProjectName = j->projfile;
@@ -762,6 +812,8 @@ int32_t LlProjectSaveW(int32_t hLlJob, const uint16_t *pszProjectName)
 		j->projfile = name;
 	}
 	pthread_mutex_unlock(&lock);
+	if (n && !r)
+		meter(hLlJob, METERJOB_SAVE, n, n);
 	return r;
 }
 
@@ -961,6 +1013,18 @@ int ll_obj_mentions(const ll_obj *o, const uint16_t *name, int cs)
 	return 0;
 }
 
+void ll_obj_each(const ll_obj *o, const char *name, void (*fn)(void *, const uint16_t *),
+	void *ctx)
+{
+	for (int i = 0; i < o->props.n; i++)
+		if (is(o->props.v[i].name, name))
+			fn(ctx, o->props.v[i].str);
+	for (int i = 0; i < o->nnamed; i++)
+		ll_obj_each(o->named[i].o, name, fn, ctx);
+	for (int i = 0; i < o->nitems; i++)
+		ll_obj_each(o->items[i], name, fn, ctx);
+}
+
 /* the job's variables, fields and chart fields that the project's property values name,
  * separated by ';' */
 int32_t LlGetUsedIdentifiersW(int32_t hLlJob, const uint16_t *pszProjectName, uint16_t *pszBuffer,
@@ -974,7 +1038,7 @@ int32_t LlGetUsedIdentifiersW(int32_t hLlJob, const uint16_t *pszProjectName, ui
 	int cs, r;
 	if (!j)
 		return LL_ERR_BAD_JOBHANDLE;
-	if ((r = load(pszProjectName, &o)))
+	if ((r = load(pszProjectName, &o, 0)))
 		return r;
 	cs = ll_option(j, LL_OPTION_VARSCASESENSITIVE) != 0;
 	lists[0] = &j->vars;
@@ -1020,7 +1084,7 @@ int32_t LlGetProjectParameterW(int32_t hLlJob, const uint16_t *pszProjectName,
 	int r;
 	if (!ll_job_get(hLlJob))
 		return LL_ERR_BAD_JOBHANDLE;
-	if ((r = load(pszProjectName, &o)))
+	if ((r = load(pszProjectName, &o, 0)))
 		return r;
 	params = ll_obj_named(o, "ProjectParameters");
 	for (int i = 0; i < ll_obj_count(params) && !v; i++) {

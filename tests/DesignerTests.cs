@@ -187,4 +187,40 @@ public class DesignerObjectPrintTests
 			Assert.Contains("Object ", File.ReadAllText(Path.Combine(dir, "stamped.txt")));
 		}
 	}
+
+	// A table line holding the object: the designer keeps its parameters, each printed line draws it in its cell.
+	[Fact]
+	public void AnObjectInATableCellIsDrawnOnEveryPrintedLine()
+	{
+		string dir = PrintSetup.Dir(), file = Path.Combine(dir, "cells.lst");
+		using (ListLabel ll = new ListLabel())
+		{
+			using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+			{
+				project.Create(LlProject.List, file);
+				ListLabelDomTableLineData line = project.Objects.AddNewReportContainer().SubItems.AddNewTable().Lines.Data.AddNew();
+				line.Fields.AddNewText().Contents = "Item.No";
+				line.Fields.AddNewDesignerObject("Stamp");
+				project.Save();
+			}
+			DesignerObject stamp = DesignerSetup.Stamp(ll);
+			ll.Design(LlProject.List, file);
+			stamp.ObjectProperties["Text"] = "changed after design";
+
+			List<Rectangle> cells = new List<Rectangle>();
+			string texts = "";
+			stamp.DrawDesignerObject += delegate(object sender, DrawDesignerObjectEventArgs e)
+			{
+				texts += ((DesignerObject)sender).ObjectProperties["Text"] + ";";
+				cells.Add(e.ClipRectangle);
+			};
+			PrintSetup.Data(ll, 3);
+			PrintSetup.ExportTo(ll, dir, "cells.txt");
+			PrintSetup.Print(ll, LlProject.List, file, LlPrintMode.Export);
+
+			Assert.Equal("PAID;PAID;PAID;", texts);
+			Assert.Equal(cells[0].Bottom, cells[1].Top);
+			Assert.Equal(cells[0].Left, cells[2].Left);
+		}
+	}
 }

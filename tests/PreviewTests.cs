@@ -120,3 +120,37 @@ public class PreviewFileTests
 		}
 	}
 }
+
+// A form laid out as the Forms designer does it, the component in its components and the attached preview control in its
+// controls, closes cleanly: the component is disposed before the control.
+public class PreviewFormTests
+{
+	class PreviewForm : Form
+	{
+		System.ComponentModel.IContainer components = new System.ComponentModel.Container();
+
+		public PreviewForm()
+		{
+			ListLabel ll = new ListLabel();
+			components.Add(ll);
+			ListLabelPreviewControl control = new ListLabelPreviewControl();
+			Controls.Add(control);
+			ll.PreviewControl = control;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+				components.Dispose();
+			base.Dispose(disposing);
+		}
+	}
+
+	[Fact]
+	public void AFormWithTheComponentAndItsPreviewControlCloses()
+	{
+		PreviewForm form = new PreviewForm();
+		form.Show();
+		form.Dispose();
+	}
+}

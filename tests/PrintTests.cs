@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -128,6 +129,41 @@ public class PrintLabelTests
 	}
 }
 
+// Labels fill the cells of the project's layout, row by row, before a new page begins.
+public class PrintLabelSheetTests
+{
+	[Fact]
+	public void ALabelSheetOfTwoByThreePrintsSevenLabelsOnTwoPagesInTheirCells()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = PrintSetup.Project(ll, dir, LlProject.Label);
+			using (ListLabelDomCollectionProject dom = new ListLabelDomCollectionProject(ll))
+			{
+				dom.Open(LlProject.Label, project, LlDomFileMode.Open, LlDomAccessMode.ReadWrite);
+				dom.Layout.XCount = "2";
+				dom.Layout.YCount = "3";
+				dom.Save();
+			}
+			PrintSetup.Data(ll, 7);
+			List<Rectangle> cells = new List<Rectangle>();
+			ll.DrawProject += delegate(object s, DrawProjectEventArgs e) { if (e.IsPreDrawing) cells.Add(e.ClipRectangle); };
+			PrintSetup.ExportTo(ll, dir, "sheet.txt");
+			PrintSetup.Print(ll, LlProject.Label, project, LlPrintMode.Export);
+
+			string[] pages = PrintSetup.Pages(Path.Combine(dir, "sheet.txt"));
+			Assert.Equal(new[] { 6, 1 }, pages.Select(p => Regex.Matches(p, "Label.Text=Label \\d").Count));
+			Assert.Contains("Label.Text=Label 7", pages[1]);
+			Assert.Equal(7, cells.Count);
+			Assert.Equal(6, cells.Take(6).Distinct().Count());
+			Assert.Equal(cells[1].Left, cells[0].Right);
+			Assert.Equal(cells[2].Top, cells[0].Bottom);
+			Assert.Equal(cells[0], cells[6]);
+		}
+	}
+}
+
 // Job 3: preview and printer destinations.
 public class PrintDestinationTests
 {
@@ -156,6 +192,95 @@ public class PrintDestinationTests
 		}
 		string printed = File.ReadAllText(Path.Combine(Path.GetTempPath(), "ll14-printer", "report.prn"));
 		Assert.Contains("Item.No=3\tItem.Name=Item 3", printed);
+	}
+}
+
+// A print to the printer: the host printer's device context is used, the device context events and the job's supervision
+// come with that job's values.
+public class PrintPrinterEventTests
+{
+	[Fact]
+	public void APrintToThePrinterRaisesThePrinterEventsWithTheJobsValues()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		using (Bitmap bitmap = new Bitmap(100, 100))
+		using (Graphics host = Graphics.FromImage(bitmap))
+		{
+			string project = PrintSetup.Project(ll, dir, LlProject.List);
+			PrintSetup.Data(ll, 15);
+			ll.UseHostprinter = true;
+			IntPtr dc = host.GetHdc();
+			List<string> seen = new List<string>();
+			List<int> ids = new List<int>();
+			ll.HostPrinter += delegate(object s, HostPrinterEventArgs e)
+			{
+				seen.Add("host " + e.Command + " " + (e.DC == dc));
+				e.DC = dc;
+				e.ResultValue = 1;
+			};
+			ll.ChangeDCPropertiesCreate += delegate(object s, ChangeDCPropertiesCreateEventArgs e) { seen.Add("create " + (e.DC == dc)); };
+			ll.ChangeDCPropertiesDoc += delegate(object s, ChangeDCPropertiesDocEventArgs e) { seen.Add("doc " + (e.DC == dc)); };
+			ll.ChangeDCPropertiesPage += delegate(object s, ChangeDCPropertiesPageEventArgs e) { seen.Add("page " + (e.DC == dc)); };
+			ll.PrintJobInfo += delegate(object s, PrintJobInfoEventArgs e) { seen.Add("job " + e.Status + " " + e.Device); ids.Add(e.JobId); };
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Normal);
+			host.ReleaseHdc(dc);
+
+			string job = " List & Label stand-in printer";
+			Assert.Equal(new[] { "host 1 False", "create True", "doc True", "job 8" + job, "page True", "job 16" + job, "page True", "job 16" + job, "job 128" + job, "host 2 True" }, seen);
+			Assert.Single(ids.Distinct());
+			Assert.True(ids[0] > 0);
+		}
+	}
+}
+
+// Loading and saving a project report their progress over its objects.
+public class ProjectMeterTests
+{
+	[Fact]
+	public void LoadingAndSavingAProjectRaiseInfoMeter()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			List<string> meter = new List<string>();
+			ll.InfoMeter += delegate(object s, InfoMeterEventArgs e) { meter.Add(e.Job + ":" + e.Current + "/" + e.Total); };
+			string project = PrintSetup.Project(ll, dir, LlProject.List);
+			using (ListLabelDomCollectionProject dom = new ListLabelDomCollectionProject(ll))
+				dom.Open(LlProject.List, project, LlDomFileMode.Open, LlDomAccessMode.ReadOnly);
+
+			string n = meter[0].Substring(meter[0].IndexOf('/') + 1);
+			Assert.True(int.Parse(n) > 5);
+			Assert.Equal(new[] { "2:0/" + n, "2:" + n + "/" + n, "1:0/" + n, "1:" + n + "/" + n }, meter);
+		}
+	}
+}
+
+// An expression of the project that names an undefined variable is reported as the print opens the project.
+public class PrintExpressionErrorTests
+{
+	[Fact]
+	public void AnUndefinedVariableRaisesExpressionErrorWithItsText()
+	{
+		string dir = PrintSetup.Dir();
+		using (ListLabel ll = new ListLabel())
+		{
+			string project = PrintSetup.Project(ll, dir, LlProject.List);
+			using (ListLabelDomCollectionProject dom = new ListLabelDomCollectionProject(ll))
+			{
+				dom.Open(LlProject.List, project, LlDomFileMode.Open, LlDomAccessMode.ReadWrite);
+				dom.Objects.AddNewText().Paragraphs.AddNew().Contents = "Report.Missing + 1";
+				dom.Save();
+			}
+			PrintSetup.Data(ll, 2);
+			List<string> errors = new List<string>();
+			ll.ExpressionError += delegate(object s, ExpressionErrorEventArgs e) { errors.Add(e.Error); };
+			PrintSetup.ExportTo(ll, dir, "errors.txt");
+			PrintSetup.Print(ll, LlProject.List, project, LlPrintMode.Export);
+
+			Assert.Single(errors);
+			Assert.Contains("'Report.Missing'", errors[0]);
+		}
 	}
 }
 

@@ -64,11 +64,11 @@ namespace evrilix.ListLabel14
 		}
 
 		/// <summary>
-		/// Ends the association with the component.
+		/// Ends the association with the component; a component already disposed has ended it with its job.
 		/// </summary>
 		public void Detach()
 		{
-			if (m_ListLabel != null)
+			if (m_ListLabel != null && m_ListLabel.Core.Handle != -1)
 				m_ListLabel.Core.LlAssociatePreviewControl(IntPtr.Zero, 1);
 			m_ListLabel = null;
 		}
