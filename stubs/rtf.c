@@ -385,59 +385,31 @@ int32_t LlRTFCopyToClipboard(int32_t hLlJob, int32_t hRTF)
 	return r;
 }
 
-typedef struct { float x, y, w, h; } rectf;
-
 /* draws the plain text (LlRTFGetText with RTFGETTEXT_PLAIN) in 10 point within the rectangle at
- * pRC on hDC, a libgdiplus graphics (what Graphics.GetHdc gives under Mono), as LlStgsysDrawPage
- * draws a page; *pnState is left as it came */
+ * pRC on hDC, as LlStgsysDrawPage draws a page; *pnState is left as it came */
 int32_t LlRTFDisplay(int32_t hLlJob, int32_t hRTF, intptr_t hDC, const void *pRC,
 	int32_t bRestart, intptr_t pnState)
 {
-	static const uint16_t mono[] = { 'D', 'e', 'j', 'a', 'V', 'u', ' ', 'S', 'a', 'n', 's', ' ',
-		'M', 'o', 'n', 'o', 0 };
-	LL_GDIP(int, GdipCreateFontFamilyFromName, (const uint16_t *, void *, void **));
-	LL_GDIP(int, GdipGetGenericFontFamilyMonospace, (void **));
-	LL_GDIP(int, GdipDeleteFontFamily, (void *));
-	LL_GDIP(int, GdipCreateFont, (void *, float, int, int, void **));
-	LL_GDIP(int, GdipDeleteFont, (void *));
-	LL_GDIP(int, GdipCreateSolidFill, (uint32_t, void **));
-	LL_GDIP(int, GdipDeleteBrush, (void *));
-	LL_GDIP(int, GdipDrawString, (void *, const uint16_t *, int, void *, const rectf *, void *,
-		void *));
 	ll_job *j;
-	int r, own = 1;
+	int r;
 	ll_item *it = object(hLlJob, hRTF, &j, &r);
 	int32_t rc[4];
-	void *family = NULL, *font = NULL, *brush = NULL;
+	float box[4];
 	uint16_t *s;
 	if (!it)
 		return r;
 	if (!hDC || !pRC)
 		return LL_ERR_PARAMETER;
-	if (!GdipCreateFontFamilyFromName || !GdipCreateFont || !GdipCreateSolidFill
-	    || !GdipDrawString || !GdipDeleteFont || !GdipDeleteBrush || !GdipDeleteFontFamily)
-		return LL_ERR_PARAMETER;
 	if (!(s = get_text(j, it->str, RTFGETTEXT_PLAIN)))
 		return LL_ERR_NO_MEMORY;
 	memcpy(rc, pRC, sizeof rc);
-	if (GdipCreateFontFamilyFromName(mono, NULL, &family)) {
-		own = 0;	/* a generic family belongs to libgdiplus */
-		if (!GdipGetGenericFontFamilyMonospace || GdipGetGenericFontFamilyMonospace(&family))
-			family = NULL;
-	}
-	if (family && !GdipCreateFont(family, 10, 0, 3 /* UnitPoint */, &font)
-	    && !GdipCreateSolidFill(0xFF000000, &brush)) {
-		rectf box = { (float)rc[0], (float)rc[1], (float)(rc[2] - rc[0]), (float)(rc[3] - rc[1]) };
-		GdipDrawString((void *)hDC, s, -1, font, &box, NULL, brush);
-	}
-	if (brush)
-		GdipDeleteBrush(brush);
-	if (font)
-		GdipDeleteFont(font);
-	if (family && own)
-		GdipDeleteFontFamily(family);
+	box[0] = (float)rc[0];
+	box[1] = (float)rc[1];
+	box[2] = (float)(rc[2] - rc[0]);
+	box[3] = (float)(rc[3] - rc[1]);
+	r = ll_draw_text(hDC, s, box, 10, 3 /* UnitPoint */) ? LL_ERR_PARAMETER : 0;
 	free(s);
-	return 0;
+	return r;
 }
 
 /* cmll14: switches an action of the editor off; there is no editor to show it */

@@ -607,12 +607,10 @@ int32_t LlStgsysDestroyMetafile(int32_t hMF) { return 0; }
 
 /* ---- drawing, converting, printing, deleting ---- */
 
-typedef struct { float x, y, w, h; } rectf;
-
-/* draws the page's lines as text within the rectangle at pRC (default: the whole page) on hDC,
- * a libgdiplus graphics (what Graphics.GetHdc gives under Mono) */
-int32_t LlStgsysDrawPage(int32_t hStg, intptr_t hDC, int32_t hPrnDC, int32_t bAskPrinter,
-	const void *pRC, int32_t nPageIndex, int32_t bFit, int32_t pReserved)
+/* draws the text in black, in a monospace font of the size (a GDI+ unit: 0 world, 3 point), in
+ * the box (left, top, width, height) on hDC, a libgdiplus graphics (what Graphics.GetHdc gives
+ * under Mono); -1 where GDI+ cannot draw */
+int ll_draw_text(intptr_t hDC, const uint16_t *text, const float box[4], float size, int unit)
 {
 	static const uint16_t mono[] = { 'D', 'e', 'j', 'a', 'V', 'u', ' ', 'S', 'a', 'n', 's', ' ',
 		'M', 'o', 'n', 'o', 0 };
@@ -623,52 +621,59 @@ int32_t LlStgsysDrawPage(int32_t hStg, intptr_t hDC, int32_t hPrnDC, int32_t bAs
 	LL_GDIP(int, GdipDeleteFont, (void *));
 	LL_GDIP(int, GdipCreateSolidFill, (uint32_t, void **));
 	LL_GDIP(int, GdipDeleteBrush, (void *));
-	LL_GDIP(int, GdipDrawString, (void *, const uint16_t *, int, void *, const rectf *, void *,
+	LL_GDIP(int, GdipDrawString, (void *, const uint16_t *, int, void *, const float *, void *,
 		void *));
-	stg *s = get(hStg);
-	page *pg = s ? page_at(s, nPageIndex) : NULL;
-	int32_t rc[4] = { 0, 0, LL_PRN_PAGE_W, LL_PRN_PAGE_H };
 	void *family = NULL, *font = NULL, *brush = NULL;
-	int lines = 1, own = 1, r = 0;
-	float lh;
-	if (!pg || !hDC)
-		return s ? fail(s, LL_ERR_PARAMETER) : LL_ERR_STG_BADHANDLE;
+	int own = 1, r = -1;
 	if (!GdipCreateFontFamilyFromName || !GdipCreateFont || !GdipCreateSolidFill
 	    || !GdipDrawString || !GdipDeleteFont || !GdipDeleteBrush || !GdipDeleteFontFamily)
-		return fail(s, LL_ERR_STG_CANNOTGETMETAFILE);
-	if (pRC)
-		memcpy(rc, pRC, sizeof rc);
-	for (const char *c = pg->text; c && *c; c++)
-		lines += *c == '\n';
-	lh = (float)(rc[3] - rc[1]) / (lines > 50 ? lines : 50);
+		return -1;
 	if (GdipCreateFontFamilyFromName(mono, NULL, &family)) {
 		own = 0;	/* a generic family belongs to libgdiplus */
 		if (!GdipGetGenericFontFamilyMonospace || GdipGetGenericFontFamilyMonospace(&family))
 			family = NULL;
 	}
-	if (!family || GdipCreateFont(family, lh * 0.7f, 0, 0 /* UnitWorld */, &font)
-	    || GdipCreateSolidFill(0xFF000000, &brush)) {
-		r = fail(s, LL_ERR_STG_CANNOTGETMETAFILE);
-	} else {
-		const char *l = pg->text ? pg->text : "";
-		for (int i = 0; *l; i++) {
-			const char *e = strchr(l, '\n');
-			char *u = unescape(l, e ? (size_t)(e - l) : strlen(l), 1);
-			uint16_t *w = u ? ll_from_utf8(u) : NULL;
-			rectf box = { (float)rc[0], rc[1] + lh * i, (float)(rc[2] - rc[0]), lh };
-			if (w)
-				GdipDrawString((void *)hDC, w, -1, font, &box, NULL, brush);
-			free(w);
-			free(u);
-			l = e ? e + 1 : l + strlen(l);
-		}
-	}
+	if (family && !GdipCreateFont(family, size, 0, unit, &font)
+	    && !GdipCreateSolidFill(0xFF000000, &brush))
+		r = GdipDrawString((void *)hDC, text, -1, font, box, NULL, brush) ? -1 : 0;
 	if (brush)
 		GdipDeleteBrush(brush);
 	if (font)
 		GdipDeleteFont(font);
 	if (family && own)
 		GdipDeleteFontFamily(family);
+	return r;
+}
+
+/* draws the page's lines as text within the rectangle at pRC (default: the whole page) on hDC */
+int32_t LlStgsysDrawPage(int32_t hStg, intptr_t hDC, int32_t hPrnDC, int32_t bAskPrinter,
+	const void *pRC, int32_t nPageIndex, int32_t bFit, int32_t pReserved)
+{
+	stg *s = get(hStg);
+	page *pg = s ? page_at(s, nPageIndex) : NULL;
+	int32_t rc[4] = { 0, 0, LL_PRN_PAGE_W, LL_PRN_PAGE_H };
+	int lines = 1, r = 0;
+	const char *l;
+	float lh;
+	if (!pg || !hDC)
+		return s ? fail(s, LL_ERR_PARAMETER) : LL_ERR_STG_BADHANDLE;
+	if (pRC)
+		memcpy(rc, pRC, sizeof rc);
+	for (const char *c = pg->text; c && *c; c++)
+		lines += *c == '\n';
+	lh = (float)(rc[3] - rc[1]) / (lines > 50 ? lines : 50);
+	l = pg->text ? pg->text : "";
+	for (int i = 0; *l && !r; i++) {
+		const char *e = strchr(l, '\n');
+		char *u = unescape(l, e ? (size_t)(e - l) : strlen(l), 1);
+		uint16_t *w = u ? ll_from_utf8(u) : NULL;
+		float box[4] = { (float)rc[0], rc[1] + lh * i, (float)(rc[2] - rc[0]), lh };
+		if (w && ll_draw_text(hDC, w, box, lh * 0.7f, 0))
+			r = fail(s, LL_ERR_STG_CANNOTGETMETAFILE);
+		free(w);
+		free(u);
+		l = e ? e + 1 : l + strlen(l);
+	}
 	return r;
 }
 
