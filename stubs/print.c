@@ -532,8 +532,9 @@ static void page_note(ll_job *j, struct ll_prn *p, int msg, int pre, const rect 
 	notify(j, p, msg, &s);
 }
 
-/* one LL_CMND_DRAW_USEROBJ for each entry of l that has the user-object type */
-static void userobjs(ll_job *j, struct ll_prn *p, ll_list *l, const rect *cells)
+/* one LL_CMND_DRAW_USEROBJ for each entry of l that has the user-object type: entry i in
+ * cells[i], else in the label's cell (NULL: the page less a margin) */
+static void userobjs(ll_job *j, struct ll_prn *p, ll_list *l, const rect *cells, const rect *cell)
 {
 	for (int i = 0; i < l->n && p->state == PRINTING; i++) {
 		ll_userobj s = { .nSize = sizeof s };
@@ -547,7 +548,8 @@ static void userobjs(ll_job *j, struct ll_prn *p, ll_list *l, const rect *cells)
 		s.pszParameters = empty;
 		s.lPara = DRAWING_USEROBJ;
 		s.hRefDC = s.hPaintDC = page_dc(p);
-		s.rcPaint = cells ? cells[i] : (rect){ 50, 50, LL_PRN_PAGE_W - 50, LL_PRN_PAGE_H - 50 };
+		s.rcPaint = cells ? cells[i] : cell ? *cell
+			  : (rect){ 50, 50, LL_PRN_PAGE_W - 50, LL_PRN_PAGE_H - 50 };
 		if (name && contents)
 			notify(j, p, CMND_DRAW_USEROBJ, &s);
 		free(name);
@@ -899,7 +901,7 @@ static void content(ll_job *j, struct ll_prn *p, const rect *cell)
 		}
 	}
 	p->tablehidden = tables && !shown;	/* the table objects are all off or hidden */
-	userobjs(j, p, &j->vars, NULL);
+	userobjs(j, p, &j->vars, NULL, cell);
 	if (cell)
 		page_note(j, p, CMND_PROJECT, 0, cell);
 }
@@ -1216,7 +1218,7 @@ int32_t LlPrintFields(int32_t hLlJob)
 				notify(j, p, CMND_TABLEFIELD, &s);
 		}
 		if (n == j->fields.n)	/* unless a callback redefined the fields */
-			userobjs(j, p, &j->fields, cells);
+			userobjs(j, p, &j->fields, cells, NULL);
 		llx_cells(j, p, line);
 	}
 	free(cells);
@@ -1312,10 +1314,12 @@ int32_t LlPrintGetCurrentPage(int32_t hLlJob)
 	return p ? p->page : r;
 }
 
+/* a list's table lines, a label's or card's cells */
 int32_t LlPrintGetItemsPerPage(int32_t hLlJob)
 {
 	int r;
-	return printing(hLlJob, NULL, &r) ? LINES : r;
+	struct ll_prn *p = printing(hLlJob, NULL, &r);
+	return p ? (p->type == 2 ? LINES : sheet(p, 0, NULL)) : r;
 }
 
 int32_t LlPrintGetItemsPerTable(int32_t hLlJob)
