@@ -591,11 +591,12 @@ static int evaluate(ll_job *j, const uint16_t *text, int fields, int check, val 
 	return p.err ? LL_ERR_EXPRESSION : 0;
 }
 
-int ll_expr_eval(ll_job *j, const uint16_t *text, int fields, uint16_t **result, int *type)
+int ll_expr_eval(ll_job *j, const uint16_t *text, int fields, int check, uint16_t **result,
+	int *type)
 {
 	val v;
 	char *err;
-	int r = evaluate(j, text, fields, 0, &v, &err);
+	int r = evaluate(j, text, fields, check, &v, &err);
 	if (r == LL_ERR_NO_MEMORY)
 		return *result = NULL, r;
 	if (r) {

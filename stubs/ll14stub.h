@@ -197,10 +197,11 @@ LL_HIDDEN int ll_db_fields_end(ll_job *j);
 /* while printing: the current table's item in the printed project, NULL without tables passed */
 LL_HIDDEN const ll_obj *ll_db_table(ll_job *j);
 
-/* Expressions (expr.c): evaluates the text over the job's variables, and fields with fields != 0.
- * Answers 0 with *result the value as text and *type its LL_EXPRTYPE_, or LL_ERR_EXPRESSION with
+/* Expressions (expr.c): evaluates the text over the job's variables, and fields with fields != 0;
+ * with check != 0 only parses and checks it, as LlExprParse does. Answers 0 with *result the value as text and *type its LL_EXPRTYPE_, or LL_ERR_EXPRESSION with
  * *result the error text, or LL_ERR_NO_MEMORY with *result NULL. *result is malloc'd. */
-LL_HIDDEN int ll_expr_eval(ll_job *j, const uint16_t *text, int fields, uint16_t **result, int *type);
+LL_HIDDEN int ll_expr_eval(ll_job *j, const uint16_t *text, int fields, int check,
+	uint16_t **result, int *type);
 /* numbers as expressions write them (C notation, whatever the locale): text to number (0, or -1
  * when it is none; "" is 0), and a number to malloc'd text (NULL when out of memory) */
 LL_HIDDEN int ll_number_of(const char *s, double *d);

@@ -120,7 +120,7 @@ int32_t LlPrintGetProjectParameterW(int32_t hLlJob, const uint16_t *sParameter, 
 	flags = it ? it->num : flags;
 	if (!bEvaluated || flags & LL_PRJPARAM_VALUE || !ll_u16len(value)) {
 		r = ll_strout(pszBuffer, nBufSize, value);
-	} else if (!(r = ll_expr_eval(j, value, 0, &result, &type))) {
+	} else if (!(r = ll_expr_eval(j, value, 0, 0, &result, &type))) {
 		r = ll_strout(pszBuffer, nBufSize, result);
 		free(result);
 	} else {

@@ -655,7 +655,7 @@ static void sums(ll_job *j, struct ll_prn *p, int at)
 				if (at != SUMS_LINE)
 					continue;
 			}
-			r = ll_expr_eval(j, ll_obj_prop(o, "Contents"), 1, &v, &type);
+			r = ll_expr_eval(j, ll_obj_prop(o, "Contents"), 1, 0, &v, &type);
 			if (user && !r) {
 				free(it->str);
 				it->str = v;
@@ -1008,7 +1008,8 @@ void ll_print_free(ll_job *j)
 /* ---- printing ---- */
 
 /* an expression of the project (a property Contents, Condition, Formula or Filter) in error as
- * the print starts (over the variables and fields defined): LL_NTFY_EXPRERROR with its text */
+ * the print starts, parsed and checked over the variables and fields defined (not evaluated):
+ * LL_NTFY_EXPRERROR with its text */
 static const char *const expressions[] = { "Contents", "Condition", "Formula", "Filter" };
 
 static void expr_check(void *job, const uint16_t *text)
@@ -1016,7 +1017,7 @@ static void expr_check(void *job, const uint16_t *text)
 	ll_job *j = job;
 	uint16_t *v = NULL;
 	int type;
-	if (ll_u16len(text) && ll_expr_eval(j, text, 1, &v, &type) == LL_ERR_EXPRESSION && v)
+	if (ll_u16len(text) && ll_expr_eval(j, text, 1, 1, &v, &type) == LL_ERR_EXPRESSION && v)
 		notify(j, j->prn, NTFY_EXPRERROR, v);
 	free(v);
 }
@@ -1124,7 +1125,7 @@ static void computed(ll_job *j, struct ll_prn *p, int k)
 			uint16_t *v = NULL;
 			int type;
 			if (is(ll_obj_type(ll_obj_item(f, n)), "Text") && ll_u16len(c)
-			    && !ll_name(&j->fields, c, cs, 0) && !ll_expr_eval(j, c, 1, &v, &type)) {
+			    && !ll_name(&j->fields, c, cs, 0) && !ll_expr_eval(j, c, 1, 0, &v, &type)) {
 				fputs(k++ ? "\t" : "", p->out);
 				put(p->out, c);
 				fputc('=', p->out);
@@ -1483,7 +1484,7 @@ int32_t LlPrintWillMatchFilter(int32_t hLlJob)
 		return LL_ERR_BAD_JOBHANDLE;
 	if (!ll_u16len(filter(j)))
 		return 1;
-	r = ll_expr_eval(j, filter(j), 1, &v, &type);
+	r = ll_expr_eval(j, filter(j), 1, 0, &v, &type);
 	r = r ? r : type == 4 && is(v, "True");	/* LL_EXPRTYPE_BOOL */
 	free(v);
 	return r;

@@ -245,7 +245,7 @@ static void expand(ll_job *j, const uint16_t *s, int escape, text *out)
 		}
 		memcpy(expr, s + 1, (end - s - 1) * sizeof *expr);
 		expr[end - s - 1] = 0;
-		r = ll_expr_eval(j, expr, 1, &value, &type);
+		r = ll_expr_eval(j, expr, 1, 0, &value, &type);
 		free(expr);
 		if (r == LL_ERR_NO_MEMORY)
 			out->nomem = 1;
