@@ -147,9 +147,10 @@ LL_HIDDEN char *ll_printer_file(const char *base);
  * LL_GDIP(int, GdipGetDC, (void *, intptr_t *)); declares and sets the pointer GdipGetDC */
 LL_HIDDEN void *ll_gdip(const char *name);
 #define LL_GDIP(ret, name, args)	ret (*name) args = (ret (*) args)ll_gdip(#name)
-/* draws the text in a box (left, top, width, height) on a device context (storage.c) */
-LL_HIDDEN int ll_draw_text(intptr_t hDC, const uint16_t *text, const float box[4], float size,
-	int unit);
+/* draws lines of text, each in a box (left, top, width, height) below the last, on a device
+ * context (storage.c) */
+LL_HIDDEN int ll_draw_lines(intptr_t hDC, const uint16_t *const *lines, int n, const float box[4],
+	float size, int unit);
 
 /* The designer (designer.c) and the designer objects of LlOption.LLXInterface (llx.c) */
 LL_HIDDEN void ll_designer_free(ll_job *j);		/* the job's designer state (LlJobClose) */

@@ -407,7 +407,8 @@ int32_t LlRTFDisplay(int32_t hLlJob, int32_t hRTF, intptr_t hDC, const void *pRC
 	box[1] = (float)rc[1];
 	box[2] = (float)(rc[2] - rc[0]);
 	box[3] = (float)(rc[3] - rc[1]);
-	r = ll_draw_text(hDC, s, box, 10, 3 /* UnitPoint */) ? LL_ERR_PARAMETER : 0;
+	r = ll_draw_lines(hDC, (const uint16_t *const *)&s, 1, box, 10, 3 /* UnitPoint */)
+		? LL_ERR_PARAMETER : 0;
 	free(s);
 	return r;
 }

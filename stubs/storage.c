@@ -607,10 +607,12 @@ int32_t LlStgsysDestroyMetafile(int32_t hMF) { return 0; }
 
 /* ---- drawing, converting, printing, deleting ---- */
 
-/* draws the text in black, in a monospace font of the size (a GDI+ unit: 0 world, 3 point), in
- * the box (left, top, width, height) on hDC, a libgdiplus graphics (what Graphics.GetHdc gives
- * under Mono); -1 where GDI+ cannot draw */
-int ll_draw_text(intptr_t hDC, const uint16_t *text, const float box[4], float size, int unit)
+/* draws the n lines (NULL: none) in black, in a monospace font of the size (a GDI+ unit: 0
+ * world, 3 point), line i in the box (left, top, width, height) moved down i times its height,
+ * on hDC, a libgdiplus graphics (what Graphics.GetHdc gives under Mono); -1 where GDI+ cannot
+ * draw */
+int ll_draw_lines(intptr_t hDC, const uint16_t *const *lines, int n, const float box[4],
+	float size, int unit)
 {
 	static const uint16_t mono[] = { 'D', 'e', 'j', 'a', 'V', 'u', ' ', 'S', 'a', 'n', 's', ' ',
 		'M', 'o', 'n', 'o', 0 };
@@ -635,7 +637,11 @@ int ll_draw_text(intptr_t hDC, const uint16_t *text, const float box[4], float s
 	}
 	if (family && !GdipCreateFont(family, size, 0, unit, &font)
 	    && !GdipCreateSolidFill(0xFF000000, &brush))
-		r = GdipDrawString((void *)hDC, text, -1, font, box, NULL, brush) ? -1 : 0;
+		for (int i = r = 0; i < n; i++) {
+			float at[4] = { box[0], box[1] + box[3] * i, box[2], box[3] };
+			if (lines[i])
+				GdipDrawString((void *)hDC, lines[i], -1, font, at, NULL, brush);
+		}
 	if (brush)
 		GdipDeleteBrush(brush);
 	if (font)
@@ -652,9 +658,10 @@ int32_t LlStgsysDrawPage(int32_t hStg, intptr_t hDC, int32_t hPrnDC, int32_t bAs
 	stg *s = get(hStg);
 	page *pg = s ? page_at(s, nPageIndex) : NULL;
 	int32_t rc[4] = { 0, 0, LL_PRN_PAGE_W, LL_PRN_PAGE_H };
-	int lines = 1, r = 0;
+	int lines = 1, n = 0, r = 0;
 	const char *l;
-	float lh;
+	uint16_t **text;
+	float lh, box[4];
 	if (!pg || !hDC)
 		return s ? fail(s, LL_ERR_PARAMETER) : LL_ERR_STG_BADHANDLE;
 	if (pRC)
@@ -662,18 +669,24 @@ int32_t LlStgsysDrawPage(int32_t hStg, intptr_t hDC, int32_t hPrnDC, int32_t bAs
 	for (const char *c = pg->text; c && *c; c++)
 		lines += *c == '\n';
 	lh = (float)(rc[3] - rc[1]) / (lines > 50 ? lines : 50);
-	l = pg->text ? pg->text : "";
-	for (int i = 0; *l && !r; i++) {
+	if (!(text = calloc(lines, sizeof *text)))
+		return fail(s, LL_ERR_NO_MEMORY);
+	for (l = pg->text ? pg->text : ""; *l; n++) {
 		const char *e = strchr(l, '\n');
 		char *u = unescape(l, e ? (size_t)(e - l) : strlen(l), 1);
-		uint16_t *w = u ? ll_from_utf8(u) : NULL;
-		float box[4] = { (float)rc[0], rc[1] + lh * i, (float)(rc[2] - rc[0]), lh };
-		if (w && ll_draw_text(hDC, w, box, lh * 0.7f, 0))
-			r = fail(s, LL_ERR_STG_CANNOTGETMETAFILE);
-		free(w);
+		text[n] = u ? ll_from_utf8(u) : NULL;
 		free(u);
 		l = e ? e + 1 : l + strlen(l);
 	}
+	box[0] = (float)rc[0];
+	box[1] = (float)rc[1];
+	box[2] = (float)(rc[2] - rc[0]);
+	box[3] = lh;
+	if (ll_draw_lines(hDC, (const uint16_t *const *)text, n, box, lh * 0.7f, 0))
+		r = fail(s, LL_ERR_STG_CANNOTGETMETAFILE);
+	while (n)
+		free(text[--n]);
+	free(text);
 	return r;
 }
 
