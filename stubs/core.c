@@ -392,7 +392,7 @@ void LlSetDlgboxMode(int32_t nMode)
 	dlgbox_mode = nMode;
 }
 
-int32_t _LlGetDlgboxMode(void)
+int32_t LlGetDlgboxMode(void)
 {
 	return dlgbox_mode;
 }

@@ -213,7 +213,8 @@ static const struct kind {
 	{ "Groupings", "Grouping", NULL, NULL, NULL, "GroupLabel;SumLabel" },	/* of a crosstab */
 	{ "GroupLabel", "Cell", NULL, NULL, NULL, NULL },
 	{ "SumLabel", "Cell", NULL, NULL, NULL, NULL },
-	{ "Formulas", "Grouping", NULL, NULL, NULL, NULL },
+	{ "Formulas", "Formula", NULL, NULL, NULL, NULL },
+	{ "Formula", NULL, "Contents=", NULL, NULL, NULL },
 	{ "Grouping", NULL, "Contents=", NULL, NULL, NULL },
 	{ "Regions", "Region", NULL, NULL, "IsStandardRegion=True", NULL },
 	{ "Region", NULL, "IsStandardRegion=False", NULL, NULL, NULL },

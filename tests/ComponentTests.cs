@@ -39,6 +39,13 @@ public class ComponentStartTests
 			ll.Dispose();
 			Assert.Equal(-1, ll.Core.Handle);
 		}
+
+		// a core of its own, with no component
+		LlCore core = new LlCore();
+		core.LlJobOpen((int)LlLanguage.English);
+		Assert.True(core.Handle >= 1);
+		core.Dispose();
+		Assert.Equal(-1, core.Handle);
 	}
 
 	public class ConfiguredProbe : MarshalByRefObject
@@ -95,6 +102,7 @@ public class ComponentOptionTests
 			Assert.Equal((int)LlUnits.Inch_1_1000, ll.Core.LlGetOption(LlOption.Units));
 			Assert.Equal("secret", ll.Core.LlGetOptionString(LlOptionString.ProjectPassword));
 			Assert.Equal(1, ll.Core.LlGetOption(LlOption.UIStyle));
+			Assert.Equal(0x0a | (int)ll.DialogFrame | (int)ll.Dialog3DText | (int)ll.DialogButtons, ll.Core.LlGetDlgboxMode());
 			Assert.Equal(new Rectangle(10, 20, 300, 400), ll.PreviewRectangle);
 
 			ll.Language = LlLanguage.German;

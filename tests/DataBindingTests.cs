@@ -129,6 +129,32 @@ public class DataBindingListTests
 			}
 		}
 	}
+
+	// A photo column of GIF bytes, or of bitmap bytes behind a 78-byte OLE header, reaches the engine as a bitmap.
+	[Fact]
+	public void PhotoBytesOfAGifOrABitmapArePassedAsBitmaps()
+	{
+		DataTable table = new DataTable("Customers");
+		table.Columns.Add("Name", typeof(string));
+		table.Columns.Add("Photo", typeof(byte[]));
+		foreach (System.Drawing.Imaging.ImageFormat format in new[] { System.Drawing.Imaging.ImageFormat.Gif, System.Drawing.Imaging.ImageFormat.Bmp })
+			using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(4, 4))
+			using (MemoryStream bytes = new MemoryStream())
+			{
+				if (format == System.Drawing.Imaging.ImageFormat.Bmp)
+					bytes.Write(new byte[78], 0, 78);
+				image.Save(bytes, format);
+				table.Rows.Add(format.ToString(), bytes.ToArray());
+			}
+		using (ListLabel ll = new ListLabel())
+		{
+			ll.SetDataBinding(table, "Customers");
+			string[] printed = Bound.Print(ll, Bound.Project(PrintSetup.Dir(), "'Photos'", items => Bound.Table(items, null, "Customers.Name", "Customers.Photo")));
+			Assert.Equal(LlFieldType.Drawing_hBitmap, ll.Core.LlGetFieldType("Customers.Photo"));
+			Assert.Matches("^Customers.Name=Gif\tCustomers.Photo=[1-9][0-9]*$", printed[1]);
+			Assert.Matches("^Customers.Name=Bmp\tCustomers.Photo=[1-9][0-9]*$", printed[2]);
+		}
+	}
 }
 
 // Bound to a DataSet with a relation and a data member, the tables, relation and sort orders reach the engine

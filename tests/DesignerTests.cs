@@ -75,6 +75,8 @@ public class DesignerUnboundTests
 		string first = DesignerSetup.NewFile("first.lst"), second = DesignerSetup.NewFile("second.lst");
 		using (ListLabel ll = new ListLabel())
 		{
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\evrilix\\CMBTLL\\" + System.Diagnostics.Process.GetCurrentProcess().ProcessName, false);
+			Assert.Equal("", ll.LastDesignerFile);
 			ll.Design(LlProject.List, first);
 			Assert.Equal(first, ll.LastDesignerFile);
 			ll.Design(LlProject.Label, second);
@@ -155,6 +157,25 @@ public class DesignerBoundTests
 			Assert.True(File.Exists(file));
 		}
 	}
+
+	// Without the designer's preview, the program's preview control stays assigned.
+	[Fact]
+	public void DesignWithoutTheDesignersPreviewKeepsThePreviewControl()
+	{
+		using (ListLabel ll = new ListLabel())
+		using (ListLabelPreviewControl control = new ListLabelPreviewControl())
+		{
+			ll.SetDataBinding(Bound.Shop(), "Customers");
+			ll.AutoDesignerFile = DesignerSetup.NewFile("kept.lst");
+			ll.AutoShowSelectFile = false;
+			ll.AutoDesignerPreview = false;
+			ll.PreviewControl = control;
+
+			ll.Design();
+
+			Assert.Same(control, ll.PreviewControl);
+		}
+	}
 }
 
 // Printing a project that holds the object draws it through DrawDesignerObject, and its properties
@@ -167,16 +188,7 @@ public class DesignerObjectPrintTests
 		string dir = PrintSetup.Dir(), file = Path.Combine(dir, "stamped.lst");
 		using (ListLabel ll = new ListLabel())
 		{
-			using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
-			{
-				project.Create(LlProject.List, file);
-				ListLabelDomDesignerObject placed = new ListLabelDomDesignerObject("Stamp", project.Objects);
-				placed.Position.Left = "100";
-				placed.Position.Top = "200";
-				placed.Position.Width = "300";
-				placed.Position.Height = "150";
-				project.Save();
-			}
+			StampedProject(ll, file);
 			DesignerObject stamp = DesignerSetup.Stamp(ll);
 			ll.Design(LlProject.List, file);		// the designer saves the object's parameters
 			stamp.ObjectProperties["Text"] = "changed after design";
@@ -193,6 +205,30 @@ public class DesignerObjectPrintTests
 
 			Assert.Equal(new[] { "PAID " + new Rectangle(100, 200, 300, 150) + " True" }, drawn);
 			Assert.Contains("Object ", File.ReadAllText(Path.Combine(dir, "stamped.txt")));
+
+			// parameters holding an object of a reference type other than the dictionary are not read back
+			file = Path.Combine(dir, "foldered.lst");
+			StampedProject(ll, file);
+			stamp.ObjectProperties["Folder"] = new DirectoryInfo(dir);
+			ll.Design(LlProject.List, file);
+			stamp.ObjectProperties["Text"] = "VOID";
+			drawn.Clear();
+			PrintSetup.Print(ll, LlProject.List, file, LlPrintMode.Export);
+			Assert.Equal(new[] { "VOID " + new Rectangle(100, 200, 300, 150) + " True" }, drawn);
+		}
+	}
+
+	static void StampedProject(ListLabel ll, string file)
+	{
+		using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
+		{
+			project.Create(LlProject.List, file);
+			ListLabelDomDesignerObject placed = new ListLabelDomDesignerObject("Stamp", project.Objects);
+			placed.Position.Left = "100";
+			placed.Position.Top = "200";
+			placed.Position.Width = "300";
+			placed.Position.Height = "150";
+			project.Save();
 		}
 	}
 

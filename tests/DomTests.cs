@@ -2,10 +2,13 @@ using System;
 using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Collections;
+using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using evrilix.ListLabel14;
 using evrilix.ListLabel14.Dom;
 using Microsoft.CSharp;
@@ -91,6 +94,16 @@ public class DomPageObjectTests
 				paragraph.Font.Bold = "True";
 				new ListLabelDomPropertyOutputFormatterDouble(paragraph.OutputFormatter).CountOfDecimals = "2";
 				text.Paragraphs.AddNew().Contents = "'Line 2'";
+				CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+				try
+				{
+					text.Paragraphs[1].Font.SetFont(new Font(FontFamily.GenericSansSerif, 10.5f, FontStyle.Bold));
+				}
+				finally
+				{
+					Thread.CurrentThread.CurrentCulture = culture;
+				}
 				objects.AddNewLine().Width = "500";
 				ListLabelDomObjectRectangle rectangle = objects.AddNewRectangle();
 				rectangle.Rounding = "20";
@@ -120,6 +133,7 @@ public class DomPageObjectTests
 				ListLabelDomObjectText text = (ListLabelDomObjectText)project.Objects["Title"];
 				Assert.Equal("10000", text.Position.Left);
 				Assert.Equal("Customers.Name", text.Paragraphs[0].Contents);
+				Assert.Equal("10.5", text.Paragraphs[1].Font.Size);
 				Assert.Equal("2", ((ListLabelDomPropertyOutputFormatterDouble)text.Paragraphs[0].OutputFormatter).CountOfDecimals);
 				Assert.Equal("<b>Hello</b>\n", ((ListLabelDomObjectHtml)project.Objects[7]).Contents);
 				Assert.Equal("orders@example.com", ((ListLabelDomPropertyInputButtonActionSendTo)((ListLabelDomObjectInputButton)project.Objects[11]).Action).To);

@@ -1631,9 +1631,14 @@ namespace evrilix.ListLabel14
 
 			if (exprHandle != 0)
 			{
-				object result = Core.LlExprEvaluateVar(exprHandle);
-				Core.LlExprFree(exprHandle);
-				return result;
+				try
+				{
+					return Core.LlExprEvaluateVar(exprHandle);
+				}
+				finally
+				{
+					Core.LlExprFree(exprHandle);
+				}
 			}
 
 			throw new LL_Expression_Exception(string.Format("Expression invalid: \"{0}\"", Core.LlExprError()));
@@ -2112,10 +2117,9 @@ namespace evrilix.ListLabel14
 			}
 			finally
 			{
-				this.PreviewControl = pvc;
-
 				if (autoDesignerPreview)
 				{
+					this.PreviewControl = pvc;
 					coreForDesignerPrint.Dispose();
 					coreForDesignerPrint = null;
 					this.DesignerPrintJob -= new DesignerPrintJobHandler(AutoDesignerPrintJobHandler);
@@ -2609,7 +2613,7 @@ namespace evrilix.ListLabel14
 				string sRegKey = String.Format("Software\\evrilix\\CMBTLL\\{0}", Process.GetCurrentProcess().ProcessName);
 				using (RegistryKey myRegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sRegKey))
 
-                return myRegKey.GetValue("LastFile").ToString();
+                return myRegKey == null || myRegKey.GetValue("LastFile") == null ? String.Empty : myRegKey.GetValue("LastFile").ToString();
 			}
 		}
 

@@ -157,6 +157,7 @@ namespace evrilix.ListLabel14
 				LlMemoryStream llMemoryStream = new LlMemoryStream(ilStream);
 
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				bf.Binder = new ParametersBinder();
 				m_ObjectProperties = (IDictionary)bf.Deserialize(llMemoryStream);
 			}
 			catch
@@ -335,7 +336,7 @@ namespace evrilix.ListLabel14
 		int ILLXObject.SetFont(IntPtr pLF, int nSize, IntPtr rgbColor)
 		{
 			// set Font property
-			this.Font = Font.FromLogFont(pLF);
+			this.Font = Font.FromLogFont(Marshal.PtrToStructure(pLF, typeof(LOGFONT)));
 			return 0;
 		}
 
@@ -372,6 +373,18 @@ namespace evrilix.ListLabel14
 		int ILLXObject.CanCreateObjectFromType(int nLLType, string sVarName, [MarshalAs(UnmanagedType.LPStruct)]ref RECT prcCreate)
 		{
 			return (int)HRESULT.E_NOTIMPL;		// not implemented
+		}
+
+		// lets the parameters read from a project hold only the dictionary and values of value types (numbers, dates, colors...)
+		private sealed class ParametersBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName, false);
+				if (type == typeof(Hashtable) || (type != null && type.IsValueType))
+					return type;
+				throw new System.Runtime.Serialization.SerializationException("The parameters may not hold a " + typeName + ".");
+			}
 		}
 
 		#endregion

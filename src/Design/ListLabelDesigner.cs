@@ -33,14 +33,16 @@ namespace evrilix.ListLabel14.Design
 			if (service == null)
 				return value;
 
-			ListBox list = new ListBox();
-			foreach (object item in GetValues(context))
-				list.Items.Add(item);
-			list.SelectedItem = value;
-			list.Click += delegate { service.CloseDropDown(); };
-			service.DropDownControl(list);
+			using (ListBox list = new ListBox())
+			{
+				foreach (object item in GetValues(context))
+					list.Items.Add(item);
+				list.SelectedItem = value;
+				list.Click += delegate { service.CloseDropDown(); };
+				service.DropDownControl(list);
 
-			return list.SelectedItem != null ? list.SelectedItem : value;
+				return list.SelectedItem != null ? list.SelectedItem : value;
+			}
 		}
 
 		/// <summary>

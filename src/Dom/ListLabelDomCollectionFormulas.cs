@@ -54,7 +54,7 @@ namespace evrilix.ListLabel14.Dom
         public void Add(string value)
         {
             // create object item
-            ListLabelDomItem domItem = this.domItem.CreateSubobject(this.Count, "Grouping");
+            ListLabelDomItem domItem = this.domItem.CreateSubobject(this.Count, string.Empty);
             domItem.SetProperty("Contents", value);
 
             // update collection item in list

@@ -198,6 +198,27 @@ public class DEVMODE
 	public int dmDisplayFrequency;
 };
 
+/// <summary>The Win32 font structure (LOGFONTW) that the designer hands to a designer object (ILLXObject.SetFont).</summary>
+[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+internal class LOGFONT
+{
+	public int lfHeight;
+	public int lfWidth;
+	public int lfEscapement;
+	public int lfOrientation;
+	public int lfWeight;
+	public byte lfItalic;
+	public byte lfUnderline;
+	public byte lfStrikeOut;
+	public byte lfCharSet;
+	public byte lfOutPrecision;
+	public byte lfClipPrecision;
+	public byte lfQuality;
+	public byte lfPitchAndFamily;
+	[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+	public string lfFaceName;
+};
+
 public enum LlHelpType {
 	Index = 0,
 	Context = 1

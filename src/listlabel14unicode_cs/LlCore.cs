@@ -253,7 +253,7 @@ namespace evrilix.ListLabel14
         private static extern int _LlSelectFileDlgTitleEx(int hLlJob, IntPtr hWnd, string pszTitle, int nObjType, StringBuilder pszObjName, int nBufSize, int pReserved);
         [DllImport("cull14.dll", EntryPoint = "LlSetDlgboxMode", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern void _LlSetDlgboxMode(int nMode);
-        [DllImport("cull14.dll", EntryPoint = "_LlGetDlgboxMode", ExactSpelling = true, CharSet = CharSet.Unicode)]
+        [DllImport("cull14.dll", EntryPoint = "LlGetDlgboxMode", ExactSpelling = true, CharSet = CharSet.Unicode)]
         private static extern int _LlGetDlgboxMode();
 
         [DllImport("cull14.dll", EntryPoint = "LlExprParseW", ExactSpelling = true, CharSet = CharSet.Unicode)]
@@ -685,7 +685,7 @@ namespace evrilix.ListLabel14
                 if (m_hJob != -1)
                 {
                     // the callback points to a method in the parent class, so if it hasn't been reset, there might be a memory hole since the garbage collector believes that its content is still reachable...
-                    if (this.m_Parent.EnableCallbacks)
+                    if (this.m_Parent != null && this.m_Parent.EnableCallbacks)
                         this.LlSetNotificationCallback(null);
                     LlJobClose();
                 }
@@ -2510,9 +2510,15 @@ namespace evrilix.ListLabel14
         {
             IntPtr hDevMode = printerSettings.GetHdevmode();
             IntPtr ptrDevMode = GlobalLock(hDevMode);
-            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerSettings.PrinterName, ptrDevMode));
-            GlobalUnlock(hDevMode);
-            GlobalFree(hDevMode);
+            try
+            {
+                LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerSettings.PrinterName, ptrDevMode));
+            }
+            finally
+            {
+                GlobalUnlock(hDevMode);
+                GlobalFree(hDevMode);
+            }
         }
 
         /// <summary>
@@ -2527,9 +2533,15 @@ namespace evrilix.ListLabel14
         {
             IntPtr hDevMode = printerSettings.GetHdevmode(pageSettings);
             IntPtr ptrDevMode = GlobalLock(hDevMode);
-            LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerSettings.PrinterName, ptrDevMode));
-            GlobalUnlock(hDevMode);
-            GlobalFree(hDevMode);
+            try
+            {
+                LLException.CheckReturn(_LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerSettings.PrinterName, ptrDevMode));
+            }
+            finally
+            {
+                GlobalUnlock(hDevMode);
+                GlobalFree(hDevMode);
+            }
         }
 
         #endregion
@@ -3147,7 +3159,7 @@ namespace evrilix.ListLabel14
         /// <returns>Parameter vaue</returns>
         public string LlGetProjectParameter(string projectFile, string parameter)
         {
-            int bufferSize = _LlGetProjectParameter(m_hJob, projectFile, parameter, null, 0);
+            int bufferSize = LLException.CheckReturn(_LlGetProjectParameter(m_hJob, projectFile, parameter, null, 0));
             StringBuilder buffer = new StringBuilder(bufferSize);
 
             LLException.CheckReturn(_LlGetProjectParameter(m_hJob, projectFile, parameter, buffer, buffer.Capacity));

@@ -363,7 +363,8 @@ namespace evrilix.ListLabel14
 		/// <param name="value">The value of the new element.</param>
 		public virtual void Add(string name, Icon value) 
 		{
-			Add(name, value.ToBitmap());
+			using (Bitmap bitmap = value.ToBitmap())
+				Add(name, bitmap);
 		}
 
 		/// <summary>
@@ -471,9 +472,11 @@ namespace evrilix.ListLabel14
 																	if (bytes.Length > 79 && bytes[78]==0x42 && bytes[79] == 0x4D)
 																	{										   
 																		ms.Write(bytes,78,bytes.Length-78);
+																		ms.Position = 0;
 																		System.Drawing.Bitmap bmp = new Bitmap(ms);
-																		ms.Close();
 																		Add(name, bmp);
+																		bmp.Dispose();
+																		ms.Close();
 																		return;
 																	}
 																	else
@@ -481,9 +484,11 @@ namespace evrilix.ListLabel14
 																		if (bytes.Length > 2 && bytes[0]==0x47 && bytes[1]==0x49 && bytes[2]==0x46)
 																	{
 																		ms.Write(bytes,0,bytes.Length);
+																		ms.Position = 0;
 																		System.Drawing.Bitmap gif = new Bitmap(ms);
-																		ms.Close();
 																		Add(name, gif);
+																		gif.Dispose();
+																		ms.Close();
 																		return;
 																	}
 																	else

@@ -34,7 +34,7 @@ namespace evrilix.ListLabel14.Dom
             FaceName = "\"" + newFont.FontFamily.Name + "\"";
 
             // Font size
-            Size = newFont.SizeInPoints.ToString();
+            Size = newFont.SizeInPoints.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
