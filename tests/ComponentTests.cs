@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using evrilix.ListLabel14;
 using Xunit;
 
@@ -135,41 +136,56 @@ public class ComponentElementTests
 		using (ListLabel ll = new ListLabel())
 		{
 			VariableCollection v = ll.Variables;
-			v.Add("S", "text");
-			v.Add("I", 42);
-			v.Add("D", 2.5);
-			v.Add("B", true);
-			v.Add("T", new DateTime(2000, 1, 1, 12, 0, 0));
-			v.Add("Code", new LlBarcode("4006381333931", LlBarcodeType.EAN13, LlBarcodeTextMode.WithText));
-			v.Add("M", (object)12.5m);
-			v.Add("Typed", "1", LlFieldType.Boolean);
-			v.AddFromObject("Customer.", new Customer());
-			Hashtable dictionary = new Hashtable();
-			dictionary["City"] = "London";
-			v.AddFromDictionary("Addr.", dictionary);
-			DataTable table = new DataTable("Orders");
-			table.Columns.Add("Qty", typeof(int));
-			table.Rows.Add(7);
-			v.AddFromDataRow(table.Rows[0]);
-			v.AddFromStream("Stream", new MemoryStream(Encoding.UTF8.GetBytes("from a stream")));
-			v.AddFromTextReader("Reader", new StringReader("from a reader"));
-			v.AddFromHandle("Handle", new IntPtr(1234), LlFieldType.Drawing_hBitmap);
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");		// numbers reach the engine in C notation all the same
+			try
+			{
+				v.Add("S", "text");
+				v.Add("I", 42);
+				v.Add("D", 2.5);
+				v.Add("B", true);
+				v.Add("T", new DateTime(2000, 1, 1, 12, 0, 0));
+				v.Add("Code", new LlBarcode("4006381333931", LlBarcodeType.EAN13, LlBarcodeTextMode.WithText));
+				v.Add("M", (object)12.5m);
+				v.Add("Typed", "1", LlFieldType.Boolean);
+				v.AddFromObject("Customer.", new Customer());
+				Hashtable dictionary = new Hashtable();
+				dictionary["City"] = "London";
+				dictionary["Fax"] = null;
+				v.AddFromDictionary("Addr.", dictionary);
+				DataTable table = new DataTable("Orders");
+				table.Columns.Add("Qty", typeof(int));
+				table.Columns.Add("Code", typeof(uint));
+				table.Rows.Add(7, 5u);
+				v.AddFromDataRow(table.Rows[0]);
+				v.AddFromStream("Stream", new MemoryStream(Encoding.UTF8.GetBytes("from a stream")));
+				v.AddFromTextReader("Reader", new StringReader("from a reader"));
+				v.AddFromHandle("Handle", new IntPtr(1234), LlFieldType.Drawing_hBitmap);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 
 			LlCore core = ll.Core;
 			Assert.Equal("text", core.LlGetVariableContents("S"));
 			Assert.Equal(LlFieldType.Text, core.LlGetVariableType("S"));
 			Assert.Equal("42", core.LlGetVariableContents("I"));
 			Assert.Equal(LlFieldType.Numeric, core.LlGetVariableType("I"));
+			Assert.Equal("2.5", core.LlGetVariableContents("D"));
 			Assert.Equal(LlFieldType.Boolean, core.LlGetVariableType("B"));
 			Assert.Equal("36526.5", core.LlGetVariableContents("T"));
 			Assert.Equal(LlFieldType.Date_Delphi, core.LlGetVariableType("T"));
 			Assert.Equal("4006381333931", core.LlGetVariableContents("Code"));
 			Assert.Equal((LlFieldType)(LlConst.LL_BARCODE_EAN13 | LlConst.LL_BARCODE_WITHTEXT), core.LlGetVariableType("Code"));
+			Assert.Equal("12.5", core.LlGetVariableContents("M"));
 			Assert.Equal(LlFieldType.Numeric, core.LlGetVariableType("M"));
 			Assert.Equal(LlFieldType.Boolean, core.LlGetVariableType("Typed"));
 			Assert.Equal("Ada", core.LlGetVariableContents("Customer.Name"));
 			Assert.Equal("London", core.LlGetVariableContents("Addr.City"));
+			Assert.Equal("(NULL)", core.LlGetVariableContents("Addr.Fax"));
 			Assert.Equal("7", core.LlGetVariableContents("Orders.Qty"));
+			Assert.Equal(LlFieldType.Numeric, core.LlGetVariableType("Orders.Code"));
 			Assert.Equal("from a stream", core.LlGetVariableContents("Stream"));
 			Assert.Equal("from a reader", core.LlGetVariableContents("Reader"));
 			Assert.Equal("1234", core.LlGetVariableContents("Handle"));

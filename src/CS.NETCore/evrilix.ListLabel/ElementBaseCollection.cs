@@ -291,7 +291,7 @@ namespace evrilix.ListLabel14
 		/// <param name="value">The value of the new element.</param>
 		public virtual void Add(string name, float value)
 		{
-			AddElement(name, value.ToString(), LlFieldType.Numeric);
+			AddElement(name, value.ToString(System.Globalization.CultureInfo.InvariantCulture), LlFieldType.Numeric);
 		}
 
 		/// <summary>
@@ -301,7 +301,7 @@ namespace evrilix.ListLabel14
 		/// <param name="value">The value of the new element.</param>
 		public virtual void Add(string name, double value)
 		{
-			AddElement(name, value.ToString(), LlFieldType.Numeric);
+			AddElement(name, value.ToString(System.Globalization.CultureInfo.InvariantCulture), LlFieldType.Numeric);
 		}
 
 		/// <summary>
@@ -321,7 +321,7 @@ namespace evrilix.ListLabel14
 		/// <param name="value">The value of the new element.</param>
 		public virtual void Add(string name, decimal value)
 		{
-			AddElement(name, value.ToString(), LlFieldType.Numeric);
+			AddElement(name, value.ToString(System.Globalization.CultureInfo.InvariantCulture), LlFieldType.Numeric);
 		}
 
 		/// <summary>
@@ -341,7 +341,7 @@ namespace evrilix.ListLabel14
 		/// <param name="value">The value of the new element.</param>
 		public virtual void Add(string name, DateTime value)
 		{
-			AddElement(name, DateToJulian(value).ToString(), LlFieldType.Date_Delphi);
+			AddElement(name, DateToJulian(value).ToString(System.Globalization.CultureInfo.InvariantCulture), LlFieldType.Date_Delphi);
 		}
 
 		/// <summary>
@@ -498,8 +498,13 @@ namespace evrilix.ListLabel14
 																	}
 																}
 															}
+											if (value is sbyte || value is ushort || value is uint || value is ulong)
+											{
+												AddElement(name, value.ToString(), LlFieldType.Numeric);
+												return;
+											}
 											// Use ToString as default...
-											Add(name, value.ToString());
+											Add(name, value == null ? null : value.ToString());
 		}
 																				
 		/// <summary>
