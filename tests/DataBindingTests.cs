@@ -194,6 +194,14 @@ public class DataBindingDataSetTests
 			}, Bound.Print(ll, project));
 			Assert.Equal(new[] { "Customers", "Orders" }, tables.Split(';').Where(t => t.Length != 0).Distinct());
 			Assert.Equal(new[] { "CustomerOrders" }, relations.Split(';').Where(r => r.Length != 0).Distinct());
+
+			// the row filter of a DataViewManager printed before does not hold for a DataSet bound after it
+			DataViewManager views = new DataViewManager(Bound.Shop());
+			views.DataViewSettings["Orders"].RowFilter = "Item = 'Cup'";
+			ll.SetDataBinding(views, "Customers");
+			Assert.DoesNotContain("Orders.Item=Pen", Bound.Print(ll, project));
+			ll.SetDataBinding(Bound.Shop(), "Customers");
+			Assert.Contains("Orders.Item=Pen", Bound.Print(ll, project));
 		}
 	}
 }
@@ -280,6 +288,17 @@ public class DataBindingRuleTests
 
 			ll.SetDataBinding(Bound.Shop().Clone(), "Customers");
 			Assert.Throws<LL_NoData_Exception>(() => Bound.Print(ll, project));
+		}
+
+		// a single table prints each record once (its page shows the first as variables)
+		project = Bound.Project(dir, "'Customers'", items => Bound.Table(items, null, "Customers.Name"));
+		using (ListLabel ll = new ListLabel())
+		{
+			int pages = 0;
+			ll.AutoDefineNewPage += delegate { if (++pages > 10) throw new InvalidOperationException("the print does not end"); };
+			ll.AutoMasterMode = LlAutoMasterMode.AsVariables;
+			ll.SetDataBinding(Bound.Customers(), "Customers");
+			Assert.Equal(new[] { "--- Page 1 ---", "Customers.Name=Ada", "Customers.Name=Ada", "Customers.Name=Bob", "Customers.Name=Cy", "--- End of table ---" }, Bound.Print(ll, project));
 		}
 	}
 }

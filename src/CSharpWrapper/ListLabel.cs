@@ -1863,6 +1863,7 @@ namespace evrilix.ListLabel14
 				else if (DataSource is DataSet)
 				{
 					m_oDataSet = (System.Data.DataSet) DataSource;	
+					m_oDataViewManager = null;
 				}
 
 				if ((DataMember == null) || (DataMember.Length == 0))
@@ -2175,6 +2176,7 @@ namespace evrilix.ListLabel14
 			else if (DataSource is DataSet)
 			{
 				m_oDataSet = (DataSet) DataSource;	
+				m_oDataViewManager = null;
 			}
 
 			if (printMode == LlPrintMode.PreviewControl)
@@ -2825,7 +2827,7 @@ namespace evrilix.ListLabel14
 
 			if (!e.IsDesignMode)
 			{
-				if (AutoMasterMode == LlAutoMasterMode.AsFields || AutoMasterMode == LlAutoMasterMode.None)
+				if (AutoMasterMode != LlAutoMasterMode.AsVariables || !(m_DataSource is System.Data.DataSet))
 					e.IsLastRecord = !m_MasterSourceEnumerator.MoveNext();
 			}
 		}
