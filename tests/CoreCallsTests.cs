@@ -458,8 +458,17 @@ public class CoreSumVariableTests
 			Assert.Equal(325m, ll.Core.LlGetSumVariableContents("Total"));
 			Assert.Equal(230m, ll.Core.LlGetSumVariableContents("PageTotal"));
 			Assert.Equal("Stock: Item 25", ll.Core.LlGetUserVariableContents("Last"));
-			ll.Core.LlDefineSumVariable("Total", "7");
-			Assert.Equal(7m, ll.Core.LlGetSumVariableContents("Total"));
+			ll.Core.LlDefineSumVariable("Total", "7.5");
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");	// the engine's sums are in C notation all the same
+			try
+			{
+				Assert.Equal(7.5m, ll.Core.LlGetSumVariableContents("Total"));
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 	}
 }

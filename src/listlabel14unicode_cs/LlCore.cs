@@ -1709,7 +1709,7 @@ namespace evrilix.ListLabel14
             StringBuilder sbBuffer = new StringBuilder(m_BufferSize);
             LLException.CheckReturn(_LlGetSumVariableContents(m_hJob, name, sbBuffer, sbBuffer.Capacity));
 
-            return Decimal.Parse(sbBuffer.ToString());
+            return Decimal.Parse(sbBuffer.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
