@@ -1863,7 +1863,6 @@ namespace evrilix.ListLabel14
 				else if (DataSource is DataSet)
 				{
 					m_oDataSet = (System.Data.DataSet) DataSource;	
-					m_oDataViewManager = null;
 				}
 
 				if ((DataMember == null) || (DataMember.Length == 0))
@@ -2176,7 +2175,6 @@ namespace evrilix.ListLabel14
 			else if (DataSource is DataSet)
 			{
 				m_oDataSet = (DataSet) DataSource;	
-				m_oDataViewManager = null;
 			}
 
 			if (printMode == LlPrintMode.PreviewControl)
@@ -2513,7 +2511,11 @@ namespace evrilix.ListLabel14
 		public object DataSource
 		{
 			get { return m_DataSource; }
-			set { m_DataSource = value;	}
+			set
+			{
+				m_DataSource = value;
+				m_oDataViewManager = null;	// a DataViewManager source sets it again when it is printed or designed
+			}
 		}
 
 		[LlCategory(CategoryData), DefaultValue(""), Description("The DataMember (TableName) used for DataBinding."), Editor(typeof(DataMemberEditor), typeof(System.Drawing.Design.UITypeEditor))] 
@@ -2615,7 +2617,7 @@ namespace evrilix.ListLabel14
 				string sRegKey = String.Format("Software\\evrilix\\CMBTLL\\{0}", Process.GetCurrentProcess().ProcessName);
 				using (RegistryKey myRegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sRegKey))
 
-                return myRegKey == null || myRegKey.GetValue("LastFile") == null ? String.Empty : myRegKey.GetValue("LastFile").ToString();
+                return Convert.ToString(myRegKey == null ? null : myRegKey.GetValue("LastFile"));
 			}
 		}
 
