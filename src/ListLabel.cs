@@ -889,9 +889,7 @@ namespace evrilix.ListLabel14
 					Width = Core.LlGetOption(LlOption.Preview_RectWidth),
 					Height = Core.LlGetOption(LlOption.Preview_RectHeight);
 
-				Rectangle r = new Rectangle(Left, Top, Width, Height);
-
-				return r;
+				return new Rectangle(Left, Top, Width, Height);
 			}
 			set 
 			{ 
@@ -1160,9 +1158,9 @@ namespace evrilix.ListLabel14
 			}
 
 			object pvc = this.PreviewControl;
-			bool autoDesignerPreview = this.AutoDesignerPreview && this.DataSource != null && !(this.DataSource is IDataReader);
+			bool useDesignerPreview = this.AutoDesignerPreview && this.DataSource != null && !(this.DataSource is IDataReader);
 
-			if (autoDesignerPreview)
+			if (useDesignerPreview)
 			{
 				this.PreviewControl = "LLDesignerPreview";
 				this.Core.LlSetOption(LlOption.DesignerPreviewParameter, 1);
@@ -1180,7 +1178,7 @@ namespace evrilix.ListLabel14
 			}
 			finally
 			{
-				if (autoDesignerPreview)
+				if (useDesignerPreview)
 				{
 					coreForDesignerPrint.Dispose();
 					coreForDesignerPrint = null;
@@ -1380,7 +1378,7 @@ namespace evrilix.ListLabel14
 				Core.LlPrintSetOption(LlPrintOption.StartPage, 1);
 
 				if (printMode != LlPrintMode.PreviewControl)
-					bPreview = Core.LlPrintGetOption(LlPrintOption.Dialog_Destination) == 2;
+					bPreview = Core.LlPrintGetOption(LlPrintOption.Dialog_Destination) == LlConst.LL_DESTINATION_PRV;
 
 				// copies of labels and cards are printed by repeating each page
 				if (bSingleRecord)
@@ -1394,10 +1392,10 @@ namespace evrilix.ListLabel14
 				}
 			}
 
-			string s1 = string.Empty, s2 = string.Empty;
-			Core.LlPrintGetPrinterInfo(ref s1, ref s2);
+			string printerName = string.Empty, printerPort = string.Empty;
+			Core.LlPrintGetPrinterInfo(ref printerName, ref printerPort);
 
-			string BoxText = s1;
+			string BoxText = printerName;
 
 			if (bPreview || printMode == LlPrintMode.PreviewControl)
 			{
@@ -1650,7 +1648,7 @@ namespace evrilix.ListLabel14
 
 			if (view.Count != 0)
 			{
-				int TotalPercent = (int) (100 / Core.LlPrintDbGetRootTableCount());
+				int percentPerTable = 100 / Core.LlPrintDbGetRootTableCount();
 				int RowCount = view.Count;
 
 				IEnumerator en = view.GetEnumerator();
@@ -1664,7 +1662,7 @@ namespace evrilix.ListLabel14
 
 					if (Level == 0)
 					{
-						int iPercent = TotalPercent * (CurrentTableNo-1) + Convert.ToInt32((iPos / (double) RowCount) * TotalPercent);
+						int iPercent = percentPerTable * (CurrentTableNo-1) + Convert.ToInt32((iPos / (double) RowCount) * percentPerTable);
 						
 						if (NotifyProgress != null) // make sure event receivers receive progress notifications
 						{
@@ -1722,7 +1720,7 @@ namespace evrilix.ListLabel14
 							dv = drv.CreateChildView(m_oDataSet.Relations[Core.LlPrintDbGetCurrentTableRelation()]);
 
 							if (dv == null)
-								LLException.CheckReturn(-55);
+								LLException.CheckReturn(LLException.LL_ERR_NODATA);
 
 							if (this.m_oDataViewManager != null)
 								dv.RowFilter = m_oDataViewManager.DataViewSettings[dv.Table.TableName].RowFilter;
@@ -1856,9 +1854,9 @@ namespace evrilix.ListLabel14
 
 				if (DataSource is DataViewManager)
 				{
-					DataViewManager adsd = (DataViewManager) DataSource;
-					m_oDataSet = adsd.DataSet;
-					m_oDataViewManager = adsd;
+					DataViewManager viewManager = (DataViewManager) DataSource;
+					m_oDataSet = viewManager.DataSet;
+					m_oDataViewManager = viewManager;
 				}
 				else if (DataSource is DataSet)
 				{
@@ -1936,7 +1934,7 @@ namespace evrilix.ListLabel14
 				else
 				{
 					if (m_oDataSet.Tables[DataMember] == null)
-						LLException.CheckReturn(-55);
+						LLException.CheckReturn(LLException.LL_ERR_NODATA);
 
 					AutoDefineDataItemEventArgs args = new AutoDefineDataItemEventArgs(DataMember, DataMember);
 					OnAutoDefineTable(args);
@@ -2035,8 +2033,7 @@ namespace evrilix.ListLabel14
 						}
 						else // we have to create new view because the table may not be sorted Ascending by ID
 						{
-							DataTable childTable = rel.ChildTable;
-							DataView dv = m_oDataViewManager.CreateDataView(childTable);
+							DataView dv = m_oDataViewManager.CreateDataView(rel.ChildTable);
 
 							if (dv.Count != 0)
 							{
@@ -2096,9 +2093,9 @@ namespace evrilix.ListLabel14
 			projectType &= ~LlProject.FileAlsoNew;
 
 			object pvc = null;
-			bool autoDesignerPreview = this.AutoDesignerPreview && this.DataSource != null && !(this.DataSource is IDataReader);
+			bool useDesignerPreview = this.AutoDesignerPreview && this.DataSource != null && !(this.DataSource is IDataReader);
 
-			if (autoDesignerPreview)
+			if (useDesignerPreview)
 			{
 				pvc = this.PreviewControl;
 				this.PreviewControl = "LLDesignerPreview";
@@ -2117,7 +2114,7 @@ namespace evrilix.ListLabel14
 			}
 			finally
 			{
-				if (autoDesignerPreview)
+				if (useDesignerPreview)
 				{
 					this.PreviewControl = pvc;
 					coreForDesignerPrint.Dispose();
@@ -2161,16 +2158,16 @@ namespace evrilix.ListLabel14
 			bool bPreview = printMode == LlPrintMode.Preview;
 			bool bLastIncremental = this.IncrementalPreview;
 
-			int iMaxPercent = 0; 
+			int iMasterRowCount = 0; 
 
 			if (tempPath != null)
 				Core.LlPreviewSetTempPath(tempPath);
 
 			if (DataSource is DataViewManager)
 			{
-				DataViewManager adsd = (DataViewManager) DataSource;
-				m_oDataSet = adsd.DataSet;
-				m_oDataViewManager = adsd;
+				DataViewManager viewManager = (DataViewManager) DataSource;
+				m_oDataSet = viewManager.DataSet;
+				m_oDataViewManager = viewManager;
 			}
 			else if (DataSource is DataSet)
 			{
@@ -2215,13 +2212,13 @@ namespace evrilix.ListLabel14
 				if (m_oDataViewManager == null)
 				{
 					enMaster = dt.DefaultView.GetEnumerator();
-					iMaxPercent = dt.Rows.Count;
+					iMasterRowCount = dt.Rows.Count;
 				}
 				else
 				{
 					DataView view = m_oDataViewManager.CreateDataView(dt);
 					enMaster = view.GetEnumerator();
-					iMaxPercent = view.Count;
+					iMasterRowCount = view.Count;
 				}
 			}
 
@@ -2262,16 +2259,16 @@ namespace evrilix.ListLabel14
 
 				// update
 				if (printMode != LlPrintMode.PreviewControl)
-					bPreview = Core.LlPrintGetOption(LlPrintOption.Dialog_Destination) == 2;
+					bPreview = Core.LlPrintGetOption(LlPrintOption.Dialog_Destination) == LlConst.LL_DESTINATION_PRV;
 			}
 	
-			string s1 = string.Empty, s2 = string.Empty;
-			Core.LlPrintGetPrinterInfo(ref s1, ref s2);
+			string printerName = string.Empty, printerPort = string.Empty;
+			Core.LlPrintGetPrinterInfo(ref printerName, ref printerPort);
 
 			string BoxText;
 			
 			if (dialogTitle == null || dialogTitle.Length == 0)
-				BoxText = s1;
+				BoxText = printerName;
 			else
 				BoxText = dialogTitle;
 			
@@ -2338,7 +2335,7 @@ namespace evrilix.ListLabel14
 							System.Data.DataTable dtActual = m_oDataSet.Tables[Core.LlPrintDbGetCurrentTable()];
 
 							if (dtActual == null)
-								LLException.CheckReturn(-55);
+								LLException.CheckReturn(LLException.LL_ERR_NODATA);
 
 							System.Data.DataView dv;
 							
@@ -2347,7 +2344,7 @@ namespace evrilix.ListLabel14
 								dv = drvMaster.CreateChildView(m_oDataSet.Relations[Core.LlPrintDbGetCurrentTableRelation()]);
 								
 								if (dv == null)
-									LLException.CheckReturn(-55);
+									LLException.CheckReturn(LLException.LL_ERR_NODATA);
 
 								if (this.m_oDataViewManager != null)
 									dv.RowFilter = m_oDataViewManager.DataViewSettings[dv.Table.TableName].RowFilter;
@@ -2377,14 +2374,14 @@ namespace evrilix.ListLabel14
 				if (!bMaster)
 					break;
 
-				if (++iMasterCount > iMaxPercent)
+				if (++iMasterCount > iMasterRowCount)
 					break;
 
 				if (!enMaster.MoveNext())
 					break;
 
 				drvMaster = (DataRowView) enMaster.Current;
-				int iPercent = Convert.ToInt32((iMasterCount / (double) iMaxPercent) * 100);
+				int iPercent = Convert.ToInt32((iMasterCount / (double) iMasterRowCount) * 100);
 
 				if (NotifyProgress != null) // make sure event receivers receive progress notifications
 				{
@@ -3046,12 +3043,12 @@ namespace evrilix.ListLabel14
 			// set the debug mode based on settings in configuration file
 			Debug = LlDebug.Disabled;
 
-			string sDebugLogFilePath = System.Configuration.ConfigurationSettings.AppSettings["ListLabel DebugLogFilePath"] as string;
+			string sDebugLogFilePath = System.Configuration.ConfigurationSettings.AppSettings["ListLabel DebugLogFilePath"];
 
 			if (sDebugLogFilePath != null)
 				Core.LlSetOptionString(LlOptionString.LogFilePath, sDebugLogFilePath);
 
-			string sDebugEnabled = System.Configuration.ConfigurationSettings.AppSettings["ListLabel EnableDebug"] as string;
+			string sDebugEnabled = System.Configuration.ConfigurationSettings.AppSettings["ListLabel EnableDebug"];
 			
 			if (sDebugEnabled != null && sDebugEnabled == "1")
 			{
@@ -3064,7 +3061,7 @@ namespace evrilix.ListLabel14
 			// set the language based on settings in configuration file
 			if (language == LlLanguage.Default)
 			{
-				string sLanguage = System.Configuration.ConfigurationSettings.AppSettings["ListLabel Language"] as string;
+				string sLanguage = System.Configuration.ConfigurationSettings.AppSettings["ListLabel Language"];
 
 				if (sLanguage != null)
 				{
@@ -3206,37 +3203,35 @@ namespace evrilix.ListLabel14
 
 		protected System.DateTime JulianToDate (double myDate)
 		{
-			string sval = myDate.ToString("00000000");
-			System.DateTime dat = new System.DateTime(Int32.Parse(sval.Substring(4,4)), Int32.Parse(sval.Substring(2,2)), Int32.Parse(sval.Substring(0,2)));
-
-			return dat;
+			string dateDigits = myDate.ToString("00000000");
+			return new System.DateTime(Int32.Parse(dateDigits.Substring(4,4)), Int32.Parse(dateDigits.Substring(2,2)), Int32.Parse(dateDigits.Substring(0,2)));
 		}		
 
 		protected void UpdateDlgboxMode()
 		{
-			int mul;
-			int flag = 0x0a;
+			int uiStyle;
+			int dlgboxMode = 0x0a;
 
 			switch (this.DialogMode)
 			{
 				case LlDialogMode.Office2003:
-					mul = 2;
+					uiStyle = LlConst.LL_OPTION_UISTYLE_OFFICE2003;
 				break;
 
 				case LlDialogMode.Office2K:
-					mul = 1;
+					uiStyle = LlConst.LL_OPTION_UISTYLE_OFFICEXP;
 				break;
 
 				default:
-					mul = 0;
-					flag = (int) DialogMode;
+					uiStyle = LlConst.LL_OPTION_UISTYLE_STANDARD;
+					dlgboxMode = (int) DialogMode;
 				break;
 			}
 
-			flag |= (int) DialogFrame | (int) Dialog3DText | (int) DialogButtons;
+			dlgboxMode |= (int) DialogFrame | (int) Dialog3DText | (int) DialogButtons;
 
-			Core.LlSetDlgboxMode(flag);
-			Core.LlSetOption(LlOption.UIStyle, mul);
+			Core.LlSetDlgboxMode(dlgboxMode);
+			Core.LlSetOption(LlOption.UIStyle, uiStyle);
 		}
 
 		private int GetHIWORD(int Value)
@@ -3558,9 +3553,9 @@ namespace evrilix.ListLabel14
 				{
 					if (Evaluate != null)
 					{
-						EvaluateEventArgs e2 = new EvaluateEventArgs((LlExtFct) Marshal.PtrToStructure(lParam, typeof(LlExtFct)));
-						OnEvaluate(e2);
-						Marshal.StructureToPtr(e2.CallbackData, lParam, false);
+						EvaluateEventArgs e = new EvaluateEventArgs((LlExtFct) Marshal.PtrToStructure(lParam, typeof(LlExtFct)));
+						OnEvaluate(e);
+						Marshal.StructureToPtr(e.CallbackData, lParam, false);
 					}
 					break;
 				}
@@ -3804,7 +3799,7 @@ namespace evrilix.ListLabel14
 						}
 					}
 
-					return 1;
+					return (int) LlActionState.Enabled;
 				}
 
 				case LL.LL_NTFY_DESIGNERPRINTJOB:

@@ -127,8 +127,8 @@ namespace evrilix.ListLabel14
         /// </summary>
         private void PreloadLibraries()
         {
-            int message = controlfp(0, 0);
-            ErrorModes result = SetErrorMode(ErrorModes.SEM_NOOPENFILEERRORBOX);
+            int savedControlWord = controlfp(0, 0);
+            ErrorModes previousErrorMode = SetErrorMode(ErrorModes.SEM_NOOPENFILEERRORBOX);
 
             if (xlDLLHandle == 0)
                 xlDLLHandle = LoadLibrary("cmll14xl.dll");
@@ -141,8 +141,8 @@ namespace evrilix.ListLabel14
             if (htDLLHandle == 0)
                 htDLLHandle = LoadLibrary("cmll14ht.llx");
 
-            SetErrorMode(result);
-            controlfp(message, 1048575);
+            SetErrorMode(previousErrorMode);
+            controlfp(savedControlWord, 1048575);
         }
 
         int xlDLLHandle;
@@ -713,14 +713,14 @@ namespace evrilix.ListLabel14
         public void LlJobOpen(int language)
         {
             m_hJob = _LlJobOpen(language);
-            if (m_hJob == -101)
+            if (m_hJob == LlConst.LL_ERR_NO_LANG_DLL)
             {
                 foreach (string s in Enum.GetNames(typeof(LlLanguage)))
                 {
                     language = (int)Enum.Parse(typeof(LlLanguage), s);
                     m_hJob = _LlJobOpen(language);
 
-                    if (m_hJob != -101) break;
+                    if (m_hJob != LlConst.LL_ERR_NO_LANG_DLL) break;
                 }
             }
             LLException.CheckReturn(m_hJob);
@@ -733,9 +733,9 @@ namespace evrilix.ListLabel14
         public void LlJobOpenLCID(int LCID)
         {
             m_hJob = _LlJobOpenLCID(LCID);
-            if (m_hJob == -101)
+            if (m_hJob == LlConst.LL_ERR_NO_LANG_DLL)
             {
-                LlJobOpen(-1);
+                LlJobOpen(LlConst.CMBTLANG_DEFAULT);
             }
         }
 
@@ -962,12 +962,10 @@ namespace evrilix.ListLabel14
             int preliminaryRetVal = _LlPrint(m_hJob);
 
             // if exit code is non-zero, printing process has ended, so we set the m_bPrintingActive = false
-            if (preliminaryRetVal != 0 && preliminaryRetVal != -998 && m_bPrintingActive)
+            if (preliminaryRetVal != 0 && preliminaryRetVal != LlConst.LL_WRN_REPEAT_DATA && m_bPrintingActive)
                 LlPrintEnd(0);
 
-            int finalRetVal = LLException.CheckReturn(preliminaryRetVal);
-
-            return finalRetVal != -998;
+            return LLException.CheckReturn(preliminaryRetVal) != LlConst.LL_WRN_REPEAT_DATA;
         }
 
         /// <summary>
@@ -1023,7 +1021,7 @@ namespace evrilix.ListLabel14
             int preliminaryRetVal = _LlPrintFields(m_hJob);
 
             // if exit code is non-zero, printing process has ended, so we set the m_bPrintingActive = false
-            if (preliminaryRetVal != 0 && preliminaryRetVal != -998 && preliminaryRetVal != -996 && m_bPrintingActive)
+            if (preliminaryRetVal != 0 && preliminaryRetVal != LlConst.LL_WRN_REPEAT_DATA && preliminaryRetVal != LlConst.LL_WRN_TABLECHANGE && m_bPrintingActive)
                 LlPrintEnd(0);
 
             return LLException.CheckReturn(preliminaryRetVal);
@@ -1038,7 +1036,7 @@ namespace evrilix.ListLabel14
             int preliminaryRetVal = _LlPrintFieldsEnd(m_hJob);
 
             // if exit code is non-zero, printing process has ended, so we set the m_bPrintingActive = false
-            if (preliminaryRetVal != 0 && preliminaryRetVal != -998 && preliminaryRetVal != -996 && m_bPrintingActive)
+            if (preliminaryRetVal != 0 && preliminaryRetVal != LlConst.LL_WRN_REPEAT_DATA && preliminaryRetVal != LlConst.LL_WRN_TABLECHANGE && m_bPrintingActive)
                 LlPrintEnd(0);
 
             return LLException.CheckReturn(preliminaryRetVal);
@@ -1589,7 +1587,7 @@ namespace evrilix.ListLabel14
             int returnValue = _LlPrintOptionsDialogTitle(m_hJob, windowHandle, title, text);
 
             // if the user aborted, printing process has ended, so we set the m_bPrintingActive = false
-            if (returnValue == -99 && m_bPrintingActive)
+            if (returnValue == LlConst.LL_ERR_USER_ABORTED && m_bPrintingActive)
                 LlPrintEnd(0);
 
             LLException.CheckReturn(returnValue);
@@ -2124,14 +2122,14 @@ namespace evrilix.ListLabel14
         public int LsMailJobOpen(int language)
         {
             int returnValue = _LsMailJobOpen(language);
-            if (returnValue == -101)
+            if (returnValue == LlConst.LL_ERR_NO_LANG_DLL)
             {
                 foreach (string s in Enum.GetNames(typeof(LlLanguage)))
                 {
                     language = (int)Enum.Parse(typeof(LlLanguage), s);
                     returnValue = _LsMailJobOpen(language);
 
-                    if (returnValue != -101) break;
+                    if (returnValue != LlConst.LL_ERR_NO_LANG_DLL) break;
                 }
             }
 
@@ -2434,7 +2432,7 @@ namespace evrilix.ListLabel14
                 retVal = _LlSetPrinterInPrinterFile(m_hJob, (int)projectType, projectFile, (int)printerIndex, printerName, IntPtr.Zero);
             }
 
-            if (retVal == -18)
+            if (retVal == LlConst.LL_ERR_PARAMETER)
                 throw new LL_Parameter_Exception("Parameter error - check that printer exists and printer name is spelled correctly. Use the debug mode to determine the exact error.");
             else
                 LLException.CheckReturn(retVal);
@@ -2880,7 +2878,7 @@ namespace evrilix.ListLabel14
             StringBuilder buf = new StringBuilder(bufferSize);
             int ret = _LlGetUsedIdentifiers(m_hJob, projectFile, buf, buf.Capacity);
 
-            if (ret == -44)
+            if (ret == LlConst.LL_ERR_BUFFERTOOSMALL)
             {
                 bufferSize = _LlGetUsedIdentifiers(m_hJob, projectFile, null, 0);
                 buf.Capacity = bufferSize;
@@ -2889,18 +2887,18 @@ namespace evrilix.ListLabel14
             else
                 LLException.CheckReturn(ret);
 
-            string tempList = buf.ToString();
+            string identifiers = buf.ToString();
 
-            if (tempList == null || tempList.Length == 0)
+            if (identifiers == null || identifiers.Length == 0)
                 return outList;
 
-            if (tempList.EndsWith(";"))
-                tempList = tempList.Substring(0, tempList.Length - 1);
+            if (identifiers.EndsWith(";"))
+                identifiers = identifiers.Substring(0, identifiers.Length - 1);
 
             if (m_Parent.VarsCaseSensitive == false)
-                tempList = tempList.ToLower();
+                identifiers = identifiers.ToLower();
 
-            outList.AddRange(tempList.Split(';'));
+            outList.AddRange(identifiers.Split(';'));
 
             return outList;
         }
@@ -2983,8 +2981,7 @@ namespace evrilix.ListLabel14
 
         public void LlProjectSave(string projectFile)
         {
-            int retVal = _LlProjectSave(m_hJob, projectFile);
-            LLException.CheckReturn(retVal);
+            LLException.CheckReturn(_LlProjectSave(m_hJob, projectFile));
         }
 
         public void LlProjectClose()
@@ -3006,10 +3003,8 @@ namespace evrilix.ListLabel14
 
         internal string LlDomGetProperty(int domObject, string propertyName)
         {
-            StringBuilder buffer = null;
-
             // alloc at least 1k
-            buffer = new StringBuilder(1024);
+            StringBuilder buffer = new StringBuilder(1024);
 
             // call dom get property
             int result = _LlDomGetProperty(domObject, propertyName, buffer, 1024);
@@ -3019,7 +3014,7 @@ namespace evrilix.ListLabel14
                 // success
                 return buffer.ToString();
             }
-            else if (result == -44)
+            else if (result == LlConst.LL_ERR_BUFFERTOOSMALL)
             {
                 // call with NULL buffer to determine buffer size
                 result = _LlDomGetProperty(domObject, propertyName, null, 0);
@@ -3075,9 +3070,9 @@ namespace evrilix.ListLabel14
 
         internal int LlDomGetSubObject(int domObject, int index)
         {
-            int retVal = 0;
-            LLException.CheckReturn(_LlDomGetSubObject(domObject, index, ref retVal));
-            return retVal;
+            int subObject = 0;
+            LLException.CheckReturn(_LlDomGetSubObject(domObject, index, ref subObject));
+            return subObject;
         }
 
         internal int LlDomCreateSubObject(int domObject, int index, string objectType)
