@@ -334,12 +334,12 @@ namespace evrilix.ListLabel14.Dom
         {
           if ( obj.LinkId != 0 ) 
           {
-            object objName1 = ListLabelCodeDomHelper.GetObjectNameFromID( ref objectNames, obj.Id );
-            object objName2 = ListLabelCodeDomHelper.GetObjectNameFromID( ref objectNames, obj.LinkId );
+            object objectName = ListLabelCodeDomHelper.GetObjectNameFromID( ref objectNames, obj.Id );
+            object parentName = ListLabelCodeDomHelper.GetObjectNameFromID( ref objectNames, obj.LinkId );
             int linkMode = GetLinkMode(obj.Id);
-            if (objName1 != null && objName2 != null && linkMode >= 0)
+            if (objectName != null && parentName != null && linkMode >= 0)
             {
-              ListLabelCodeDomHelper.WriteLinkToMethod(method, objName1, objName2, linkMode);
+              ListLabelCodeDomHelper.WriteLinkToMethod(method, objectName, parentName, linkMode);
             }
           }
         }
@@ -347,12 +347,12 @@ namespace evrilix.ListLabel14.Dom
     }
     #endregion
 
-    internal int GetLinkMode(int linkID)
+    internal int GetLinkMode(int objectId)
     {
       int retVal = -1;
       foreach (ListLabelDomObjectBase item in this)
       {
-        if (item.Id == linkID)
+        if (item.Id == objectId)
         {
           retVal = item.LinkMode;
           break;
@@ -485,20 +485,20 @@ namespace evrilix.ListLabel14.Dom
       int count = this.DomItem.ItemCount;
       for ( int i = 0; i < count; i++ )
       {
-        ListLabelDomSubItemBase tableItem = new ListLabelDomSubItemBase( String.Empty, this.DomItem[i] );
-        switch ( tableItem.ObjectType )
+        ListLabelDomSubItemBase subItem = new ListLabelDomSubItemBase( String.Empty, this.DomItem[i] );
+        switch ( subItem.ObjectType )
         {
           case "Table":
-            tableItem = new ListLabelDomSubItemTable( this.DomItem[i] );
+            subItem = new ListLabelDomSubItemTable( this.DomItem[i] );
             break;
           case "Crosstab":
-            tableItem = new ListLabelDomSubItemCrosstab( this.DomItem[i] );
+            subItem = new ListLabelDomSubItemCrosstab( this.DomItem[i] );
             break;
           case "Chart":
-            tableItem = new ListLabelDomSubItemChart( this.DomItem[i] );
+            subItem = new ListLabelDomSubItemChart( this.DomItem[i] );
             break;
         }
-        this.Insert( i, tableItem);
+        this.Insert( i, subItem);
       }
     }
 
@@ -509,10 +509,10 @@ namespace evrilix.ListLabel14.Dom
 
     private ListLabelDomSubItemBase GetItem(string itemName)
     {
-      foreach ( ListLabelDomSubItemBase tableItem in this )
+      foreach ( ListLabelDomSubItemBase subItem in this )
       {
-        if ( tableItem.Name == itemName )
-          return tableItem;
+        if ( subItem.Name == itemName )
+          return subItem;
       }
       return null;
     }

@@ -142,7 +142,7 @@ namespace evrilix.ListLabel14.Dom
                     continue;
 
                 string objectName = ListLabelCodeDomHelper.GetObjectName(item, ref objectNames, true);
-                method.Statements.Add(ListLabelCodeDomHelper.DeclareVariables(
+                method.Statements.Add(ListLabelCodeDomHelper.DeclareVariable(
                     item.GetType().ToString(), objectName, prefix, ListLabelDomHelper.GetCreationParameters(item, prefix)));
                 item.GenerateCode(method, objectName, objectNames);
             }

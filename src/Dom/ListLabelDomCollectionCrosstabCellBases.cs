@@ -47,8 +47,7 @@ namespace evrilix.ListLabel14.Dom
             for (int loopIndex = 0; loopIndex < source.Count; loopIndex++)
             {
                 // do the deep copy to copy all details of the cells
-                ListLabelDomItem domItem = this.GetItem(loopIndex);
-                domItem.CopyFrom(source.GetItem(loopIndex));
+                this.GetItem(loopIndex).CopyFrom(source.GetItem(loopIndex));
             }
         }
 

@@ -54,8 +54,8 @@ namespace evrilix.ListLabel14.Dom
         public void Add(string value)
         {
             // create object item
-            ListLabelDomItem domItem = this.domItem.CreateSubobject(this.Count, string.Empty);
-            domItem.SetProperty("Contents", value);
+            ListLabelDomItem formulaItem = this.domItem.CreateSubobject(this.Count, string.Empty);
+            formulaItem.SetProperty("Contents", value);
 
             // update collection item in list
             this.List.Insert (this.Count, value);								
@@ -75,13 +75,13 @@ namespace evrilix.ListLabel14.Dom
         internal override void GenerateCode(CodeMemberMethod method, string prefix, ref Hashtable objectNames)
         {
             ListLabelDomCollectionFormulas.ListLabelDomFormulaEnumerator enumerator = this.GetEnumerator();
-            string cod;
+            string formula;
             while (enumerator.MoveNext())
             {
-                cod = enumerator.Current;
+                formula = enumerator.Current;
 
                 CodeExpression[] parameters = new CodeExpression[]{
-                                                                      new CodePrimitiveExpression(cod)					
+                                                                      new CodePrimitiveExpression(formula)					
                                                                   };						
                 CodeMethodInvokeExpression stmt = new CodeMethodInvokeExpression(
                     new CodeTypeReferenceExpression(prefix), "Add", parameters);

@@ -68,8 +68,7 @@ namespace evrilix.ListLabel14.Dom
                  // only inserting non-template layers
                  if (layers[loopIndex].FromTemplate != "True")
                  {
-                     ListLabelDomItem domItem = GetItem(index);
-                     domItem.CopyFrom(source.GetItem(loopIndex));
+                     GetItem(index).CopyFrom(source.GetItem(loopIndex));
                      index++;
                  }
              }

@@ -69,8 +69,7 @@ namespace evrilix.ListLabel14.Dom
             // copies all Regions including the default Region
             for (int loopIndex = 0; loopIndex < source.Count; loopIndex++)
             {                
-                ListLabelDomItem domItem = this.GetItem(loopIndex);
-                domItem.CopyFrom(source.GetItem(loopIndex));
+                this.GetItem(loopIndex).CopyFrom(source.GetItem(loopIndex));
             }                        	
         }
 
@@ -107,8 +106,7 @@ namespace evrilix.ListLabel14.Dom
                     CodeExpressionCollection parameters = null;
 
                     // Declare the region variable
-                    CodeVariableDeclarationStatement varDecl = null;
-                    varDecl = ListLabelCodeDomHelper.DeclareVariables(domObject.GetType().ToString(), objName, prefix, parameters);
+                    CodeVariableDeclarationStatement varDecl = ListLabelCodeDomHelper.DeclareVariable(domObject.GetType().ToString(), objName, prefix, parameters);
                     
                     if (varDecl != null)
                         method.Statements.Add (varDecl);

@@ -174,23 +174,23 @@ namespace evrilix.ListLabel14.Dom
 
         internal override void GenerateCode(CodeMemberMethod method, string prefix, System.Collections.Hashtable objectNames)
         {
-            int column = 0;
             int row = 0;
+            int column = 0;
 
-            while (this[row, column] != null)
+            while (this[column, row] != null)
             {
-                while (this[row, column] != null)
+                while (this[column, row] != null)
                 {
-                    CodeExpression[] arrayPos = new CodeExpression[] { new CodeSnippetExpression(row.ToString()), new CodeSnippetExpression(column.ToString()) };
+                    CodeExpression[] arrayPos = new CodeExpression[] { new CodeSnippetExpression(column.ToString()), new CodeSnippetExpression(row.ToString()) };
                     CodeIndexerExpression arrayElement = new CodeIndexerExpression(new CodeVariableReferenceExpression(prefix), arrayPos);
 
                     // remember all the properties defined by the user
-                    System.Reflection.PropertyInfo[] properties = this[row, column].GetType().GetProperties();
+                    System.Reflection.PropertyInfo[] properties = this[column, row].GetType().GetProperties();
                     foreach (System.Reflection.PropertyInfo property in properties)
                     {
                         if (!property.CanWrite || !property.CanRead)
                             continue;
-                        object val = property.GetValue(this[row, column], null);
+                        object val = property.GetValue(this[column, row], null);
                         if (val != null)
                         {
                             CodeFieldReferenceExpression propertyTarget = new CodeFieldReferenceExpression(arrayElement, property.Name);
@@ -198,10 +198,10 @@ namespace evrilix.ListLabel14.Dom
                             ListLabelCodeDomHelper.WriteValue(method, propertyTarget, propertyValue);
                         }
                     }
-                    row++;
+                    column++;
                 }
-                row = 0;
-                column++;
+                column = 0;
+                row++;
             }
         }
 
@@ -215,18 +215,18 @@ namespace evrilix.ListLabel14.Dom
                 throw new LL_InvalidOperation_Exception("CopyFrom can only be used with equal types.");
 
             ListLabelDomPropertyCrosstabCells sourceCollection = source as ListLabelDomPropertyCrosstabCells;
-            int column = 0;
             int row = 0;
+            int column = 0;
 
-            while (sourceCollection[row, column] != null)
+            while (sourceCollection[column, row] != null)
             {
-                while (sourceCollection[row, column] != null)
+                while (sourceCollection[column, row] != null)
                 {
-                    this[row, column].CopyFrom(sourceCollection[row, column]);
-                    row++;
+                    this[column, row].CopyFrom(sourceCollection[column, row]);
+                    column++;
                 }
-                row = 0;
-                column++;
+                column = 0;
+                row++;
             }
         }
 

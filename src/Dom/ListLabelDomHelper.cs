@@ -284,7 +284,7 @@ namespace evrilix.ListLabel14.Dom
         /// <param name="objectName">Name of the variable</param>
         /// <param name="prefix">Expression passed to the constructor when <paramref name="parameters"/> is null</param>
         /// <param name="parameters">Constructor arguments, or null</param>
-        internal static CodeVariableDeclarationStatement DeclareVariables(string typeName, string objectName, string prefix, CodeExpressionCollection parameters)
+        internal static CodeVariableDeclarationStatement DeclareVariable(string typeName, string objectName, string prefix, CodeExpressionCollection parameters)
         {
             CodeTypeReference type = new CodeTypeReference(typeName);
             CodeObjectCreateExpression create = new CodeObjectCreateExpression(type);

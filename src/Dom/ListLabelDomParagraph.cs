@@ -120,8 +120,7 @@ namespace evrilix.ListLabel14.Dom
     {
       get
       {
-        ListLabelDomPropertyOutputFormatterBase formatterBase = new ListLabelDomPropertyOutputFormatterBase(this.GetObject("OutputFormatter"));
-        return (ListLabelDomHelper.SafeFormatterCast(formatterBase));
+        return ListLabelDomHelper.SafeFormatterCast(new ListLabelDomPropertyOutputFormatterBase(this.GetObject("OutputFormatter")));
       }
     }
 

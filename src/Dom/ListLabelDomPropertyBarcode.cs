@@ -68,8 +68,8 @@ namespace evrilix.ListLabel14.Dom
         /// </summary>
         public LlBarcodeType BarcodeType
         {
-            get { return (LlBarcodeType)Enum.Parse(typeof(LlBarcodeType), string.Format("{0}", int.Parse(GetProperty("BarcodeType")) + 1073741824)); }
-            set { SetProperty("BarcodeType", string.Format("{0}", (int)(value) - 1073741824)); }
+            get { return (LlBarcodeType)Enum.Parse(typeof(LlBarcodeType), string.Format("{0}", int.Parse(GetProperty("BarcodeType")) + LlConst.LL_BARCODE)); }
+            set { SetProperty("BarcodeType", string.Format("{0}", (int)(value) - LlConst.LL_BARCODE)); }
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace evrilix.ListLabel14.Dom
             if (FormatterType != String.Empty && FormatterType != "GENERIC")
             {
                 var objectName = ListLabelCodeDomHelper.GetObjectName(this, ref objectNames, true);
-                var variableStatement = ListLabelCodeDomHelper.DeclareVariables(
+                var variableStatement = ListLabelCodeDomHelper.DeclareVariable(
                     this.ToString(), objectName, prefix, null);
 
                 method.Statements.Add(variableStatement);
