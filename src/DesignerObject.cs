@@ -180,13 +180,13 @@ namespace evrilix.ListLabel14
 		{
 			ppNewObj = this.MemberwiseClone();
 
-			DesignerObject i = ppNewObj as DesignerObject;
-			if (i != null)
+			DesignerObject clone = ppNewObj as DesignerObject;
+			if (clone != null)
 			{
-				i.m_ObjectProperties = new Hashtable();
+				clone.m_ObjectProperties = new Hashtable();
 				foreach (object key in this.ObjectProperties.Keys)
 				{
-					i.ObjectProperties.Add(key, ObjectProperties[key]);
+					clone.ObjectProperties.Add(key, ObjectProperties[key]);
 				}
 			}
 

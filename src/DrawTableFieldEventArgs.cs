@@ -11,7 +11,7 @@ namespace evrilix.ListLabel14
     public DrawTableFieldEventArgs(LlTableField callbackData)
     {
       this._CallbackData = callbackData;
-      this._Graphics = GDIPlusHelper.GetGraphicsFromhDC((IntPtr)callbackData.hPaintDC);
+      this._Graphics = GDIPlusHelper.GetGraphicsFromhDC(callbackData.hPaintDC);
     }
 
     public void Dispose()

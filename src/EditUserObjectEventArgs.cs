@@ -28,7 +28,7 @@ namespace evrilix.ListLabel14
     /// <summary>Contains a reference to the designer window to properly associate modal designer dialogs.</summary>
     public System.Windows.Forms.IWin32Window DesignerWindow
     {
-      get { return new DesignerWindow((IntPtr)this._CallbackData.hWnd); }
+      get { return new DesignerWindow(this._CallbackData.hWnd); }
     }
 
     /// <summary>Gets the underlying data that describes this user object event.</summary>

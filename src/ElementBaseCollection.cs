@@ -201,7 +201,7 @@ namespace evrilix.ListLabel14
 		protected void AddElement(string name, string value)
 		{
 			if (value == null)
-				value = "(NULL)";
+				value = LlConst.NullValue;
 			m_Values[name] = value;
 			DefineElement(name, value);
 		}
@@ -209,7 +209,7 @@ namespace evrilix.ListLabel14
 		protected void AddElement(string name, string value, LlFieldType fieldType)
 		{
 			if (value == null)
-				value = "(NULL)";
+				value = LlConst.NullValue;
 			m_Values[name] = value;
 			DefineElement(name, value, fieldType);
 		}
@@ -768,7 +768,6 @@ namespace evrilix.ListLabel14
 		internal void AddFromDataRow(DataRow value, string Prefix, AutoDefineElementHandler AutoDefineElements)
 		{
 			DataTable dt = value.Table;
-			bool IsPrinting = m_LL.Core.IsPrinting;
 			bool Suppress = false;
 
 			foreach (DataColumn dc in dt.Columns)
@@ -791,14 +790,14 @@ namespace evrilix.ListLabel14
                 // Call the AutoDefineElementHandler
                 if (AutoDefineElements != null)
 				{
-					AutoDefineElementEventArgs my = new AutoDefineElementEventArgs((m_LL.Core.FileNamePendingPrint==null || m_LL.Core.FileNamePendingPrint.Length == 0), FieldName, FieldValue, 0, llType);
-					AutoDefineElements(this, my);
+					AutoDefineElementEventArgs args = new AutoDefineElementEventArgs((m_LL.Core.FileNamePendingPrint==null || m_LL.Core.FileNamePendingPrint.Length == 0), FieldName, FieldValue, 0, llType);
+					AutoDefineElements(this, args);
 
 					// Extract changed value from event
-					FieldName = my.Name;
-					FieldValue = my.Value;
-					Suppress = my.Suppress;
-					llType = my.FieldType;
+					FieldName = args.Name;
+					FieldValue = args.Value;
+					Suppress = args.Suppress;
+					llType = args.FieldType;
 				}
 
 				if (!Suppress)
@@ -833,7 +832,7 @@ namespace evrilix.ListLabel14
 					}
 					else
 					{
-						Add(FieldName, "(NULL)", llType);
+						Add(FieldName, LlConst.NullValue, llType);
 					}	
 				}
 			}
@@ -986,12 +985,12 @@ namespace evrilix.ListLabel14
 
 		protected virtual void DeleteGDIObjects()
 		{
-			foreach (object hObject in m_GDIObjects.Keys)
-				DeleteGDIObject((IntPtr)m_GDIObjects[hObject]);
+			foreach (object name in m_GDIObjects.Keys)
+				DeleteGDIObject((IntPtr)m_GDIObjects[name]);
 			m_GDIObjects.Clear();
 
-			foreach (object hObject in m_GDIObjectsPrev.Keys)
-				DeleteGDIObject((IntPtr)m_GDIObjectsPrev[hObject]);
+			foreach (object name in m_GDIObjectsPrev.Keys)
+				DeleteGDIObject((IntPtr)m_GDIObjectsPrev[name]);
 			m_GDIObjectsPrev.Clear();
 		}
 
@@ -1071,8 +1070,7 @@ namespace evrilix.ListLabel14
 
 		protected override void DefineElement(string name, string value, LlFieldType fieldType)
 		{
-			bool used = m_LL.Core.LlPrintIsChartFieldUsed(name);
-			if (used)
+			if (m_LL.Core.LlPrintIsChartFieldUsed(name))
 			{
 				m_LL.Dictionary.Fields.AddComplex(name);
 				m_LL.Core.LlDefineChartFieldExt(name, value, fieldType);

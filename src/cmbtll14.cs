@@ -573,7 +573,7 @@ public struct LlConst {
 
 	public const int	LL_OPTIONSTR_LLXPATHLIST			= 12;
 
-	public const int	LL_OPTIONSTR_intDATEFORMAT			= 13;
+	public const int	LL_OPTIONSTR_SHORTDATEFORMAT			= 13;
 	public const int	LL_OPTIONSTR_DECIMAL				= 14;
 	public const int	LL_OPTIONSTR_THOUSAND				= 15;
 	public const int	LL_OPTIONSTR_CURRENCY				= 16;
@@ -828,7 +828,7 @@ public struct LlConst {
 
 	// parameter flags for LlDlgExpression
 	public const int LL_DLGEXPR_VAREXTBTN_ENABLE	= 1;
-	public const int LL_DLGEXPR_VAREXTBTN_DomODAL	= 2;
+	public const int LL_DLGEXPR_VAREXTBTN_DOMODAL	= 2;
 
 	// LLX Extension Types for LlEnumLlxAdd
 	public const int LL_LLX_EXTENSIONTYPE_EXPORT		= 1;

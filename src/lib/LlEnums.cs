@@ -18,8 +18,8 @@ public enum LlLanguage {
 [Flags]
 public enum LlDebug {
 	Disabled = 0,
-	Enabled = 1,		// LL_DEBUG_CMBTLL
-	LogToFile = 64		// LL_DEBUG_CMBTLL_LOGTOFILE
+	Enabled = LlConst.LL_DEBUG_CMBTLL,
+	LogToFile = LlConst.LL_DEBUG_CMBTLL_LOGTOFILE
 };
 
 public enum LlOption {
@@ -135,7 +135,7 @@ public enum LlDialog3DText {
 };
 
 public enum LlDialogBitmapButton {
-	Without_Bitmaps = 0x2000	// LL_DLGBOXMODE_NOBITMAPS
+	Without_Bitmaps = LlConst.LL_DLGBOXMODE_NOBITMAPS
 };
 
 public enum LlDialogFrame {
@@ -152,7 +152,7 @@ public enum LlNewExpressions {
 };
 
 public enum LlStorageSystem {
-	SingleFile = 1		// LL_STG_STORAGE
+	SingleFile = LlConst.LL_STG_STORAGE
 };
 
 public enum LlTabStop {
