@@ -460,7 +460,7 @@ int ll_notify(int32_t job, int msg, intptr_t lparam)
 
 /* ---- variables, fields, chart fields, sum and user variables ---- */
 
-static int cs(ll_job *j)
+static int vars_case_sensitive(ll_job *j)
 {
 	return ll_option(j, LL_OPTION_VARSCASESENSITIVE) != 0;
 }
@@ -474,7 +474,7 @@ static int define(ll_job *j, ll_list *l, const uint16_t *name, const uint16_t *c
 		return LL_ERR_BAD_JOBHANDLE;
 	if (!ll_u16len(name))
 		return LL_ERR_PARAMETER;
-	if (!(it = ll_name(l, name, cs(j), 1)))
+	if (!(it = ll_name(l, name, vars_case_sensitive(j), 1)))
 		return LL_ERR_NO_MEMORY;
 	it->num = type;
 	it->handle = handle;
@@ -588,7 +588,7 @@ int32_t LlDefineSumVariableW(int32_t hLlJob, const uint16_t *VarName, const uint
 static ll_item *lookup(ll_job *j, ll_list *l, const uint16_t *name, int unknown, int *err)
 {
 	*err = j ? unknown : LL_ERR_BAD_JOBHANDLE;
-	return j ? ll_name(l, name, cs(j), 0) : NULL;
+	return j ? ll_name(l, name, vars_case_sensitive(j), 0) : NULL;
 }
 
 static int contents(ll_job *j, ll_list *l, const uint16_t *name, int unknown, uint16_t *buf,

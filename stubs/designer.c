@@ -26,7 +26,7 @@
 #define FILE_ALSONEW		0x8000		/* LL_FILE_ALSONEW */
 #define DOM_CREATE		0x10000000	/* LlProjectOpen's file and access modes */
 #define DOM_READWRITE		0x40000000
-#define CMND_SELECTMENU		33		/* the notifications, as src/listlabel14unicode_cs/LL.cs */
+#define CMND_SELECTMENU		33		/* the notifications, as src/LL.cs */
 #define CMND_SAVEFILENAME	61
 #define NTFY_PROJECTLOADED	63
 #define QUERY_DESIGNERACTIONSTATE 64

@@ -1,6 +1,6 @@
 /* Stand-in for the List & Label 14 engine (cull14/culs14/cmll14), not the engine itself.
  * Declarations shared by the stand-in's files. Codes and option numbers are those of
- * LlConst (src/prog/Documents/Evrilix/VisualStudio/cmbtll14.cs). */
+ * LlConst (src/cmbtll14.cs). */
 #ifndef LL14STUB_H
 #define LL14STUB_H
 
@@ -120,7 +120,6 @@ typedef struct ll_job {
 	struct ll_prn *prn;	/* print.c: print state, freed by ll_print_free */
 	struct ll_dsg *dsg;	/* designer.c: the designer's state, freed by ll_designer_free */
 	struct ll_db *db;	/* db.c: data structure (LlDb*) and printed tables, freed by ll_db_free */
-	/* later parts: per-job state goes here, freed in LlJobClose (core.c) */
 } ll_job;
 
 LL_HIDDEN ll_job *ll_job_get(int32_t job);		/* NULL when unknown or closed */

@@ -2,7 +2,7 @@
  * Designer objects and functions: the component hands the engine its COM interface with
  * LlOption.LLXInterface (LlSetOption keeps the pointer whole in the option's handle); the
  * stand-in queries it for IDesignerObjectEnumeration and calls the designer objects through
- * ILLXObject, the interfaces of src/C_/LlxInterfaces.cs (their
+ * ILLXObject, the interfaces of src/LlxInterfaces.cs (their
  * GUIDs are mirrored below). A COM call goes through the vtable at *(void ***)p: slots 0-2 are
  * IUnknown's, then the interface's methods in declaration order; a [PreserveSig] method returns
  * its int, the others an HRESULT. Strings come as BSTRs, freed with the runtime's BSTR free.
@@ -180,7 +180,7 @@ static stream *stream_new(void)
 /* ---- the notification sink of the engine's designer objects (ILlXObjectNtfySink); one for
  * all, never freed ---- */
 
-static hresult k_qi(void *k, const guid *iid, void **out)
+static hresult sink_qi(void *k, const guid *iid, void **out)
 {
 	if (!out)
 		return E_POINTER;
@@ -188,14 +188,14 @@ static hresult k_qi(void *k, const guid *iid, void **out)
 	return *out ? 0 : E_NOINTERFACE;
 }
 
-static uint32_t k_addref(void *k) { return 2; }
-static uint32_t k_release(void *k) { return 1; }
+static uint32_t sink_addref(void *k) { return 2; }
+static uint32_t sink_release(void *k) { return 1; }
 
 /* an object asks for its view to be updated: nothing is on screen */
-static hresult k_updateview(void *k, int32_t flags, int32_t immediately) { return 0; }
+static hresult sink_updateview(void *k, int32_t flags, int32_t immediately) { return 0; }
 
-static void *sink_vt[] = { (void *)k_qi, (void *)k_addref, (void *)k_release,
-	(void *)k_updateview };
+static void *sink_vt[] = { (void *)sink_qi, (void *)sink_addref, (void *)sink_release,
+	(void *)sink_updateview };
 static struct { void **vt; } sink = { sink_vt };
 
 /* ---- hex text of bytes, for the project file ---- */

@@ -1557,7 +1557,7 @@ int32_t LlPreviewSetTempPathW(int32_t hLlJob, const uint16_t *pszPath)
 	return 0;
 }
 
-static int preview_exists(int32_t job, const uint16_t *proj, const uint16_t *path, int del)
+static int preview_check_or_delete(int32_t job, const uint16_t *proj, const uint16_t *path, int del)
 {
 	ll_job *j = ll_job_get(job);
 	char *file;
@@ -1573,11 +1573,11 @@ static int preview_exists(int32_t job, const uint16_t *proj, const uint16_t *pat
 }
 
 int32_t LlPreviewDeleteFilesW(int32_t hLlJob, const uint16_t *pszObjName,
-	const uint16_t *pszPath) { return preview_exists(hLlJob, pszObjName, pszPath, 1); }
+	const uint16_t *pszPath) { return preview_check_or_delete(hLlJob, pszObjName, pszPath, 1); }
 int32_t LlPreviewDisplayW(int32_t hLlJob, const uint16_t *pszObjName, const uint16_t *pszPath,
-	intptr_t Wnd) { return preview_exists(hLlJob, pszObjName, pszPath, 0); }
+	intptr_t Wnd) { return preview_check_or_delete(hLlJob, pszObjName, pszPath, 0); }
 int32_t LlPreviewDisplayExW(int32_t hLlJob, const uint16_t *pszObjName, const uint16_t *pszPath,
-	intptr_t Wnd, int32_t nOptions, int32_t pOptions) { return preview_exists(hLlJob,
+	intptr_t Wnd, int32_t nOptions, int32_t pOptions) { return preview_check_or_delete(hLlJob,
 	pszObjName, pszPath, 0); }
 int32_t LlAssociatePreviewControl(int32_t hLlJob, intptr_t hWndControl,
 	int32_t nFlags) { return ll_job_get(hLlJob) ? 0 : LL_ERR_BAD_JOBHANDLE; }

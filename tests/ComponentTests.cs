@@ -227,7 +227,7 @@ public class ComponentElementTests
 	}
 }
 
-// The return-code rule the jobs rest on.
+// The rule by which the engine's return codes become results or exceptions.
 public class ReturnCodeTests
 {
 	[Fact]

@@ -243,7 +243,7 @@ public class DataBindingErrorTests
 	}
 }
 
-// The rules the jobs rest on: AutoDefineField renames, retypes and suppresses fields (data rows and objects alike),
+// The rules of data binding: AutoDefineField renames, retypes and suppresses fields (data rows and objects alike),
 // and AsVariables prints one report per master record.
 public class DataBindingRuleTests
 {

@@ -421,7 +421,7 @@ public class DomErrorTests
 		using (ListLabelDomCollectionProject project = new ListLabelDomCollectionProject(ll))
 		{
 			LL_CfgNotFound_Exception missing = Assert.Throws<LL_CfgNotFound_Exception>(() => project.Open(LlProject.List, file, LlDomFileMode.Open, LlDomAccessMode.ReadWrite));
-			Assert.Equal(-22, missing.ErrorCode);
+			Assert.Equal(LlConst.LL_ERR_CFGNOTFOUND, missing.ErrorCode);
 			Assert.False(project.IsOpen);
 			Assert.False(File.Exists(file));
 
@@ -445,7 +445,7 @@ public class DomErrorTests
 			project.Layout.XCount = "3";
 			project.Save();
 			project.Close();
-			Assert.Equal(-59, Assert.Throws<LLException>(() => project.Open(LlProject.Label, file, LlDomFileMode.CreateNew, LlDomAccessMode.ReadWrite)).ErrorCode);
+			Assert.Equal(LlConst.LL_ERR_CFGFOUND, Assert.Throws<LLException>(() => project.Open(LlProject.Label, file, LlDomFileMode.CreateNew, LlDomAccessMode.ReadWrite)).ErrorCode);
 
 			project.Open(LlProject.Label, file, LlDomFileMode.Open, LlDomAccessMode.ReadOnly);
 			Assert.Equal("3", project.Layout.XCount);
