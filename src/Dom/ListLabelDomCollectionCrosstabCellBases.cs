@@ -206,7 +206,7 @@ namespace evrilix.ListLabel14.Dom
             {
                 get
                 {
-                    return (((IEnumerator)(baseEnumerator)).Current);
+                    return baseEnumerator.Current;
                 }
             }
 
@@ -215,12 +215,12 @@ namespace evrilix.ListLabel14.Dom
             /// </summary>
             public bool MoveNext()
             {
-                return ((bool)(baseEnumerator.MoveNext()));
+                return baseEnumerator.MoveNext();
             }
 
             bool IEnumerator.MoveNext()
             {
-                return ((bool)(baseEnumerator.MoveNext()));
+                return baseEnumerator.MoveNext();
             }
 
             public void Reset()

@@ -96,18 +96,18 @@ namespace evrilix.ListLabel14.Dom
             {
                 get
                 {
-                    return (((IEnumerator)(baseEnumerator)).Current);
+                    return baseEnumerator.Current;
                 }
             }
 
             public bool MoveNext()
             {
-                return ((bool)(baseEnumerator.MoveNext()));
+                return baseEnumerator.MoveNext();
             }
 
             bool IEnumerator.MoveNext()
             {
-                return ((bool)(baseEnumerator.MoveNext()));
+                return baseEnumerator.MoveNext();
             }
 
             public void Reset()
