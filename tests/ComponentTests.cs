@@ -9,6 +9,24 @@ using System.Threading;
 using evrilix.ListLabel14;
 using Xunit;
 
+// Runs an action where numbers are written with a decimal comma.
+static class GermanCulture
+{
+	internal static void Run(Action action)
+	{
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentCulture = culture;
+		}
+	}
+}
+
 // Constructors open an engine job, the application-config keys take effect, Dispose closes it.
 public class ComponentStartTests
 {
@@ -136,9 +154,7 @@ public class ComponentElementTests
 		using (ListLabel ll = new ListLabel())
 		{
 			VariableCollection v = ll.Variables;
-			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");		// numbers reach the engine in C notation all the same
-			try
+			GermanCulture.Run(delegate		// numbers reach the engine in C notation all the same
 			{
 				v.Add("S", "text");
 				v.Add("I", 42);
@@ -161,11 +177,7 @@ public class ComponentElementTests
 				v.AddFromStream("Stream", new MemoryStream(Encoding.UTF8.GetBytes("from a stream")));
 				v.AddFromTextReader("Reader", new StringReader("from a reader"));
 				v.AddFromHandle("Handle", new IntPtr(1234), LlFieldType.Drawing_hBitmap);
-			}
-			finally
-			{
-				Thread.CurrentThread.CurrentCulture = culture;
-			}
+			});
 
 			LlCore core = ll.Core;
 			Assert.Equal("text", core.LlGetVariableContents("S"));

@@ -459,16 +459,7 @@ public class CoreSumVariableTests
 			Assert.Equal(230m, ll.Core.LlGetSumVariableContents("PageTotal"));
 			Assert.Equal("Stock: Item 25", ll.Core.LlGetUserVariableContents("Last"));
 			ll.Core.LlDefineSumVariable("Total", "7.5");
-			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");	// the engine's sums are in C notation all the same
-			try
-			{
-				Assert.Equal(7.5m, ll.Core.LlGetSumVariableContents("Total"));
-			}
-			finally
-			{
-				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-			}
+			GermanCulture.Run(() => Assert.Equal(7.5m, ll.Core.LlGetSumVariableContents("Total")));	// the engine's sums are in C notation all the same
 		}
 	}
 }

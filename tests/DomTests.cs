@@ -3,12 +3,10 @@ using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Collections;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using evrilix.ListLabel14;
 using evrilix.ListLabel14.Dom;
 using Microsoft.CSharp;
@@ -94,16 +92,7 @@ public class DomPageObjectTests
 				paragraph.Font.Bold = "True";
 				new ListLabelDomPropertyOutputFormatterDouble(paragraph.OutputFormatter).CountOfDecimals = "2";
 				text.Paragraphs.AddNew().Contents = "'Line 2'";
-				CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-				Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-				try
-				{
-					text.Paragraphs[1].Font.SetFont(new Font(FontFamily.GenericSansSerif, 10.5f, FontStyle.Bold));
-				}
-				finally
-				{
-					Thread.CurrentThread.CurrentCulture = culture;
-				}
+				GermanCulture.Run(() => text.Paragraphs[1].Font.SetFont(new Font(FontFamily.GenericSansSerif, 10.5f, FontStyle.Bold)));
 				objects.AddNewLine().Width = "500";
 				ListLabelDomObjectRectangle rectangle = objects.AddNewRectangle();
 				rectangle.Rounding = "20";
